@@ -1,0 +1,38 @@
+using System;
+
+namespace controll
+{
+   public  class ScheduleNodeTag
+    {
+       /// <summary>
+       /// -1 means no column is being edited.
+       /// </summary>
+       public int EditColumn = -1;
+       public int SessionID;
+       public string SessionName;
+       public DateTime PlayTime;
+       public int[] DayFlags = new int[7];
+       public ScheduleInfo[] DaySchedule = new ScheduleInfo[7];
+       public int CommonType;
+       public int BrdMode;
+       public int Priority;
+       public int SessionType;
+       public int StreamType;
+       public int SysEnabled;
+       public byte[] RfDevCtrl;
+       public uint UserID;
+       public string UserName;
+       public string ModeName;
+       public bool FileValid;
+        public ScheduleNodeTag()
+        {
+            // Every weekday slot starts at -1 in DayFlags and null in DaySchedule, so code reading
+            // a day must handle both before it has been set.
+            for (int i = 0; i < 7; i++)
+            {
+                DayFlags[i] = -1;
+                DaySchedule[i] = null;
+            }
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+
+namespace controll.Source.FrmMain
+{
+  /// <summary>
+  /// ViewArg holds a DeviceStatus, BrdMode or MediaFileInfo matching ViewType, or null.
+  /// </summary>
+  public class NavigatorEventArgs : EventArgs
+  {
+    public NavigatorView ViewType;
+    public object ViewArg;
+    public NavigatorEventArgs(NavigatorView Type,object args)
+    {
+      this.ViewType=Type;
+      this.ViewArg = args;
+    }
+  }
+}
