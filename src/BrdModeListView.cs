@@ -3,7 +3,6 @@ namespace controll
     using controll.Properties;
     using controll.Source.Public;
     using GlacialComponents.Controls.GlacialTreeList;
-    using MysqlAccess;
     using System;
     using System.Collections;
     using System.ComponentModel;
@@ -184,7 +183,7 @@ namespace controll
             // User ID 0 gets the full tree: templates, enabled and disabled modes, manual tasks
             // and recording. Any other user only sees its own entry plus, with broadcast
             // privilege, the recording root.
-            if (MySql.DB_GetUserID() == 0)
+            if (MysqlAccess.MySql.DB_GetUserID() == 0)
             {
                 if (this.RootTaskTemplateNode == null)
                 {
@@ -269,7 +268,7 @@ namespace controll
                 // For other users, the recording root appears only when the database reports
                 // broadcast privilege. Once created it is kept, because later calls never remove
                 // it.
-                if (MySql.DB_HaveBrdPri() && (this.RootPlayerNode == null))
+                if (MysqlAccess.MySql.DB_HaveBrdPri() && (this.RootPlayerNode == null))
                 {
                     mode2 = new BrdMode()
                     {
@@ -288,7 +287,7 @@ namespace controll
                 // fields are reset so that nothing from a previous mode lingers in the shared tag.
                 mode2 = (BrdMode)this.RootAutoBrdNode.Tag;
                 mode2.ModeID = -6;
-                mode2.UserID = MySql.DB_GetUserID();
+                mode2.UserID = MysqlAccess.MySql.DB_GetUserID();
                 // A null Name is shown as text only when UserID is non-zero. UpdateNodeDisplay
                 // shows the system-task label for user 0.
                 mode2.Name = null;
@@ -446,25 +445,25 @@ namespace controll
                 BrdMode tag = (BrdMode)Node.Tag;
                 // Children are loaded only for user 0. For other users every root stays empty, and
                 // a root with no matching ModeID leaves list null, so nothing is added.
-                if (MySql.DB_GetUserID() == 0)
+                if (MysqlAccess.MySql.DB_GetUserID() == 0)
                 {
                     if (tag.ModeID == -4)
                     {
                         // The argument selects which modes to fetch: 1 for the enabled root and -1
                         // for the disabled root.
-                        list = MySql.DB_GetBrdModeList(1);
+                        list = MysqlAccess.MySql.DB_GetBrdModeList(1);
                     }
                     else if (tag.ModeID == -5)
                     {
-                        list = MySql.DB_GetBrdModeList(-1);
+                        list = MysqlAccess.MySql.DB_GetBrdModeList(-1);
                     }
                     else if (tag.ModeID == -1)
                     {
-                        list = MySql.DB_GetBrdMenuUserList();
+                        list = MysqlAccess.MySql.DB_GetBrdMenuUserList();
                     }
                     else if (tag.ModeID == -7)
                     {
-                        list = MySql.DB_GetBrdMenuTaskTemplate();
+                        list = MysqlAccess.MySql.DB_GetBrdMenuTaskTemplate();
                     }
                     if (list != null)
                     {
@@ -504,7 +503,7 @@ namespace controll
                 if (tag.ModeID > 0)
                 {
                     // A failed mode delete is reported to the user as the mode still having tasks.
-                    flag = MySql.DB_DeleteBrdMode((BrdMode)Node.Tag);
+                    flag = MysqlAccess.MySql.DB_DeleteBrdMode((BrdMode)Node.Tag);
                     if (!flag)
                     {
                         MessageBox.Show(Resources.Error_Mode_TaskNotEmpty, Resources.Error_Mode_Delete);
@@ -513,7 +512,7 @@ namespace controll
                 }
                 if (tag.ModeID == -8)
                 {
-                    flag = MySql.DB_DeleteTaskTemplate(tag);
+                    flag = MysqlAccess.MySql.DB_DeleteTaskTemplate(tag);
                 }
             }
             return flag;
@@ -547,7 +546,7 @@ namespace controll
             }
             // A positive result means success. For a new template (TemplateID 0) the result
             // becomes its new ID, for example 0 becomes 17 when the database returns 17.
-            num = MySql.DB_UpdateTaskTemplate(mode);
+            num = MysqlAccess.MySql.DB_UpdateTaskTemplate(mode);
             if (num > 0)
             {
                 if (mode.TemplateID == 0)
@@ -741,7 +740,7 @@ namespace controll
                 if (tag.ModeID > 0)
                 {
                     tag.Active = true;
-                    MySql.DB_UpdateBrdMode(tag);
+                    MysqlAccess.MySql.DB_UpdateBrdMode(tag);
                 }
             }
         }
@@ -760,7 +759,7 @@ namespace controll
                 if (tag.ModeID > 0)
                 {
                     tag.Active = false;
-                    MySql.DB_UpdateBrdMode(tag);
+                    MysqlAccess.MySql.DB_UpdateBrdMode(tag);
                 }
             }
         }
@@ -780,7 +779,7 @@ namespace controll
                 {
                     // The template's Active flag follows the database result, and the tree is
                     // reloaded either way so that other templates show the database state.
-                    if (MySql.DB_EnableTemplate(tag.TemplateID))
+                    if (MysqlAccess.MySql.DB_EnableTemplate(tag.TemplateID))
                     {
                         tag.Active = true;
                     }
@@ -789,7 +788,7 @@ namespace controll
                 else if (tag.ModeID > 0)
                 {
                     tag.Enalbed = true;
-                    MySql.DB_UpdateBrdMode(tag);
+                    MysqlAccess.MySql.DB_UpdateBrdMode(tag);
                 }
             }
         }
@@ -809,7 +808,7 @@ namespace controll
                 {
                     // Disabling passes -1 instead of this template's ID, so the call is not tied
                     // to the selected template.
-                    if (MySql.DB_EnableTemplate(-1))
+                    if (MysqlAccess.MySql.DB_EnableTemplate(-1))
                     {
                         tag.Active = false;
                     }
@@ -818,7 +817,7 @@ namespace controll
                 else if (tag.ModeID > 0)
                 {
                     tag.Enalbed = false;
-                    MySql.DB_UpdateBrdMode(tag);
+                    MysqlAccess.MySql.DB_UpdateBrdMode(tag);
                 }
             }
         }
@@ -1009,7 +1008,7 @@ namespace controll
                     }
                     // The clipboard is cleared only after a successful copy, so one copy cannot be
                     // pasted twice.
-                    if ((resultId >= 0) && (MySql.DB_CopyTemplate(resultId) > 0))
+                    if ((resultId >= 0) && (MysqlAccess.MySql.DB_CopyTemplate(resultId) > 0))
                     {
                         Clipboard.Clear();
                         this.RefreshView();
@@ -1032,7 +1031,7 @@ namespace controll
                     {
                         num2 = 0;
                     }
-                    if ((num2 > 0) && (MySql.DB_CopyBrdMode(num2, enabled) > 0))
+                    if ((num2 > 0) && (MysqlAccess.MySql.DB_CopyBrdMode(num2, enabled) > 0))
                     {
                         Clipboard.Clear();
                         this.RefreshView();

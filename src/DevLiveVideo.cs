@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.IO;
 
-using MT.WindowsUI;
 
 namespace controll
 {

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Collections;
 using System.Windows.Forms;
 using System.Net.Sockets;
-using MysqlAccess;
 
 namespace controll
 {

@@ -2,11 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using MT.WinFormControll;
-using MysqlAccess;
 using System.Collections.Generic;
-using MT.Addins;
-using MT.Common;
 
 namespace controll
 {
@@ -175,7 +171,7 @@ namespace controll
                     }
                     // Both values are times of day, so the difference is under one day (at most
                     // 86399 seconds) and fits in an int.
-                    MySql.DB_UpdateModeTasks(CurrentMode.ModeID, (int)t2.TotalSeconds, isadd);
+                    MysqlAccess.MySql.DB_UpdateModeTasks(CurrentMode.ModeID, (int)t2.TotalSeconds, isadd);
                 }
             }
             DialogResult = DialogResult.OK;
@@ -274,7 +270,7 @@ namespace controll
             CurrentMode.Priority = (int)EditorPriority.Value;
 
             //插入模式记录表
-            int id = MySql.DB_UpdateBrdMode(CurrentMode);
+            int id = MysqlAccess.MySql.DB_UpdateBrdMode(CurrentMode);
             // A returned ID of 0 counts as a failed save. Any other ID is kept so that a new mode
             // gets its key.
             if (id == 0)

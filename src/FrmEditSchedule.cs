@@ -1,4 +1,3 @@
-using GlacialList.List;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;

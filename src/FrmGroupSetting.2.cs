@@ -25,7 +25,7 @@ namespace controll
         private void FrmGroupSetting_Load(object sender, EventArgs e)
         {
             CacheGroupList = MysqlAccess.MySql.DB_GetAllGroup();
-             CacheDevList = MysqlAccess.MySql.DB_GetDevList(0);
+             CacheDevList = MysqlAccess.MySql.DB_GetDevList(0, false);
 
              GroupList.DeviceTmp = this;
              DevList.DeviceTmp = this;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using Microsoft.Win32;
-using MysqlAccess;
 using System.Resources;
 
 namespace controll

@@ -7,11 +7,8 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.IO;
 
-using MT.MyUIClass;
 
 using GlacialComponents.Controls;
-using iptb.Exceptions;
-using MysqlAccess;
 using controll.Dialog;
 
 namespace controll

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using Microsoft.Win32;
-using MysqlAccess;
 using System.Resources;
 
 namespace controll

@@ -3,10 +3,8 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using System.Collections;
-using MysqlAccess;
 using System.IO;
 using System.Resources;
-using ObjectConvter;
 
 namespace controll
 {

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using controll.Source.Public;
 using controll.Properties;
 
-using MT.WindowsUI;
 using iptb;
 namespace controll
 {

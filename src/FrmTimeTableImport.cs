@@ -1,4 +1,3 @@
-using MysqlAccess;
 using System;
 using System.Collections;
 using System.Linq;

@@ -6,7 +6,6 @@ using MySql.Data.MySqlClient;
 using System.Collections;
 using System.Windows.Forms;
 
-using MT.InfoFind.Database;
 namespace controll
 {
     /// <summary>

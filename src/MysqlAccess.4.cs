@@ -838,7 +838,7 @@ namespace controll
         /// <summary>
         /// This always runs on a new command, outside any pending transaction.
         /// </summary>
-        public void DB_PostDevCtrlCmd(String Devid, String Ipaddr, int CmdType, int param1, int param2, int param3, String ExtStr)
+        public void DB_PostDevCtrlCmd(String Devid, String Ipaddr, int CmdType, int param1, int param2 = 0, int param3 = 0, String ExtStr = null)
         {
             if (!LockMutex())
             {

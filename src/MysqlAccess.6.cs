@@ -4,8 +4,6 @@ using System.Data;
 using System.IO.Ports;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using GTask;
-using MT.WindowsUI;
 using MySql.Data.MySqlClient;
 using System.Net.Sockets;
 

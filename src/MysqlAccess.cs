@@ -751,6 +751,15 @@ namespace controll
             UnlockMutex();
             return Dev;
         }
+
+        // 用户权限类型: 权限位的移位值, 与 DB_GetUserPriviledge() 比较
+        public static class Model
+        {
+            public static class PriviledgeType
+            {
+                public const int PRIV_TYPE_BROADCAST_LIVE = 0;  // 0x01, 设备控制
+            }
+        }
     }
 
 }

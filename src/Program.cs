@@ -168,6 +168,19 @@ namespace controll
         public byte[] RfDevStatus;
     };
 
+    // 设备类型, 由设备ID的前缀区分 (MysqlAccess.GetDevType)
+    public enum DeviceType
+    {
+        DEV_TYPE_UNKNOWN,
+        DEV_TYPE_GROUP,
+        DEV_TYPE_CENTRAL_NON_BRD,
+        DEV_TYPE_CENTRAL_BRD,
+        DEV_TYPE_BRD_DECODER,
+        DEV_TYPE_BRD_CABINET,
+        DEV_TYPE_EMBEDED_CALLER,
+        DEV_TYPE_PC_CALLER
+    };
+
     //
     // 用户所属的设备
     //
@@ -201,6 +214,20 @@ namespace controll
             checkedCnt = 0;
         }
     };
+
+    // 作息时间表中的一节课
+    public class TimeTemplate
+    {
+        public int id;              // -1: 未保存
+        public DateTime start;      // 2001/1/1 08:00
+        public DateTime end;        // 2001/1/1 08:45
+        public string tag;
+
+        public TimeTemplate()
+        {
+            id = -1;
+        }
+    }
 
     public class TimeTable
     {
@@ -704,5 +731,28 @@ namespace controll
         public IPAddress IpAddr;
         public IPAddress NetMask;
     }
+
+    // 会话播放状态, 与 PlayingSessions.Pause 对应
+    public enum enumSessionStatus
+    {
+        SStatus_Stop = 0,
+        SStatus_Play = 1,
+        SStatus_Pause = 2
+    };
+
+    public enum enumEditMode
+    {
+        Edit_None = 0
+    };
+
+    public enum enumStreamType
+    {
+        LiveStream = 0
+    };
+
+    public enum enumBrdRfDevModeSet
+    {
+        BrdRdFzEnd = 16     // RfDevCtrl 的字节数
+    };
 
 }

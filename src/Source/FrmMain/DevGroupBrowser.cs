@@ -33,7 +33,7 @@ namespace controll.Source.FrmMain
 
       // Only group entries are returned; selecting a single device reports null, the same as an
       // empty selection.
-      if (GroupInfo.DevType != Source.DeviceType.DEV_TYPE_GROUP)
+      if (GroupInfo.DevType != DeviceType.DEV_TYPE_GROUP)
         return null;
 
       return GroupInfo;

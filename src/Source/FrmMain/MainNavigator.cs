@@ -59,7 +59,7 @@ namespace controll.Source.FrmMain
     private void GroupViewer_SelectedGroupChanged(object sender, EventArgs e)
     {
       DevGroupBrowser Ctrl = (DevGroupBrowser)DeviceManager.RelatedControl;
-      controll.Source.DeviceStatus GroupInfo = Ctrl.GetSelctedGroup();
+      DeviceStatus GroupInfo = Ctrl.GetSelctedGroup();
       SelectedItemChanged(this, new NavigatorEventArgs(NavigatorView.DeviceView, GroupInfo));
     }
 		#endregion
@@ -68,7 +68,7 @@ namespace controll.Source.FrmMain
 		private void SesFolderViewer_SelectedGroupChanged(object sender, EventArgs e)
 		{
       SessionFolderBrowser Ctrl = (SessionFolderBrowser)SessionManager.RelatedControl;
-      controll.Source.BrdMode Mode = Ctrl.GetSelctedMode();
+      BrdMode Mode = Ctrl.GetSelctedMode();
 
 			// Nothing is raised unless the task section is the one showing, so changes in a hidden
 			// task tree never switch the main view.
@@ -150,7 +150,7 @@ namespace controll.Source.FrmMain
     /// Server messages go to the task browser only; the device and media sections never receive
     /// them.
     /// </summary>
-    public void ProcessMsg(controll.Source.SrvMsg Message)
+    public void ProcessMsg(SrvMsg Message)
     {
       SessionFolderBrowser Ctrl = (SessionFolderBrowser)SessionManager.RelatedControl;
       Ctrl.ProcessMsg(Message);

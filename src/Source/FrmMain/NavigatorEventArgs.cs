@@ -2,6 +2,14 @@ using System;
 
 namespace controll.Source.FrmMain
 {
+  public enum NavigatorView
+  {
+    DeviceView,
+    SessionView,
+    ScheduleView,
+    Mediaview
+  }
+
   /// <summary>
   /// ViewArg holds a DeviceStatus, BrdMode or MediaFileInfo matching ViewType, or null.
   /// </summary>

@@ -8,7 +8,6 @@ using System.Drawing.Drawing2D;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using controll.Properties;
-using MysqlAccess;
 
 namespace controll.Source.Public
 {

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using GlacialComponents.Controls;
-using MysqlAccess;
 
 namespace controll.Source.Public
 {
@@ -41,10 +40,10 @@ namespace controll.Source.Public
                 // CBoxInherit_CheckedChanged, which reads GroupCtrlList when unchecked.
                 GroupCtrlList = new ArrayList();
 
-                CBoxInherit.Checked = MySql.DB_DevEnableGroupScheduleGet(CurrentDevice);
+                CBoxInherit.Checked = MysqlAccess.MySql.DB_DevEnableGroupScheduleGet(CurrentDevice);
                 CBoxInherit.Show();
             }
-            ArrayList DevCtrlList = MySql.DB_DevCtrlListInfoGet(CurrentDevice);
+            ArrayList DevCtrlList = MysqlAccess.MySql.DB_DevCtrlListInfoGet(CurrentDevice);
             if (DevCtrlList != null)
             {
                 foreach(DevCtrlInfo DevCtrl in DevCtrlList)
@@ -153,7 +152,7 @@ namespace controll.Source.Public
             ArrayList DevCtrlList = new ArrayList();
             if (CurrentDevice.DevType != DeviceType.DEV_TYPE_GROUP)
             {
-                MySql.DB_DevEnableGroupScheduleSet(CurrentDevice, CBoxInherit.Checked);
+                MysqlAccess.MySql.DB_DevEnableGroupScheduleSet(CurrentDevice, CBoxInherit.Checked);
             }
             foreach (GLItem DevCtrlItem in DevScheduleList.Items)
             {
@@ -169,7 +168,7 @@ namespace controll.Source.Public
                     }
                 }
             }
-            MySql.DB_UpdateDevCtrlSchedule(CurrentDevice, DevCtrlList);
+            MysqlAccess.MySql.DB_UpdateDevCtrlSchedule(CurrentDevice, DevCtrlList);
             // Reloading makes the list match the database and rebuilds GroupCtrlList.
             LoadDevSchedule();
         }

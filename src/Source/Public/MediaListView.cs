@@ -1,5 +1,4 @@
 using GlacialComponents.Controls.GlacialTreeList;
-using MysqlAccess;
 using System;
 using System.Collections;
 using System.ComponentModel;
