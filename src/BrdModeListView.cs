@@ -896,12 +896,12 @@ namespace controll
                     this.MenuItemEnable.Enabled = false;
                     this.MenuItemDisable.Enabled = false;
                 }
-                // These lines run after every branch, so Start, Stop and Paste are always off when
-                // the selection changes. Copy is turned on only for template items.
+                // These lines run after every branch, so Start, Stop and Copy stay on only for
+                // stored modes, Paste is off, and Copy is turned on for template items too.
                 // MenuBrdMode_Opening sets Paste again before the menu is shown.
-                this.MenuItemStart.Enabled = false;
-                this.MenuItemStop.Enabled = false;
-                this.MenuItemCopy.Enabled = false;
+                this.MenuItemStart.Enabled = this.MenuItemStart.Enabled && tag.ModeID > 0;
+                this.MenuItemStop.Enabled = this.MenuItemStop.Enabled && tag.ModeID > 0;
+                this.MenuItemCopy.Enabled = this.MenuItemCopy.Enabled && tag.ModeID > 0;
                 this.MenuItemPaste.Enabled = false;
                 if (tag.ModeID == -8)
                 {

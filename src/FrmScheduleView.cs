@@ -65,7 +65,7 @@ namespace controll
         private System.Windows.Forms.TabPage tabPage2;
         private System.Windows.Forms.TabControl tabControl2;
         private System.Windows.Forms.TabPage tabPage1;
-        private ScheduleListView SesScheduleList;
+        protected ScheduleListView SesScheduleList;
         private System.Windows.Forms.Label LBScheType;
         private System.Windows.Forms.Label LBCurrentWeek;
         private System.Windows.Forms.Label LBCurrentWeekTitle;
