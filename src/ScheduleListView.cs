@@ -510,7 +510,7 @@ namespace controll
                 return;
             ArrayList Sessions = new ArrayList();
             string Names = "";
-            foreach (GTLTreeNode Node in new ArrayList(TreeList.SelectedNodes))
+            foreach (GTLTreeNode Node in TreeList.SelectedNodes)
             {
                 PlaySessionInfo Session = Node.Tag as PlaySessionInfo;
                 ScheduleNodeTag Tag = Node.Tag as ScheduleNodeTag;
@@ -575,7 +575,7 @@ namespace controll
         {
             if (!Item.Enabled)
                 return;
-            foreach (GTLTreeNode Node in new ArrayList(TreeList.SelectedNodes))
+            foreach (GTLTreeNode Node in TreeList.SelectedNodes)
             {
                 if (Node.Tag is PlaySessionInfo)
                 {
@@ -629,7 +629,7 @@ namespace controll
         {
             if (!_EditAble)
                 return;
-            foreach (GTLTreeNode Node in new ArrayList(TreeList.SelectedNodes))
+            foreach (GTLTreeNode Node in TreeList.SelectedNodes)
             {
                 ScheduleNodeTag Tag = Node.Tag as ScheduleNodeTag;
                 if (Tag != null && Tag.SysEnabled == 0)

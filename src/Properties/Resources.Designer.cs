@@ -2054,6 +2054,12 @@ namespace controll.Properties {
             }
         }
         
+        internal static string Task_Property_Key {
+            get {
+                return ResourceManager.GetString("Task_Property_Key", resourceCulture);
+            }
+        }
+        
         internal static string Task_State_Pause {
             get {
                 return ResourceManager.GetString("Task_State_Pause", resourceCulture);
