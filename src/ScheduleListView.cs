@@ -502,50 +502,43 @@ namespace controll
         }
 
         /// <summary>
-        /// Deletes the selected tasks with all their play times (a player: its Players row).
+        /// Deletes the selected rows: a play time row its play times, and the task once it has
+        /// none left; a task row (manual task, player) the task (a player: its Players row).
         /// </summary>
         public void MenuItemDelete_Click(object sender, EventArgs e)
         {
             if (!MenuItemDelete.Enabled)
                 return;
-            ArrayList Sessions = new ArrayList();
+            ArrayList Rows = new ArrayList();
             string Names = "";
             foreach (GTLTreeNode Node in TreeList.SelectedNodes)
             {
-                PlaySessionInfo Session = Node.Tag as PlaySessionInfo;
-                ScheduleNodeTag Tag = Node.Tag as ScheduleNodeTag;
-                if (Tag != null && Tag.SysEnabled != 0)
+                if (Node.Tag is PlaySessionInfo || (Node.Tag is ScheduleNodeTag && ((ScheduleNodeTag)Node.Tag).SysEnabled != 0))
                 {
+                    Rows.Add(Node.Tag);
+                    Names += (Names == "" ? "" : ", ") + (Node.Tag is PlaySessionInfo ? ((PlaySessionInfo)Node.Tag).Name : ((ScheduleNodeTag)Node.Tag).SessionName);
+                }
+            }
+            if (Rows.Count == 0 || MessageBox.Show(Resources.Task_Op_DeleteTask + ": " + Names + "?",
+                Resources.Task_Op_DeleteTask, MessageBoxButtons.YesNo) != DialogResult.Yes)
+                return;
+            foreach (object Row in Rows)
+            {
+                PlaySessionInfo Session = Row as PlaySessionInfo;
+                ScheduleNodeTag Tag = Row as ScheduleNodeTag;
+                if (Tag != null)
+                {
+                    foreach (ScheduleInfo Schedule in Tag.DaySchedule)
+                    {
+                        if (Schedule != null)
+                            MysqlAccess.MySql.DB_DeleteSessionSchedule(Schedule.ScheduleID);
+                    }
+                    ArrayList Left = MysqlAccess.MySql.DB_GetSesScheduleList(-1, Tag.BrdMode, Tag.SessionID);
+                    if (Left == null || Left.Count > 0)
+                        continue;
                     Session = new PlaySessionInfo();
                     Session.SessionID = Tag.SessionID;
                     Session.SessionType = Tag.SessionType;
-                    Session.BrdMode = Tag.BrdMode;
-                    Session.Name = Tag.SessionName;
-                }
-                if (Session == null || Session.SysEnable == 0)
-                    continue;
-                bool Listed = false;
-                foreach (PlaySessionInfo Other in Sessions)
-                {
-                    Listed |= Other.SessionID == Session.SessionID;
-                }
-                if (Listed)
-                    continue;
-                Sessions.Add(Session);
-                Names += (Names == "" ? "" : ", ") + Session.Name;
-            }
-            if (Sessions.Count == 0 || MessageBox.Show(Resources.Task_Op_DeleteTask + ": " + Names + "?",
-                Resources.Task_Op_DeleteTask, MessageBoxButtons.YesNo) != DialogResult.Yes)
-                return;
-            foreach (PlaySessionInfo Session in Sessions)
-            {
-                ArrayList Schedules = MysqlAccess.MySql.DB_GetSesScheduleList(-1, Session.BrdMode, Session.SessionID);
-                if (Schedules != null)
-                {
-                    foreach (ScheduleInfo Schedule in Schedules)
-                    {
-                        MysqlAccess.MySql.DB_DeleteSessionSchedule(Schedule.ScheduleID);
-                    }
                 }
                 MysqlAccess.MySql.DB_DeleteSession(Session);
             }
