@@ -16,6 +16,7 @@ namespace controll
         ArrayList Files = new ArrayList();
         // The task's play times at the edited time of day, one per weekday.
         ArrayList Schedules = new ArrayList();
+        bool ModeTask = false;
         #endregion
 
         #region//窗口字段和变量
@@ -118,6 +119,9 @@ namespace controll
             UpdateFileList();
 
             groupBox2.Enabled = IsScheduled();
+            // A mode's tasks play on the mode's days: one play time, on weekday 0.
+            ModeTask = CurrentSession.BrdMode > 0;
+            clBoxDate.Visible = !ModeTask;
             if (CurrentSchedule != null)
             {
                 DTPlayTime.Value = CurrentSchedule.PlayTime;
@@ -181,7 +185,7 @@ namespace controll
             bool AnyDay = false;
             for (int i = 0; i < 7; i++)
             {
-                Days[i] = clBoxDate.GetItemChecked(i);
+                Days[i] = ModeTask ? i == 0 : clBoxDate.GetItemChecked(i);
                 AnyDay |= Days[i];
             }
             if (tBoxName.Text.Trim() == string.Empty || (IsScheduled() && !AnyDay))
@@ -329,7 +333,7 @@ namespace controll
             this.label2.Location = new System.Drawing.Point(6, 22);
             this.label2.Name = "label2";
             this.label2.Size = new System.Drawing.Size(80, 13);
-            this.label2.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.label2.AutoSize = true;
             // 
             // tBoxName
             // 
@@ -343,7 +347,7 @@ namespace controll
             this.label3.Location = new System.Drawing.Point(6, 48);
             this.label3.Name = "label3";
             this.label3.Size = new System.Drawing.Size(80, 13);
-            this.label3.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.label3.AutoSize = true;
             // 
             // cBoxType
             // 
@@ -358,7 +362,7 @@ namespace controll
             this.label4.Location = new System.Drawing.Point(6, 74);
             this.label4.Name = "label4";
             this.label4.Size = new System.Drawing.Size(80, 13);
-            this.label4.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.label4.AutoSize = true;
             // 
             // EditorPriority
             // 

@@ -152,7 +152,7 @@ namespace controll
             this.label2.Location = new System.Drawing.Point(6, 15);
             this.label2.Name = "label2";
             this.label2.Size = new System.Drawing.Size(80, 13);
-            this.label2.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.label2.AutoSize = true;
             // 
             // tBoxName
             // 
@@ -166,7 +166,7 @@ namespace controll
             this.label3.Location = new System.Drawing.Point(6, 41);
             this.label3.Name = "label3";
             this.label3.Size = new System.Drawing.Size(80, 13);
-            this.label3.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.label3.AutoSize = true;
             // 
             // EditorPriority
             // 
@@ -180,7 +180,7 @@ namespace controll
             this.label4.Location = new System.Drawing.Point(6, 67);
             this.label4.Name = "label4";
             this.label4.Size = new System.Drawing.Size(80, 13);
-            this.label4.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.label4.AutoSize = true;
             // 
             // EditorKey
             // 
@@ -195,7 +195,7 @@ namespace controll
             this.label5.Location = new System.Drawing.Point(6, 93);
             this.label5.Name = "label5";
             this.label5.Size = new System.Drawing.Size(80, 13);
-            this.label5.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.label5.AutoSize = true;
             // 
             // cBoxGroup
             // 

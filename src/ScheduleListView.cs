@@ -109,14 +109,31 @@ namespace controll
                 InitColumns();
             if (_ViewType == ScheduleViewType.ShowOneday)
             {
-                // Manual tasks and players have no play time.
+                // Manual tasks and players have no play time, the tasks of a mode no weekday.
                 TreeList.Columns[0].Visible = !IsSessionMode();
-                TreeList.Columns[2].Visible = !IsSessionMode();
+                TreeList.Columns[2].Visible = !IsSessionMode() && !IsModeView();
+            }
+            else
+            {
+                for (int Day = 0; Day < 7; Day++)
+                {
+                    TreeList.Columns[2 + Day].Visible = !IsModeView();
+                }
             }
             NewRecordTag = null;
             DeletedSchedules.Clear();
             RefreshView();
             EvaluateMenuItems();
+        }
+
+        /// <summary>
+        /// A mode's tasks play on the mode's own days, so they are stored on weekday 0 (the
+        /// schedule view loads that day for modes); templates and users have a week.
+        /// </summary>
+        private bool IsModeView()
+        {
+            return CurrentMode != null && (CurrentMode.ModeID > 0 || CurrentMode.ModeID == BrdModeListView.BRDMENU_ENABLED_MODE_ID ||
+                CurrentMode.ModeID == BrdModeListView.BRDMENU_DISABLED_MODE_ID);
         }
 
         private bool IsSessionMode()
@@ -145,7 +162,7 @@ namespace controll
                 Column.ImageIndex = -1;
                 Column.Name = "Column" + TreeList.Columns.Count;
                 Column.Text = Title;
-                Column.Width = TreeList.Columns.Count == 1 ? 140 : (_ViewType == ScheduleViewType.ShowAllDays && TreeList.Columns.Count > 1 ? 40 : 70);
+                Column.Width = TreeList.Columns.Count == 0 ? 80 : TreeList.Columns.Count == 1 ? 140 : (_ViewType == ScheduleViewType.ShowAllDays && TreeList.Columns.Count > 1 ? 40 : 70);
                 TreeList.Columns.Add(Column);
             }
         }
@@ -396,13 +413,21 @@ namespace controll
         }
 
         /// <summary>
-        /// MsgType 10 (modes changed) and 9 (a task changed state) reload the list.
+        /// MsgType 10 (modes changed) reloads the list, 9 (a task changed state, CmdObjID the
+        /// task) when that task is listed.
         /// </summary>
         public void ProcessMsg(SrvMsg Message)
         {
-            if (CurrentMode == null || _EditAble)
+            if (CurrentMode == null || _EditAble || (Message.MsgType != 10 && Message.MsgType != 9))
                 return;
-            if (Message.MsgType == 10 || Message.MsgType == 9)
+            bool Listed = Message.MsgType == 10;
+            foreach (GTLTreeNode Node in TreeList.Nodes)
+            {
+                int SessionID = Node.Tag is PlaySessionInfo ? ((PlaySessionInfo)Node.Tag).SessionID :
+                    (Node.Tag is ScheduleNodeTag ? ((ScheduleNodeTag)Node.Tag).SessionID : 0);
+                Listed |= SessionID.ToString() == Message.CmdObjID;
+            }
+            if (Listed)
             {
                 RefreshView();
                 EvaluateMenuItems();
@@ -608,6 +633,8 @@ namespace controll
             Tag.SysEnabled = Source.SysEnabled;
             Tag.ModeName = Source.ModeName;
             GTLTreeNode Node = AddNewNode(null, Source.PlayTime.ToString("HH:mm:ss"));
+            if (IsModeView())
+                Tag.DayFlags[0] = Program.BROAD_TIME_NORMAL;
             if (Node != null)
             {
                 NewRecordTag = Tag;
