@@ -139,7 +139,8 @@ namespace controll
                 IPEndPoint peer = new System.Net.IPEndPoint(System.Net.IPAddress.Any, 0);
                 byte[] lpInValue = new byte[] { System.Convert.ToByte(false) };
                 byte[] lpOutValue = new byte[] { 0, 0, 0, 0 };
-                RevUdpClient.Client.IOControl(unchecked((int)0x9800000c), lpInValue, lpOutValue);
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                    RevUdpClient.Client.IOControl(unchecked((int)0x9800000c), lpInValue, lpOutValue);
             }
             catch (System.Exception)
             {
@@ -368,7 +369,7 @@ namespace controll
                 return false;
             try
             {
-                UpLoadFile = new System.IO.FileStream(FilePath, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write);
+                UpLoadFile = new System.IO.FileStream(FilePath, System.IO.FileMode.Create, System.IO.FileAccess.Write);
                 CfgOffset = 0;
                 // The device is asked for 16-byte blocks until CfgOffset reaches len, so the file
                 // can grow up to 15 bytes past len.
