@@ -2375,7 +2375,8 @@ namespace controll.Source.Public
 			this.MenuItemPowerStatistic,
 			this.MenuItemFirmware,
 			this.MenuItemExportDev,
-			this.MenuItemCams});
+			this.MenuItemCams,
+			this.MenuItemCourse});
 			this.MenuDevCtrl.Name = "contextMenuStrip1";
 			this.MenuDevCtrl.Size = new System.Drawing.Size(154, 380);
 			// 
