@@ -306,6 +306,7 @@ namespace controll
             frmGM.Parent = splitMain.Panel2;
             frmGM.Dock = DockStyle.Fill;
             frmGM.ListViewChanged += new System.EventHandler(frmGMListViewChange);
+            frmGM.CallStatusChanged += new System.EventHandler(frmGMCallStatusChange);
             frmSesM = new FrmSesManagent();
             frmSesM.TopLevel = false;
             frmSesM.Parent = splitMain.Panel2;
