@@ -1708,6 +1708,18 @@ namespace controll.Properties {
             }
         }
         
+        internal static string Media_Msg_SaveFailed {
+            get {
+                return ResourceManager.GetString("Media_Msg_SaveFailed", resourceCulture);
+            }
+        }
+        
+        internal static string Media_Msg_UploadFailed {
+            get {
+                return ResourceManager.GetString("Media_Msg_UploadFailed", resourceCulture);
+            }
+        }
+        
         internal static string Media_Op_AddProgramSource {
             get {
                 return ResourceManager.GetString("Media_Op_AddProgramSource", resourceCulture);

@@ -542,8 +542,12 @@ namespace controll.Source.Public
             {
                 Rectangle r = args.ClientRect;
 
-                if (!this.pEditCtrl.Visible)
+                // The cell's Tag is the editor only until this first show: Mono repaints the list
+                // while hiding the editor, before VisibleChanged ends the edit, and that paint
+                // must not show it again.
+                if (!this.pEditCtrl.Visible && Node.SubItems[Column].Tag == this.pEditCtrl)
                 {
+                    Node.SubItems[Column].Tag = this;
                     this.CurrentEditCol = Column;
                     this.pEditCtrl.Bounds = r;
                     this.pEditCtrl.Parent = this.TreeList;
