@@ -258,7 +258,7 @@ namespace controll.Tests
                 {
                     var groups = Modal.Find<DeviceListView>(f, "GroupList");
                     groups.SetSelectNode(Group());
-                    Nested(() => Modal.Find<Button>(f, "BtnDelete").PerformClick(), Modal.Press(DialogResult.Yes));
+                    groups.ContextMenuStrip.Items["MenuItemDelete"].PerformClick();
                     Nested(() => Modal.Find<Button>(f, "BtnOk").PerformClick());
                 }))
                 setting.ShowDialog();
@@ -272,7 +272,7 @@ namespace controll.Tests
             ArrayList saved = MysqlAccess.MySql.DB_GetSubNet();
             try
             {
-                using (new Modal(f => Nested(() =>
+                using (new Modal(f =>
                     {
                         Nested(() => Modal.Find<Button>(f, "BtnAdd").PerformClick(), g =>
                         {
@@ -281,7 +281,7 @@ namespace controll.Tests
                             Modal.Find<Button>(g, "BtnOk").PerformClick();
                         });
                         Modal.Find<Button>(f, "BtnOk").PerformClick();
-                    })))
+                    }))
                     new FrmNetSetting().ShowDialog();
                 Assert.NotNull(Db.Scalar("select idSubNetwork from SubNetwork where IpAddress = '10.77.5.0' and NetMask = '255.255.255.0'"));
             }
