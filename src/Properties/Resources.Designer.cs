@@ -1221,6 +1221,12 @@ namespace controll.Properties {
             }
         }
         
+        internal static string FrmModifyConfig_Waiting {
+            get {
+                return ResourceManager.GetString("FrmModifyConfig_Waiting", resourceCulture);
+            }
+        }
+        
         internal static string FrmPaserOption_Base {
             get {
                 return ResourceManager.GetString("FrmPaserOption_Base", resourceCulture);
@@ -1242,6 +1248,60 @@ namespace controll.Properties {
         internal static string FrmPaserOption_Title {
             get {
                 return ResourceManager.GetString("FrmPaserOption_Title", resourceCulture);
+            }
+        }
+        
+        internal static string FrmPrjSetting_BaudRate {
+            get {
+                return ResourceManager.GetString("FrmPrjSetting_BaudRate", resourceCulture);
+            }
+        }
+        
+        internal static string FrmPrjSetting_CheckBit {
+            get {
+                return ResourceManager.GetString("FrmPrjSetting_CheckBit", resourceCulture);
+            }
+        }
+        
+        internal static string FrmPrjSetting_CmdClose {
+            get {
+                return ResourceManager.GetString("FrmPrjSetting_CmdClose", resourceCulture);
+            }
+        }
+        
+        internal static string FrmPrjSetting_CmdFromPc {
+            get {
+                return ResourceManager.GetString("FrmPrjSetting_CmdFromPc", resourceCulture);
+            }
+        }
+        
+        internal static string FrmPrjSetting_CmdFromVideo {
+            get {
+                return ResourceManager.GetString("FrmPrjSetting_CmdFromVideo", resourceCulture);
+            }
+        }
+        
+        internal static string FrmPrjSetting_CmdOpen {
+            get {
+                return ResourceManager.GetString("FrmPrjSetting_CmdOpen", resourceCulture);
+            }
+        }
+        
+        internal static string FrmPrjSetting_DataBit {
+            get {
+                return ResourceManager.GetString("FrmPrjSetting_DataBit", resourceCulture);
+            }
+        }
+        
+        internal static string FrmPrjSetting_InvalidInput {
+            get {
+                return ResourceManager.GetString("FrmPrjSetting_InvalidInput", resourceCulture);
+            }
+        }
+        
+        internal static string FrmPrjSetting_StopBit {
+            get {
+                return ResourceManager.GetString("FrmPrjSetting_StopBit", resourceCulture);
             }
         }
         
