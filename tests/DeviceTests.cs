@@ -24,8 +24,8 @@ namespace controll.Tests
             Cleanup();
             Db.Exec("insert into DevClasses (Name, Parent) values (@0, 0)", GroupName);
             group = Convert.ToInt32(Db.Scalar("select max(ClassID) from DevClasses where Name = @0", GroupName));
-            AddDevice(Dev1, "dev5 one", "192.168.77.11", 1);
-            AddDevice(Dev2, "dev5 two", "192.168.77.12", 1);
+            AddDevice(Dev1, "dev5 one", "127.0.77.11", 1);
+            AddDevice(Dev2, "dev5 two", "127.0.77.12", 1);
         }
 
         public void Dispose()
@@ -121,13 +121,13 @@ namespace controll.Tests
             FrmDeviceView view = View(Dev1);
             using (new Modal(f =>
             {
-                Modal.Find<Control>(f, "ipTb").Text = "192.168.77.21";
+                Modal.Find<Control>(f, "ipTb").Text = "127.0.77.21";
                 Modal.Find<Control>(f, "maskTb").Text = "255.255.255.0";
-                Modal.Find<Control>(f, "gateTb").Text = "192.168.77.1";
+                Modal.Find<Control>(f, "gateTb").Text = "127.0.77.1";
                 Nested(() => Modal.Find<Button>(f, "btn_OK").PerformClick());
             }))
                 view.InvokeCommand(4);
-            Assert.Equal(new object[] { 0x3F, 0xC0A84D15L }, LastCommand(Dev1));
+            Assert.Equal(new object[] { 0x3F, 0x7F004D15L }, LastCommand(Dev1));
             view.Close();
         }
 
@@ -276,14 +276,14 @@ namespace controll.Tests
                     {
                         Nested(() => Modal.Find<Button>(f, "BtnAdd").PerformClick(), g =>
                         {
-                            Modal.Find<Control>(g, "TboxIPAddr").Text = "10.77.5.0";
+                            Modal.Find<Control>(g, "TboxIPAddr").Text = "127.77.5.0";
                             Modal.Find<Control>(g, "TBoxNetMask").Text = "255.255.255.0";
                             Modal.Find<Button>(g, "BtnOk").PerformClick();
                         });
                         Modal.Find<Button>(f, "BtnOk").PerformClick();
                     }))
                     new FrmNetSetting().ShowDialog();
-                Assert.NotNull(Db.Scalar("select idSubNetwork from SubNetwork where IpAddress = '10.77.5.0' and NetMask = '255.255.255.0'"));
+                Assert.NotNull(Db.Scalar("select idSubNetwork from SubNetwork where IpAddress = '127.77.5.0' and NetMask = '255.255.255.0'"));
             }
             finally
             {
