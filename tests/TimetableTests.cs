@@ -144,18 +144,15 @@ namespace controll.Tests
         }
 
         [Fact]
-        public void DeviceListMenuOpensTimetableOfClassroom()
+        public void DeviceViewMenuOpensTimetableOfClassroom()
         {
             AddLesson(teacher1, 0);
-            var host = new Form();
-            var list = new DeviceListView { DisplayMode = DevListDisplayType.Tree, ListeMode = DevListViewType.Normal, LoadSubNode = true, Dock = DockStyle.Fill };
-            host.Controls.Add(list);
-            host.Show();
-            DeviceStatus root = null;
+            var view = new FrmDeviceView();
+            view.Show();
             foreach (DeviceStatus g in MysqlAccess.MySql.DB_GetAllGroup())
                 if (g.OnLine == group)
-                    root = g;
-            list.ControlRefresh(true, root);
+                    view.RefreshView(true, g);
+            var list = Modal.Find<DeviceListView>(view, "DeviceList");
             list.SetSelectNode(new DeviceStatus { DeviceID = Room1, DevType = DeviceType.DEV_TYPE_CENTRAL_BRD });
             Control tree = Modal.Find<Control>(list, "TreeList");
             ToolStripItem item = tree.ContextMenuStrip.Items["MenuItemCourse"];
@@ -170,7 +167,7 @@ namespace controll.Tests
                 item.PerformClick();
             Assert.Equal("dev6 room A", room);
             Assert.Equal("dev6 teacher one", cell);
-            host.Close();
+            view.Close();
         }
 
         [Fact]
