@@ -118,7 +118,7 @@ namespace controll
                         Station = new DevStatistic();
                         Station.DeviceID = strID;
                         Station.DeviceName = myReader.IsDBNull(1) ? strID : myReader.GetString(1);
-                        for (int i = 0; i < 16; i++)
+                        for (int i = 0; i < 32; i++)
                         {
                             Station.PwrConsumed[i] = pwr[(i << 2) + 3] + (pwr[(i << 2) + 2] << 8) +
                                                         (pwr[(i << 2) + 1] << 16) + (pwr[(i << 2)] << 24);

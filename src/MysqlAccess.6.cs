@@ -198,11 +198,11 @@ namespace controll
                     }
                     if (s.ScheduleID != 0) //update
                     {
-                        Cmd.CommandText += "insert into PlaySessionTime(ScheduleID, SessionID, WeekDay,PlayTime, TempFlag) values (" + s.ScheduleID + "," + s.SessionID+","+s.WeekDay+", '"+ s.Time.ToString("HH:mm:ss")+"', "+s.Flag+") on duplicate key update SessionID = values(SessionID), WeekDay = values(WeekDay),PlayTime = values(PlayTime),TempFlag = values(TempFlag) ; \n";
+                        Cmd.CommandText += "insert into PlaySessionTime(ScheduleID, SessionID, WeekDay,PlayTime, TempFlag) values (" + s.ScheduleID + "," + s.SessionID+","+s.WeekDay+", '" + Program.SCH_TIME_PREFIX + s.Time.ToString("HH:mm:ss")+"', "+s.Flag+") on duplicate key update SessionID = values(SessionID), WeekDay = values(WeekDay),PlayTime = values(PlayTime),TempFlag = values(TempFlag) ; \n";
                     }
                     else
                     {
-                        Cmd.CommandText += "insert into PlaySessionTime(SessionID, WeekDay,PlayTime, TempFlag) values (" + s.SessionID+","+s.WeekDay+", '"+ s.Time.ToString("HH:mm:ss")+"', "+s.Flag+");\n";
+                        Cmd.CommandText += "insert into PlaySessionTime(SessionID, WeekDay,PlayTime, TempFlag) values (" + s.SessionID+","+s.WeekDay+", '" + Program.SCH_TIME_PREFIX + s.Time.ToString("HH:mm:ss")+"', "+s.Flag+");\n";
                     }
                 }
                 Cmd.ExecuteNonQuery();

@@ -95,6 +95,12 @@ namespace controll.Tests
             return Db.Scalar("select " + column + " from MediaFiles where MediaID = @0", id);
         }
 
+        // A file's content is its blocks in order.
+        static byte[] Content(int id)
+        {
+            return (byte[])Db.Scalar("select group_concat(Data order by BlockID separator '') from MediaBlocks where MediaID = @0", id);
+        }
+
         [Fact]
         public void NewFolder()
         {
@@ -164,11 +170,11 @@ namespace controll.Tests
 
             int wavId = Convert.ToInt32(Db.Scalar("select MediaID from MediaFiles where FileName = 'dev8 tone.wav' and Parent = @0", folder));
             int mp3Id = Convert.ToInt32(Db.Scalar("select MediaID from MediaFiles where FileName = 'dev8 song.mp3' and Parent = @0", folder));
-            Assert.Equal(wav, (byte[])Cell("Content", wavId));
+            Assert.Equal(wav, Content(wavId));
             Assert.Equal((long)wav.Length, Cell("FileSize", wavId));
             Assert.Equal(6, Cell("TotalTime", wavId));
             Assert.Equal(128, Cell("BitRate", wavId));
-            Assert.Equal(mp3, (byte[])Cell("Content", mp3Id));
+            Assert.Equal(mp3, Content(mp3Id));
             Assert.Equal(10, Cell("TotalTime", mp3Id));
             Assert.Equal(128, Cell("BitRate", mp3Id));
             Assert.Equal(44100, Cell("SampleRate", mp3Id));
