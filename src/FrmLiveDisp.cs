@@ -34,12 +34,13 @@ namespace controll
                 idx = 0;
             }
 
-            if (cameras.Count == 1)
+            if (cameras.Count <= 1)
             {
                 showPrevNext(false);
             }
 
-            startCamera(cameras[idx] as DevCameraConfig);
+            if (cameras.Count > 0)
+                startCamera(cameras[idx] as DevCameraConfig);
         }
 
         public FrmLiveDisp(DevCameraConfig camera)
