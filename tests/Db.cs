@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Runtime.CompilerServices;
 using MySql.Data.MySqlClient;
 using Xunit;
 
@@ -18,15 +19,15 @@ namespace controll.Tests
 
         static bool started;
 
+        // The repository: the folder above this file's folder.
         public static string Root
         {
-            get
-            {
-                var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-                while (!File.Exists(Path.Combine(dir.FullName, "db", "start.sh")))
-                    dir = dir.Parent;
-                return dir.FullName;
-            }
+            get { return Path.GetDirectoryName(Path.GetDirectoryName(SourceFile())); }
+        }
+
+        static string SourceFile([CallerFilePath] string path = "")
+        {
+            return path;
         }
 
         public static void Start()
