@@ -1,0 +1,88 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using controll.Source.Public;
+using GlacialComponents.Controls.GlacialTreeList;
+using Xunit;
+
+namespace controll.Tests
+{
+    // A command's way through the server: posted from the device view, carried out by the
+    // server stand-in (stubs/ServerStandIn, run once in this process) and handed back to the
+    // view as its message, the way FrmMain.DeamonTimer_Tick does.
+    public class ServerTests : IDisposable
+    {
+        const string Dev = "2995130001";
+        const string Prefix = "299513%";
+        const string GroupName = "server group";
+        // FrmMain's codes: frmGMcmdPowerOff, and MSG_DeviceStatus for the messages.
+        const int PowerOff = 1;
+        const int DeviceStatusMsg = 3;
+        readonly int group;
+
+        public ServerTests()
+        {
+            Assert.True(Db.Login());
+            Cleanup();
+            Db.Exec("insert into DevClasses (Name, Parent) values (@0, 0)", GroupName);
+            group = Convert.ToInt32(Db.Scalar("select max(ClassID) from DevClasses where Name = @0", GroupName));
+            byte[] cfg = new byte[480];
+            System.Text.Encoding.ASCII.GetBytes("server unit").CopyTo(cfg, 0);
+            Db.Exec("insert into DeviceList (DevID, Dev_Name, Parent, Dev_Configuration) values (@0, 'server unit', @1, @2)", Dev, group, cfg);
+            Db.Exec("insert into DeviceStatus (DeviceID, DeviceStatus, State_SysPower, IpAddress) values (@0, 1, 1, '127.0.0.1')", Dev);
+            Db.Exec("insert into DeviceDesiredStaus (DeviceID) values (@0)", Dev);
+        }
+
+        public void Dispose()
+        {
+            Cleanup();
+        }
+
+        static void Cleanup()
+        {
+            Db.Exec("delete from DeviceList where DevID like @0", Prefix);
+            Db.Exec("delete from DeviceStatus where DeviceID like @0", Prefix);
+            Db.Exec("delete from DeviceDesiredStaus where DeviceID like @0", Prefix);
+            Db.Exec("delete from Messages where CmdObjID like @0", Prefix);
+            Db.Exec("delete from DevClasses where Name = @0", GroupName);
+        }
+
+        static GTLTreeNode Row(DeviceListView list)
+        {
+            foreach (GTLTreeNode node in Modal.Find<GlacialTreeList>(list, "TreeList").AllNodes)
+                if (node.Tag is DeviceStatus && ((DeviceStatus)node.Tag).DeviceID == Dev)
+                    return node;
+            return null;
+        }
+
+        [Fact]
+        public void PowerOffComesBackAndUpdatesRow()
+        {
+            var view = new FrmDeviceView();
+            view.Show();
+            DeviceStatus g = null;
+            foreach (DeviceStatus d in MysqlAccess.MySql.DB_GetAllGroup())
+                if (d.OnLine == group)
+                    g = d;
+            view.RefreshView(true, g);
+            DeviceListView list = Modal.Find<DeviceListView>(view, "DeviceList");
+            list.SetSelectNode(new DeviceStatus { DeviceID = Dev, DevType = DeviceType.DEV_TYPE_CENTRAL_BRD });
+            Assert.Equal(Properties.Resources.Dev_Property_Status_PowerOn, Row(list).SubItems[4].Text);
+            long before = Convert.ToInt64(Db.Scalar("select ifnull(max(ID), 0) from Messages"));
+
+            using (new Modal(Modal.Press(DialogResult.Yes)))
+                view.InvokeCommand(PowerOff);
+            Assembly server = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ServerStandIn.exe"));
+            Assert.Equal(0, server.EntryPoint.Invoke(null, new object[] { new[] { "--once", "--since", before.ToString() } }));
+            foreach (SrvMsg msg in MysqlAccess.MySql.DB_PeekSrvMessage(before))
+                if (msg.MsgType == DeviceStatusMsg)
+                    view.ProcessMsg(msg);
+
+            GTLTreeNode row = Row(list);
+            Assert.Equal(0, ((DeviceStatus)row.Tag).State_SysPower);
+            Assert.Equal(Properties.Resources.Dev_Property_Status_PowerOff, row.SubItems[4].Text);
+            view.Close();
+        }
+    }
+}
