@@ -112,6 +112,7 @@ namespace controll
                 // Manual tasks and players have no play time, the tasks of a mode no weekday.
                 TreeList.Columns[0].Visible = !IsSessionMode();
                 TreeList.Columns[2].Visible = !IsSessionMode() && !IsModeView();
+                TreeList.Columns[6].Text = IsSessionMode() ? Resources.Common_IpAddr : Resources.Mode_Title;
             }
             else
             {
@@ -348,7 +349,7 @@ namespace controll
                 Node.SubItems[3].Text = TypeText(Session.SessionType);
                 Node.SubItems[4].Text = StatusText(GetStatus(Session));
                 Node.SubItems[5].Text = Session.Priority.ToString();
-                Node.SubItems[6].Text = Session.PlayerAddr != null ? Session.PlayerAddr : Session.PlayerID;
+                Node.SubItems[6].Text = Session.PlayerAddr;
                 return;
             }
             ScheduleNodeTag Tag = (ScheduleNodeTag)Node.Tag;
