@@ -392,6 +392,8 @@ namespace controll
             // ActiveClientFrom without making the new form visible.
             Navigator.RefreshSubControl();
             Initilized = true;
+            // The refresh left the active form hidden; show it now.
+            ActiveClientFrom.Visible = true;
 
 			int uid = MysqlAccess.MySql.DB_GetUserID();
 			// Non-administrators lose system setup, mode editing, timetable editing, folder

@@ -90,6 +90,7 @@ namespace controll.Tests
             var nav = (MainNavigator)Field(main, "Navigator");
             var media = (Form)Field(typeof(FrmMain), "frmMed");
             var devices = (Form)Field(typeof(FrmMain), "frmGM");
+            Assert.True(devices.Visible);
 
             nav.MediaManager.PerformClick();
             Assert.True(media.Visible);
