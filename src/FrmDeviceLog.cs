@@ -17,6 +17,7 @@ namespace controll
 	{
 		private GlacialList DevLogList;
 		private DeviceStatus CurrentDevice;
+		protected string Condition;
 		private DateTimePicker DTStopDate;
 		private Label label6;
 		private Label label5;
@@ -436,7 +437,7 @@ namespace controll
 			DateTime endTime = this.DTStopDate.Value.Date.AddDays(1);
 
             // The log is read from the database again on every refresh.
-            ArrayList LoggedIn = MysqlAccess.MySql.DB_GetDeviceLog(this.CurrentDevice, startTime, endTime, null);
+            ArrayList LoggedIn = MysqlAccess.MySql.DB_GetDeviceLog(this.CurrentDevice, startTime, endTime, Condition);
 
             this.DevLogList.BeginUpdate();
 			this.DevLogList.Items.Clear();

@@ -1192,7 +1192,7 @@ namespace controll
 
         private void MenuItemSysAuthorize_Click(object sender, EventArgs e)
         {
-            FrmSysAuth frmAuth = new FrmSysAuth();
+            FrmUserList frmAuth = new FrmUserList();
             frmAuth.ShowDialog();
         }
 

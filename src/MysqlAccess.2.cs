@@ -494,7 +494,7 @@ namespace controll
             string DpmSn = ((User.DpmSn == null) || (User.DpmSn == "")) ? "null" : "'" + SqlEscape(User.DpmSn) + "'";
             string DpmName = ((User.DpmName == null) || (User.DpmName == "")) ? "null" : "'" + SqlEscape(User.DpmName) + "'";
             string UsrDesc = ((User.Remark == null) || (User.Remark == "")) ? "null" : "'" + SqlEscape(User.Remark) + "'";
-            string UsrExpiry = (User.IsGuest() && User.expiryDate != null) ? "str_to_date('" + SqlEscape(User.expiryDate.ToString()) + "','%Y-%m-%d') " : "null";
+            string UsrExpiry = (User.IsGuest() && User.expiryDate != null) ? "str_to_date('" + SqlEscape(User.expiryDate.ToString()) + "','%Y-%m-%d %T') " : "null";
             if (!LockMutex())
             {
                 return retValue;

@@ -260,7 +260,7 @@ namespace controll
                 foreach (BrdAlterSche s in AlterList)
                 {
                    
-                    Cmd.CommandText += "insert into AlternateDate(SpecialDate, AlteredScheduleDay) values ( '" + s.Date.ToShortDateString() + "'," + s.WeekDay + "); \n";
+                    Cmd.CommandText += "insert into AlternateDate(SpecialDate, AlteredScheduleDay) values ( '" + s.Date.ToString("yyyy-MM-dd") + "'," + s.WeekDay + "); \n";
                 }
                 Cmd.ExecuteNonQuery();
             }

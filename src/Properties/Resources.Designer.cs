@@ -957,6 +957,30 @@ namespace controll.Properties {
             }
         }
         
+        internal static string FrmBaseInfo_SystemName {
+            get {
+                return ResourceManager.GetString("FrmBaseInfo_SystemName", resourceCulture);
+            }
+        }
+        
+        internal static string FrmChangePasswd_Confirm {
+            get {
+                return ResourceManager.GetString("FrmChangePasswd_Confirm", resourceCulture);
+            }
+        }
+        
+        internal static string FrmChangePasswd_New {
+            get {
+                return ResourceManager.GetString("FrmChangePasswd_New", resourceCulture);
+            }
+        }
+        
+        internal static string FrmChangePasswd_Old {
+            get {
+                return ResourceManager.GetString("FrmChangePasswd_Old", resourceCulture);
+            }
+        }
+        
         internal static string FrmChangePassword_title {
             get {
                 return ResourceManager.GetString("FrmChangePassword_title", resourceCulture);
@@ -1245,6 +1269,18 @@ namespace controll.Properties {
             }
         }
         
+        internal static string FrmPwrDsplSet_TypeAir {
+            get {
+                return ResourceManager.GetString("FrmPwrDsplSet_TypeAir", resourceCulture);
+            }
+        }
+        
+        internal static string FrmPwrDsplSet_TypePower {
+            get {
+                return ResourceManager.GetString("FrmPwrDsplSet_TypePower", resourceCulture);
+            }
+        }
+        
         internal static string FrmSysAuth_DpmName {
             get {
                 return ResourceManager.GetString("FrmSysAuth_DpmName", resourceCulture);
@@ -1257,9 +1293,39 @@ namespace controll.Properties {
             }
         }
         
+        internal static string FrmUserCfg_Exists {
+            get {
+                return ResourceManager.GetString("FrmUserCfg_Exists", resourceCulture);
+            }
+        }
+        
+        internal static string FrmUserCfg_Guest {
+            get {
+                return ResourceManager.GetString("FrmUserCfg_Guest", resourceCulture);
+            }
+        }
+        
         internal static string FrmUserCfg_ICCard {
             get {
                 return ResourceManager.GetString("FrmUserCfg_ICCard", resourceCulture);
+            }
+        }
+        
+        internal static string FrmUserCfg_IpCall {
+            get {
+                return ResourceManager.GetString("FrmUserCfg_IpCall", resourceCulture);
+            }
+        }
+        
+        internal static string FrmUserCfg_LoginName {
+            get {
+                return ResourceManager.GetString("FrmUserCfg_LoginName", resourceCulture);
+            }
+        }
+        
+        internal static string FrmUserCfg_MgrAll {
+            get {
+                return ResourceManager.GetString("FrmUserCfg_MgrAll", resourceCulture);
             }
         }
         
@@ -1272,6 +1338,18 @@ namespace controll.Properties {
         internal static string FrmUserCfg_Sn {
             get {
                 return ResourceManager.GetString("FrmUserCfg_Sn", resourceCulture);
+            }
+        }
+        
+        internal static string FrmUserCfg_Student {
+            get {
+                return ResourceManager.GetString("FrmUserCfg_Student", resourceCulture);
+            }
+        }
+        
+        internal static string FrmUserCfg_Teacher {
+            get {
+                return ResourceManager.GetString("FrmUserCfg_Teacher", resourceCulture);
             }
         }
         

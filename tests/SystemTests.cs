@@ -1,0 +1,373 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using GlacialComponents.Controls;
+using Xunit;
+
+namespace controll.Tests
+{
+    // The System and Help menu dialogs, each created as FrmMain's handler creates it, driven
+    // through its controls, on rows of their own. Not covered here: FrmMain hiding the
+    // administrator's items from other users (needs FrmMain).
+    public class SystemTests : IDisposable
+    {
+        const string Dev = "2990900001";
+        const string OpName = "dev9op";
+        const string OpPasswd = "dev9pw";
+
+        public SystemTests()
+        {
+            Cleanup();
+        }
+
+        public void Dispose()
+        {
+            foreach (Form f in new List<Form>(OpenForms()))
+                f.Dispose();
+            Cleanup();
+        }
+
+        static IEnumerable<Form> OpenForms()
+        {
+            foreach (Form f in Application.OpenForms)
+                yield return f;
+        }
+
+        static void Cleanup()
+        {
+            Db.Exec("delete from UserDevices where DevID = @0", Dev);
+            Db.Exec("delete from DeviceLog where DeviceID = @0", Dev);
+            Db.Exec("delete from DeviceList where DevID = @0", Dev);
+            Db.Exec("delete from Users where User_Name like 'dev9%' or User_Desc like 'dev9%'");
+            Db.Exec("delete from AlternateDate where SpecialDate in ('2031-05-07', '2031-05-08')");
+        }
+
+        // An ordinary login user with the IC-management and log privileges who sees every device.
+        static int AddOperator()
+        {
+            Db.Exec("insert into Users (User_Name, Pass_Word, privilege, Mgr_Privilege, User_Desc, User_Type) values (@0, password(@1), 48, 1, 'dev9 operator', 2)", OpName, OpPasswd);
+            return UserId(OpName);
+        }
+
+        static int AddUser(string desc, string card, int type)
+        {
+            Db.Exec("insert into Users (User_Desc, IcCard, User_Type, Pass_Word, User_Expiry) values (@0, @1, @2, password('gpw'), if(@2 = 3, '2030-05-01', null))", desc, card, type);
+            return Convert.ToInt32(Db.Scalar("select User_ID from Users where User_Desc = @0", desc));
+        }
+
+        static int UserId(string name)
+        {
+            return Convert.ToInt32(Db.Scalar("select User_ID from Users where User_Name = @0", name));
+        }
+
+        static bool PasswdIs(int uid, string passwd)
+        {
+            return Convert.ToInt32(Db.Scalar("select count(*) from Users where User_ID = @0 and Pass_Word = password(@1)", uid, passwd)) == 1;
+        }
+
+        static T Show<T>(T form) where T : Form
+        {
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        static T Get<T>(Control parent, string name) where T : Control
+        {
+            T c = Modal.Find<T>(parent, name);
+            Assert.NotNull(c);
+            return c;
+        }
+
+        // Presses a button; the windows it opens are answered by the steps (OK when none is
+        // left) and returned as Modal.Seen lists them.
+        static List<string> Press(Control parent, string name, params Action<Form>[] steps)
+        {
+            using (var modal = new Modal(steps))
+            {
+                Get<Button>(parent, name).PerformClick();
+                Application.DoEvents();
+                return modal.Seen;
+            }
+        }
+
+        // Presses a button that must open no window.
+        static void Click(Control parent, string name)
+        {
+            Assert.Empty(Press(parent, name));
+        }
+
+        [Fact]
+        public void ClearLog_DeletesEntriesBeforeTheChosenDay()
+        {
+            Assert.True(Db.Login());
+            Db.Exec("insert into DeviceLog (DeviceID, `DateTime`, Event) values (@0, '2001-01-01 10:00:00', 2), (@0, '2001-12-01 10:00:00', 2)", Dev);
+            var f = Show(new FrmDiaClearLog());
+            Get<DateTimePicker>(f, "dtp_Date").Value = new DateTime(2001, 6, 1, 15, 0, 0);
+            Click(f, "btn_OK");
+            Assert.Equal("2001-12-01", Convert.ToDateTime(Db.Scalar("select group_concat(`DateTime`) from DeviceLog where DeviceID = @0", Dev)).ToString("yyyy-MM-dd"));
+        }
+
+        [Fact]
+        public void BaseInfo_SavesSystemAndModeNames()
+        {
+            Assert.True(Db.Login());
+            var saved = new List<object[]>();
+            using (var c = new MySql.Data.MySqlClient.MySqlConnection("server=" + Db.Server + ";uid=admin;pwd=" + Db.Password + ";database=nccs;charset=utf8mb4"))
+            {
+                c.Open();
+                using (var r = new MySql.Data.MySqlClient.MySqlCommand("select InfomationID, Description, InfoValue from BaseInfo where InfomationID < 5", c).ExecuteReader())
+                    while (r.Read())
+                        saved.Add(new object[] { r[0], r[1], r[2] });
+            }
+            try
+            {
+                var f = Show(new FrmBaseInfo());
+                Get<TextBox>(f, "tb_SysName").Text = "dev9 system";
+                Get<TextBox>(f, "tb_Mode2").Text = "dev9 cool 22";
+                Click(f, "btn_OK");
+                Assert.Equal("dev9 system", Db.Scalar("select Description from BaseInfo where InfomationID = 0"));
+                Assert.Equal("dev9 cool 22", Db.Scalar("select Description from BaseInfo where InfomationID = 2"));
+                Assert.Equal("dev9 system", MysqlAccess.MySql.DB_GetSysBaseInfo().SystemName);
+            }
+            finally
+            {
+                Db.Exec("delete from BaseInfo where InfomationID < 5");
+                foreach (object[] row in saved)
+                    Db.Exec("insert into BaseInfo (InfomationID, Description, InfoValue) values (@0, @1, @2)", row);
+            }
+        }
+
+        [Fact]
+        public void PwrDsplSet_SavesSlotNamesAndTypes()
+        {
+            Assert.True(Db.Login());
+            var saved = new List<object[]>();
+            using (var c = new MySql.Data.MySqlClient.MySqlConnection("server=" + Db.Server + ";uid=admin;pwd=" + Db.Password + ";database=nccs;charset=utf8mb4"))
+            {
+                c.Open();
+                using (var r = new MySql.Data.MySqlClient.MySqlCommand("select PwrID, Name, Type from PwrDisplaySet", c).ExecuteReader())
+                    while (r.Read())
+                        saved.Add(new object[] { r[0], r[1], r[2] });
+            }
+            try
+            {
+                var f = Show(new FrmPwrDsplSet());
+                var grid = Get<DataGridView>(f, "dgv_Slots");
+                Assert.Equal(16, grid.Rows.Count);
+                grid.Rows[14].Cells[1].Value = "dev9 air";
+                grid.Rows[14].Cells[2].Value = Properties.Resources.FrmPwrDsplSet_TypeAir;
+                grid.Rows[15].Cells[1].Value = "dev9 lamp";
+                grid.Rows[15].Cells[2].Value = Properties.Resources.FrmPwrDsplSet_TypePower;
+                Click(f, "btn_OK");
+                Assert.Equal("dev9 air/0", Db.Scalar("select concat(Name, '/', Type) from PwrDisplaySet where PwrID = 14"));
+                Assert.Equal("dev9 lamp/1", Db.Scalar("select concat(Name, '/', Type) from PwrDisplaySet where PwrID = 15"));
+            }
+            finally
+            {
+                Db.Exec("delete from PwrDisplaySet");
+                foreach (object[] row in saved)
+                    Db.Exec("insert into PwrDisplaySet (PwrID, Name, Type) values (@0, @1, @2)", row);
+            }
+        }
+
+        [Fact]
+        public void DevAuth_GrantsAndRevokesARoomAsOrdinaryUser()
+        {
+            AddOperator();
+            int card = AddUser("dev9 card", "dev9-ic-1", 2);
+            Db.Exec("insert into DeviceList (DevID, Dev_Name) values (@0, 'dev9 room')", Dev);
+            Assert.True(Db.Login(OpName, OpPasswd));
+            Assert.True(MysqlAccess.MySql.DB_HaveIcMgrPri());
+
+            var f = Show(new FrmDevAuth());
+            var users = Get<ListView>(f, "lv_Users");
+            ListViewItem item = null;
+            foreach (ListViewItem i in users.Items)
+                if (((AuthorizedUsers)i.Tag).UserID == card)
+                    item = i;
+            Assert.NotNull(item);
+            Assert.Equal("dev9-ic-1", item.SubItems[2].Text);
+            item.Selected = true;
+            Application.DoEvents();
+
+            TreeNode room = null;
+            foreach (TreeNode n in Get<TreeView>(f, "tv_Devices").Nodes)
+                if (n.Tag is DeviceStatus && ((DeviceStatus)n.Tag).DeviceID == Dev)
+                    room = n;
+            Assert.NotNull(room);
+            Assert.False(room.Checked);
+            room.Checked = true;
+            Click(f, "btn_Save");
+            Assert.Equal(1, Convert.ToInt32(Db.Scalar("select Pri & 1 from UserDevices where DevID = @0 and UserID = @1", Dev, card)));
+
+            foreach (TreeNode n in Get<TreeView>(f, "tv_Devices").Nodes)
+                if (n.Tag is DeviceStatus && ((DeviceStatus)n.Tag).DeviceID == Dev)
+                    n.Checked = false;
+            Click(f, "btn_Save");
+            Assert.Equal(0, Convert.ToInt32(Db.Scalar("select Pri & 1 from UserDevices where DevID = @0 and UserID = @1", Dev, card)));
+        }
+
+        [Fact]
+        public void SysAuth_AddsALoginUserThroughTheUserList()
+        {
+            Assert.True(Db.Login());
+            Assert.True(MysqlAccess.MySql.DB_UserIsRoot());
+            // FrmMain's System Authorization item opens the existing user list.
+            var f = Show(new FrmUserList());
+            Assert.Single(Press(f, "BtdAddUser", d =>
+            {
+                Get<TextBox>(d, "tb_Remark").Text = "dev9 new";
+                Get<TextBox>(d, "tb_Name").Text = "dev9new";
+                Get<TextBox>(d, "tb_Passwd").Text = "pw9";
+                Get<CheckBox>(d, "cb_PriLog").Checked = true;
+                Get<Button>(d, "btn_OK").PerformClick();
+            }));
+            int uid = UserId("dev9new");
+            Assert.True(PasswdIs(uid, "pw9"));
+            Assert.Equal(0x20, Convert.ToInt32(Db.Scalar("select privilege from Users where User_ID = @0", uid)));
+            bool listed = false;
+            foreach (GLItem i in Get<GlacialList>(f, "lViewUsers").Items)
+                listed |= i.SubItems[0].Text == "dev9 new";
+            Assert.True(listed);
+        }
+
+        [Fact]
+        public void UserCfg_RejectsATakenCardAndResavesAGuest()
+        {
+            Assert.True(Db.Login());
+            int guest = AddUser("dev9 guest", "dev9-ic-2", 3);
+            AddUser("dev9 other", "dev9-ic-3", 2);
+            var user = (AuthorizedUsers)MysqlAccess.MySql.DB_GetUserList(guest)[0];
+
+            var f = Show(new FrmUserCfg(user));
+            Get<TextBox>(f, "tb_IcCard").Text = "dev9-ic-3";
+            Assert.Single(Press(f, "btn_OK"));
+            Assert.NotEqual(DialogResult.OK, f.DialogResult);
+            Assert.Equal("dev9-ic-2", Db.Scalar("select IcCard from Users where User_ID = @0", guest));
+
+            Get<TextBox>(f, "tb_IcCard").Text = "dev9-ic-4";
+            Get<TextBox>(f, "tb_Phone").Text = "5550199";
+            Click(f, "btn_OK");
+            Assert.Equal(DialogResult.OK, f.DialogResult);
+            Assert.Equal("dev9-ic-4/5550199/2030-05-01", Db.Scalar("select concat(IcCard, '/', Phone, '/', User_Expiry) from Users where User_ID = @0", guest));
+            Assert.True(PasswdIs(guest, "gpw"));
+        }
+
+        [Fact]
+        public void ChangePasswd_OrdinaryUserChangesOwnPassword()
+        {
+            int op = AddOperator();
+            Assert.True(Db.Login(OpName, OpPasswd));
+            var f = Show(new FrmChangePasswd(MysqlAccess.MySql.DB_GetUserID()));
+            Get<TextBox>(f, "tb_Old").Text = "wrong";
+            Get<TextBox>(f, "tb_New").Text = "dev9next";
+            Get<TextBox>(f, "tb_Confirm").Text = "dev9next";
+            Assert.Single(Press(f, "btn_OK"));
+            Assert.True(PasswdIs(op, OpPasswd));
+
+            Get<TextBox>(f, "tb_Old").Text = OpPasswd;
+            Click(f, "btn_OK");
+            Assert.True(PasswdIs(op, "dev9next"));
+        }
+
+        [Fact]
+        public void AdminChangePasswd_SetsAGuestUsersPassword()
+        {
+            int op = AddOperator();
+            Db.Exec("update Users set User_Type = 3, User_Expiry = '2030-05-01' where User_ID = @0", op);
+            Assert.True(Db.Login());
+            var f = Show(new FrmAdminChangePasswd(MysqlAccess.MySql.DB_GetUserID()));
+            var who = Get<ComboBox>(f, "cb_User");
+            who.SelectedIndex = who.Items.IndexOf(OpName);
+            Get<TextBox>(f, "tb_Old").Text = "admin";
+            Get<TextBox>(f, "tb_New").Text = "dev9set";
+            Get<TextBox>(f, "tb_Confirm").Text = "dev9set";
+            Click(f, "btn_OK");
+            Assert.True(PasswdIs(op, "dev9set"));
+            Assert.Equal("2030-05-01", Db.Scalar("select cast(User_Expiry as char) from Users where User_ID = @0", op));
+            Assert.True(PasswdIs(0, "admin"));
+        }
+
+        [Fact]
+        public void UserLog_ListsWhoUsedWhichDevice()
+        {
+            int op = AddOperator();
+            Db.Exec("insert into DeviceList (DevID, Dev_Name) values (@0, 'dev9 room')", Dev);
+            Db.Exec("insert into DeviceLog (DeviceID, `DateTime`, Event, EndTime, CtrlUser) values (@0, now() - interval 1 day, 2, now() - interval 1 day + interval 1 hour, @1), (@0, now() - interval 2 day, 2, null, null)", Dev, op);
+            Assert.True(Db.Login(OpName, OpPasswd));
+            var f = Show(new FrmUserLog(null));
+            Assert.Equal(Properties.Resources.FrmUserLog_Title, f.Text);
+            var rows = new List<string>();
+            foreach (GLItem i in Get<GlacialList>(f, "DevLogList").Items)
+                if (i.SubItems[0].Text == Dev)
+                    rows.Add(i.SubItems[1].Text + "/" + i.SubItems[2].Text + "/" + i.SubItems[5].Text);
+            Assert.Equal(new[] { "dev9 room/dev9 operator/01:00:00" }, rows);
+        }
+
+        [Fact]
+        public void AlterSchedule_StoresDaysWhateverTheCulture()
+        {
+            Assert.True(Db.Login());
+            Db.Exec("insert into AlternateDate (SpecialDate, AlteredScheduleDay) values ('2031-05-08', 0)");
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            try
+            {
+                var f = Show(new FrmAlterSchedule());
+                Get<DateTimePicker>(f, "dtp_Date").Value = new DateTime(2031, 5, 7);
+                Get<ComboBox>(f, "cb_WeekDay").SelectedIndex = 4;
+                Click(f, "btn_Add");
+                Click(f, "btn_OK");
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+            Assert.Equal(4, Convert.ToInt32(Db.Scalar("select AlteredScheduleDay from AlternateDate where SpecialDate = '2031-05-07'")));
+            Assert.Equal(0, Convert.ToInt32(Db.Scalar("select AlteredScheduleDay from AlternateDate where SpecialDate = '2031-05-08'")));
+        }
+
+        [Fact]
+        public void About_ShowsTheServerVersion()
+        {
+            AddOperator();
+            Assert.True(Db.Login(OpName, OpPasswd));
+            var f = Show(new AboutControlloer());
+            Assert.EndsWith(": " + Db.Scalar("select Description from BaseInfo where InfomationID = 0x200"), Get<Label>(f, "lbl_SrvVersion").Text);
+            Assert.Contains(Application.ProductVersion, Get<Label>(f, "lbl_Version").Text);
+        }
+
+        [Fact]
+        public void Help_HandsTheShippedFileToTheViewer()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            Assert.True(File.Exists(Path.Combine(dir, Properties.Resources.Help_File)));
+            string viewer = Path.Combine(Path.GetTempPath(), "dev9-help-viewer.sh");
+            string copy = viewer + ".out";
+            File.Delete(copy);
+            File.WriteAllText(viewer, "#!/bin/sh\ncp \"$1\" \"" + copy + "\"\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + viewer).WaitForExit();
+            string cwd = Environment.CurrentDirectory;
+            Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", viewer);
+            Environment.CurrentDirectory = dir;
+            try
+            {
+                // FrmMain.MenuItemHelp_Click
+                Help.ShowHelp(null, Properties.Resources.Help_File);
+                for (int i = 0; i < 50 && !File.Exists(copy); i++)
+                    Thread.Sleep(100);
+            }
+            finally
+            {
+                Environment.CurrentDirectory = cwd;
+                Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", null);
+            }
+            Thread.Sleep(200);
+            Assert.Equal(File.ReadAllText(Path.Combine(dir, Properties.Resources.Help_File)), File.ReadAllText(copy));
+        }
+    }
+}
