@@ -1245,6 +1245,12 @@ namespace controll.Properties {
             }
         }
         
+        internal static string FrmModifyConfig_Waiting {
+            get {
+                return ResourceManager.GetString("FrmModifyConfig_Waiting", resourceCulture);
+            }
+        }
+        
         internal static string FrmPaserOption_Base {
             get {
                 return ResourceManager.GetString("FrmPaserOption_Base", resourceCulture);
@@ -1266,6 +1272,60 @@ namespace controll.Properties {
         internal static string FrmPaserOption_Title {
             get {
                 return ResourceManager.GetString("FrmPaserOption_Title", resourceCulture);
+            }
+        }
+        
+        internal static string FrmPrjSetting_BaudRate {
+            get {
+                return ResourceManager.GetString("FrmPrjSetting_BaudRate", resourceCulture);
+            }
+        }
+        
+        internal static string FrmPrjSetting_CheckBit {
+            get {
+                return ResourceManager.GetString("FrmPrjSetting_CheckBit", resourceCulture);
+            }
+        }
+        
+        internal static string FrmPrjSetting_CmdClose {
+            get {
+                return ResourceManager.GetString("FrmPrjSetting_CmdClose", resourceCulture);
+            }
+        }
+        
+        internal static string FrmPrjSetting_CmdFromPc {
+            get {
+                return ResourceManager.GetString("FrmPrjSetting_CmdFromPc", resourceCulture);
+            }
+        }
+        
+        internal static string FrmPrjSetting_CmdFromVideo {
+            get {
+                return ResourceManager.GetString("FrmPrjSetting_CmdFromVideo", resourceCulture);
+            }
+        }
+        
+        internal static string FrmPrjSetting_CmdOpen {
+            get {
+                return ResourceManager.GetString("FrmPrjSetting_CmdOpen", resourceCulture);
+            }
+        }
+        
+        internal static string FrmPrjSetting_DataBit {
+            get {
+                return ResourceManager.GetString("FrmPrjSetting_DataBit", resourceCulture);
+            }
+        }
+        
+        internal static string FrmPrjSetting_InvalidInput {
+            get {
+                return ResourceManager.GetString("FrmPrjSetting_InvalidInput", resourceCulture);
+            }
+        }
+        
+        internal static string FrmPrjSetting_StopBit {
+            get {
+                return ResourceManager.GetString("FrmPrjSetting_StopBit", resourceCulture);
             }
         }
         
@@ -1786,6 +1846,18 @@ namespace controll.Properties {
             }
         }
         
+        internal static string Media_Msg_SaveFailed {
+            get {
+                return ResourceManager.GetString("Media_Msg_SaveFailed", resourceCulture);
+            }
+        }
+        
+        internal static string Media_Msg_UploadFailed {
+            get {
+                return ResourceManager.GetString("Media_Msg_UploadFailed", resourceCulture);
+            }
+        }
+        
         internal static string Media_Op_AddProgramSource {
             get {
                 return ResourceManager.GetString("Media_Op_AddProgramSource", resourceCulture);
@@ -2129,6 +2201,12 @@ namespace controll.Properties {
         internal static string Task_Property_Type_Scheduled {
             get {
                 return ResourceManager.GetString("Task_Property_Type_Scheduled", resourceCulture);
+            }
+        }
+        
+        internal static string Task_Property_Key {
+            get {
+                return ResourceManager.GetString("Task_Property_Key", resourceCulture);
             }
         }
         
