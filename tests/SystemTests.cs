@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using GlacialComponents.Controls;
@@ -9,9 +10,8 @@ using Xunit;
 
 namespace controll.Tests
 {
-    // The System and Help menu dialogs, each created as FrmMain's handler creates it, driven
-    // through its controls, on rows of their own. Not covered here: FrmMain hiding the
-    // administrator's items from other users (needs FrmMain).
+    // The System and Help menus: which items FrmMain shows to whom, and each dialog created as
+    // FrmMain's handler creates it, driven through its controls, on rows of their own.
     public class SystemTests : IDisposable
     {
         const string Dev = "2990900001";
@@ -98,6 +98,59 @@ namespace controll.Tests
         static void Click(Control parent, string name)
         {
             Assert.Empty(Press(parent, name));
+        }
+
+        static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        // Logs in through the login form as the program's start does; returns the main window.
+        static FrmMain Start(string user, string passwd)
+        {
+            FrmLogin.frmMain = null;
+            var login = Show(new FrmLogin());
+            Get<TextBox>(login, "tBox_server").Text = Db.Server;
+            Get<TextBox>(login, "tBox_userName").Text = user;
+            Get<TextBox>(login, "tBox_pwd").Text = passwd;
+            using (var modal = new Modal())
+            {
+                login.GetType().GetMethod("pBox_confirm_MouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(login, new object[] { null, null });
+                Assert.Empty(modal.Seen);
+            }
+            FrmMain main = FrmLogin.frmMain;
+            // Closing the main window would end the process, so it is only stopped and hidden.
+            ((System.Windows.Forms.Timer)Field(main, "DeamonTimer")).Enabled = false;
+            main.Hide();
+            FrmLogin.frmMain = null;
+            return main;
+        }
+
+        // Whether each System-menu dialog's item is on a menu and not hidden.
+        static bool[] Shown(FrmMain main)
+        {
+            string[] items = { "MenuItemDevAuthorize", "MenuItemSysAuthorize", "MenuItemUserLog", "MenuItemClearLog", "MenuItemBaseInfo", "MenuItemPwrSet", "MenuItemChangeSche" };
+            var shown = new bool[items.Length];
+            for (int i = 0; i < items.Length; i++)
+            {
+                var item = (ToolStripItem)Field(main, items[i]);
+                shown[i] = item.Owner != null && item.Available;
+            }
+            return shown;
+        }
+
+        [Fact]
+        public void Menus_OrdinaryUserKeepsOnlyHisItems()
+        {
+            AddOperator();
+            Assert.Equal(new[] { true, true, true, true, true, true, true }, Shown(Start("admin", "admin")));
+            FrmMain main = Start(OpName, OpPasswd);
+            // IC management and logs are granted to him; the rest is the administrator's.
+            Assert.Equal(new[] { true, false, true, false, false, false, false }, Shown(main));
+            string opened = null;
+            using (new Modal(d => opened = d.GetType().Name))
+                ((ToolStripMenuItem)Field(main, "MenuItemChPwd")).PerformClick();
+            Assert.Equal("FrmChangePasswd", opened);
         }
 
         [Fact]
