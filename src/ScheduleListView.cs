@@ -109,14 +109,31 @@ namespace controll
                 InitColumns();
             if (_ViewType == ScheduleViewType.ShowOneday)
             {
-                // Manual tasks and players have no play time.
+                // Manual tasks and players have no play time, the tasks of a mode no weekday.
                 TreeList.Columns[0].Visible = !IsSessionMode();
-                TreeList.Columns[2].Visible = !IsSessionMode();
+                TreeList.Columns[2].Visible = !IsSessionMode() && !IsModeView();
+            }
+            else
+            {
+                for (int Day = 0; Day < 7; Day++)
+                {
+                    TreeList.Columns[2 + Day].Visible = !IsModeView();
+                }
             }
             NewRecordTag = null;
             DeletedSchedules.Clear();
             RefreshView();
             EvaluateMenuItems();
+        }
+
+        /// <summary>
+        /// A mode's tasks play on the mode's own days, so they are stored on weekday 0 (the
+        /// schedule view loads that day for modes); templates and users have a week.
+        /// </summary>
+        private bool IsModeView()
+        {
+            return CurrentMode != null && (CurrentMode.ModeID > 0 || CurrentMode.ModeID == BrdModeListView.BRDMENU_ENABLED_MODE_ID ||
+                CurrentMode.ModeID == BrdModeListView.BRDMENU_DISABLED_MODE_ID);
         }
 
         private bool IsSessionMode()
@@ -145,7 +162,7 @@ namespace controll
                 Column.ImageIndex = -1;
                 Column.Name = "Column" + TreeList.Columns.Count;
                 Column.Text = Title;
-                Column.Width = TreeList.Columns.Count == 1 ? 140 : (_ViewType == ScheduleViewType.ShowAllDays && TreeList.Columns.Count > 1 ? 40 : 70);
+                Column.Width = TreeList.Columns.Count == 0 ? 80 : TreeList.Columns.Count == 1 ? 140 : (_ViewType == ScheduleViewType.ShowAllDays && TreeList.Columns.Count > 1 ? 40 : 70);
                 TreeList.Columns.Add(Column);
             }
         }
@@ -396,13 +413,21 @@ namespace controll
         }
 
         /// <summary>
-        /// MsgType 10 (modes changed) and 9 (a task changed state) reload the list.
+        /// MsgType 10 (modes changed) reloads the list, 9 (a task changed state, CmdObjID the
+        /// task) when that task is listed.
         /// </summary>
         public void ProcessMsg(SrvMsg Message)
         {
-            if (CurrentMode == null || _EditAble)
+            if (CurrentMode == null || _EditAble || (Message.MsgType != 10 && Message.MsgType != 9))
                 return;
-            if (Message.MsgType == 10 || Message.MsgType == 9)
+            bool Listed = Message.MsgType == 10;
+            foreach (GTLTreeNode Node in TreeList.Nodes)
+            {
+                int SessionID = Node.Tag is PlaySessionInfo ? ((PlaySessionInfo)Node.Tag).SessionID :
+                    (Node.Tag is ScheduleNodeTag ? ((ScheduleNodeTag)Node.Tag).SessionID : 0);
+                Listed |= SessionID.ToString() == Message.CmdObjID;
+            }
+            if (Listed)
             {
                 RefreshView();
                 EvaluateMenuItems();
@@ -502,50 +527,43 @@ namespace controll
         }
 
         /// <summary>
-        /// Deletes the selected tasks with all their play times (a player: its Players row).
+        /// Deletes the selected rows: a play time row its play times, and the task once it has
+        /// none left; a task row (manual task, player) the task (a player: its Players row).
         /// </summary>
         public void MenuItemDelete_Click(object sender, EventArgs e)
         {
             if (!MenuItemDelete.Enabled)
                 return;
-            ArrayList Sessions = new ArrayList();
+            ArrayList Rows = new ArrayList();
             string Names = "";
             foreach (GTLTreeNode Node in TreeList.SelectedNodes)
             {
-                PlaySessionInfo Session = Node.Tag as PlaySessionInfo;
-                ScheduleNodeTag Tag = Node.Tag as ScheduleNodeTag;
-                if (Tag != null && Tag.SysEnabled != 0)
+                if (Node.Tag is PlaySessionInfo || (Node.Tag is ScheduleNodeTag && ((ScheduleNodeTag)Node.Tag).SysEnabled != 0))
                 {
+                    Rows.Add(Node.Tag);
+                    Names += (Names == "" ? "" : ", ") + (Node.Tag is PlaySessionInfo ? ((PlaySessionInfo)Node.Tag).Name : ((ScheduleNodeTag)Node.Tag).SessionName);
+                }
+            }
+            if (Rows.Count == 0 || MessageBox.Show(Resources.Task_Op_DeleteTask + ": " + Names + "?",
+                Resources.Task_Op_DeleteTask, MessageBoxButtons.YesNo) != DialogResult.Yes)
+                return;
+            foreach (object Row in Rows)
+            {
+                PlaySessionInfo Session = Row as PlaySessionInfo;
+                ScheduleNodeTag Tag = Row as ScheduleNodeTag;
+                if (Tag != null)
+                {
+                    foreach (ScheduleInfo Schedule in Tag.DaySchedule)
+                    {
+                        if (Schedule != null)
+                            MysqlAccess.MySql.DB_DeleteSessionSchedule(Schedule.ScheduleID);
+                    }
+                    ArrayList Left = MysqlAccess.MySql.DB_GetSesScheduleList(-1, Tag.BrdMode, Tag.SessionID);
+                    if (Left == null || Left.Count > 0)
+                        continue;
                     Session = new PlaySessionInfo();
                     Session.SessionID = Tag.SessionID;
                     Session.SessionType = Tag.SessionType;
-                    Session.BrdMode = Tag.BrdMode;
-                    Session.Name = Tag.SessionName;
-                }
-                if (Session == null || Session.SysEnable == 0)
-                    continue;
-                bool Listed = false;
-                foreach (PlaySessionInfo Other in Sessions)
-                {
-                    Listed |= Other.SessionID == Session.SessionID;
-                }
-                if (Listed)
-                    continue;
-                Sessions.Add(Session);
-                Names += (Names == "" ? "" : ", ") + Session.Name;
-            }
-            if (Sessions.Count == 0 || MessageBox.Show(Resources.Task_Op_DeleteTask + ": " + Names + "?",
-                Resources.Task_Op_DeleteTask, MessageBoxButtons.YesNo) != DialogResult.Yes)
-                return;
-            foreach (PlaySessionInfo Session in Sessions)
-            {
-                ArrayList Schedules = MysqlAccess.MySql.DB_GetSesScheduleList(-1, Session.BrdMode, Session.SessionID);
-                if (Schedules != null)
-                {
-                    foreach (ScheduleInfo Schedule in Schedules)
-                    {
-                        MysqlAccess.MySql.DB_DeleteSessionSchedule(Schedule.ScheduleID);
-                    }
                 }
                 MysqlAccess.MySql.DB_DeleteSession(Session);
             }
@@ -615,6 +633,8 @@ namespace controll
             Tag.SysEnabled = Source.SysEnabled;
             Tag.ModeName = Source.ModeName;
             GTLTreeNode Node = AddNewNode(null, Source.PlayTime.ToString("HH:mm:ss"));
+            if (IsModeView())
+                Tag.DayFlags[0] = Program.BROAD_TIME_NORMAL;
             if (Node != null)
             {
                 NewRecordTag = Tag;
