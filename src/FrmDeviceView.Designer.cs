@@ -45,7 +45,7 @@ namespace controll
             this.DeviceList.Size = new System.Drawing.Size(543, 480);
             this.DeviceList.TabIndex = 0;
             this.DeviceList.SelectedChange += new System.EventHandler(this.DeviceList_SelectedChange);
-            this.DeviceList.DeviceChanged += new System.EventHandler(this.DeviceList_DeviceChanged);
+            this.DeviceList.DeviceChanged += new System.EventHandler(this.DeviceList_SelectedChange);
             this.DeviceList.CallStatusChanged += new System.EventHandler(this.DeviceList_CallStatusChanged);
             // 
             // panelCtrl

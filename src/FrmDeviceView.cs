@@ -42,8 +42,7 @@ namespace controll
         {
             CurrentGroup = Group;
             DeviceList.ControlRefresh(Enable, Group);
-            DevCtrl.SetCurrentDevice(DeviceList.GetSelectedDevices());
-            OnListViewChanged();
+            DeviceList_SelectedChange(this, EventArgs.Empty);
         }
 
         public void ProcessMsg(SrvMsg Message)
@@ -112,16 +111,11 @@ namespace controll
                 ListViewChanged(this, EventArgs.Empty);
         }
 
-        private void DeviceList_SelectedChange(object sender, EventArgs e)
-        {
-            DevCtrl.SetCurrentDevice(DeviceList.GetSelectedDevices());
-            OnListViewChanged();
-        }
-
         /// <summary>
-        /// The list raises this without a null check whenever a node's status is re-read.
+        /// Also handles DeviceChanged, which the list raises without a null check whenever a
+        /// node's status is re-read.
         /// </summary>
-        private void DeviceList_DeviceChanged(object sender, EventArgs e)
+        private void DeviceList_SelectedChange(object sender, EventArgs e)
         {
             DevCtrl.SetCurrentDevice(DeviceList.GetSelectedDevices());
             OnListViewChanged();
