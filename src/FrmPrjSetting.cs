@@ -24,9 +24,8 @@ namespace controll.Dialog
         }
 
         public FrmPrjSetting(string type)
+            : this()
         {
-            InitializeComponent();
-            Localize();
             ProjectorType pt = MysqlAccess.MySql.DB_GetProjType(type);
             if (pt == null || pt.Type == null)
                 return;
@@ -83,16 +82,8 @@ namespace controll.Dialog
 
         private void BtnOK_Click(object sender, EventArgs e)
         {
-            string type = tBoxType.Text.Trim();
-            if (type.Length == 0 || Encoding.GetEncoding("gb2312").GetByteCount(type) > 64
-                || !IsHexCommand(tBoxCmdOpen.Text.Trim()) || !IsHexCommand(tBoxCmdClose.Text.Trim())
-                || !IsHexCommand(tBoxCmdFromPc.Text.Trim()) || !IsHexCommand(tBoxCmdFromVideo.Text.Trim()))
-            {
-                MessageBox.Show(Properties.Resources.FrmPrjSetting_InvalidInput, Text);
-                return;
-            }
             ProjectorType pt = new ProjectorType();
-            pt.Type = type;
+            pt.Type = tBoxType.Text.Trim();
             pt.PoweroffDelay = (int)numPoweroffDelay.Value;
             pt.CheckBit = (int)numCheckBit.Value;
             pt.StopBit = (int)numStopBit.Value;
@@ -102,6 +93,13 @@ namespace controll.Dialog
             pt.CmdClose = tBoxCmdClose.Text.Trim();
             pt.CmdFromPc = tBoxCmdFromPc.Text.Trim();
             pt.CmdFromVideo = tBoxCmdFromVideo.Text.Trim();
+            if (pt.Type.Length == 0 || Encoding.GetEncoding("gb2312").GetByteCount(pt.Type) > 64
+                || !IsHexCommand(pt.CmdOpen) || !IsHexCommand(pt.CmdClose)
+                || !IsHexCommand(pt.CmdFromPc) || !IsHexCommand(pt.CmdFromVideo))
+            {
+                MessageBox.Show(Properties.Resources.FrmPrjSetting_InvalidInput, Text);
+                return;
+            }
             if (!MysqlAccess.MySql.DB_PutProjType(pt, OldType))
                 return;
             prjSetting = true;
