@@ -30,7 +30,7 @@ namespace controll.Tests
             foreach (string[] r in new[] { new[] { Room1, "dev6 room A" }, new[] { Room2, "dev6 room B" } })
             {
                 Db.Exec("insert into DeviceList (DevID, Dev_Name, Parent) values (@0, @1, @2)", r[0], r[1], group);
-                Db.Exec("insert into DeviceStatus (DeviceID, DeviceStatus, State_SysPower, IpAddress) values (@0, 1, 0, '192.168.78.1')", r[0]);
+                Db.Exec("insert into DeviceStatus (DeviceID, DeviceStatus, State_SysPower, IpAddress) values (@0, 1, 0, '127.0.78.1')", r[0]);
                 Db.Exec("insert into DeviceDesiredStaus (DeviceID) values (@0)", r[0]);
             }
             teacher1 = AddTeacher("dev6t1", "dev6 teacher one");
