@@ -147,10 +147,11 @@ namespace controll
 
         private void AskSave()
         {
-            if (Modified().Count > 0
+            ArrayList list = Modified();
+            if (list.Count > 0
                 && MessageBox.Show(Properties.Resources.Common_Save + "?", this.Text, MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
-                MysqlAccess.MySql.DB_UpdateTimetables(Modified());
+                MysqlAccess.MySql.DB_UpdateTimetables(list);
             }
         }
 
