@@ -188,13 +188,13 @@ namespace controll
                 Days[i] = ModeTask ? i == 0 : clBoxDate.GetItemChecked(i);
                 AnyDay |= Days[i];
             }
-            if (tBoxName.Text.Trim() == string.Empty || (IsScheduled() && !AnyDay))
+            bool Scheduled = IsScheduled();
+            if (tBoxName.Text.Trim() == string.Empty || (Scheduled && !AnyDay))
             {
                 MessageBox.Show(controll.Properties.Resources.Error_Input_Format,
                                 controll.Properties.Resources.Common_Error);
                 return;
             }
-            bool Scheduled = IsScheduled();
             CurrentSession.Name = tBoxName.Text.Trim();
             CurrentSession.Priority = (int)EditorPriority.Value;
             CurrentSession.SessionType = cBoxType.SelectedIndex == 1 ? (Scheduled ? 8 : 9) : (Scheduled ? 0 : 2);
