@@ -116,16 +116,7 @@ namespace controll
 		/// </summary>
 		public void SubmitBrdModeDeivce(int ModeID)
 		{
-			foreach (GTLTreeNode Node in TreeList.AllNodes)
-			{
-				DeviceStatus Dev = Node.Tag as DeviceStatus;
-				if (!CheckChanged(Node, Dev))
-					continue;
-				// ShouldSessionID keeps the old mode, the row to delete when unchecked.
-				Dev.ActualSessionID = Node.CheckState == CheckState.Checked ? ModeID : 0;
-				MysqlAccess.MySql.DB_UpdateBrdModeDevice(Dev);
-				Dev.ShouldSessionID = Dev.ActualSessionID;
-			}
+			Submit(ModeID, delegate(DeviceStatus Dev) { MysqlAccess.MySql.DB_UpdateBrdModeDevice(Dev); });
 		}
 
 		/// <summary>
@@ -133,13 +124,22 @@ namespace controll
 		/// </summary>
 		public void SubmitSessionDevice(int SessionID, int Key)
 		{
+			Submit(SessionID, delegate(DeviceStatus Dev) { MysqlAccess.MySql.DB_UpdateSessionDevice(Dev, Key); });
+		}
+
+		/// <summary>
+		/// Writes each device whose box changed, with ActualSessionID the new ID (0 unchecked);
+		/// ShouldSessionID keeps the old one until then, the row to delete when unchecked.
+		/// </summary>
+		private void Submit(int ID, Action<DeviceStatus> Update)
+		{
 			foreach (GTLTreeNode Node in TreeList.AllNodes)
 			{
 				DeviceStatus Dev = Node.Tag as DeviceStatus;
 				if (!CheckChanged(Node, Dev))
 					continue;
-				Dev.ActualSessionID = Node.CheckState == CheckState.Checked ? SessionID : 0;
-				MysqlAccess.MySql.DB_UpdateSessionDevice(Dev, Key);
+				Dev.ActualSessionID = Node.CheckState == CheckState.Checked ? ID : 0;
+				Update(Dev);
 				Dev.ShouldSessionID = Dev.ActualSessionID;
 			}
 		}
