@@ -399,18 +399,22 @@ namespace controll
         {
             if (TreeList.SelectedNodes.Count == 0)
                 return null;
-            object Tag = TreeList.SelectedNodes[0].Tag;
-            int SessionID = 0;
-            if (Tag is PlaySessionInfo)
-                SessionID = ((PlaySessionInfo)Tag).SessionID;
-            else if (Tag is ScheduleNodeTag)
-                SessionID = ((ScheduleNodeTag)Tag).SessionID;
+            int SessionID = RowSessionID(TreeList.SelectedNodes[0].Tag);
             if (SessionID == 0)
                 return null;
             PlaySessionInfo Session = new PlaySessionInfo();
             Session.SessionID = SessionID;
             MysqlAccess.MySql.DB_GetSpecialSession(Session);
             return Session;
+        }
+
+        /// <summary>
+        /// The task of a row: a task row's or a play time row's SessionID; 0 for no task.
+        /// </summary>
+        private static int RowSessionID(object Tag)
+        {
+            return Tag is PlaySessionInfo ? ((PlaySessionInfo)Tag).SessionID :
+                (Tag is ScheduleNodeTag ? ((ScheduleNodeTag)Tag).SessionID : 0);
         }
 
         /// <summary>
@@ -424,9 +428,7 @@ namespace controll
             bool Listed = Message.MsgType == 10;
             foreach (GTLTreeNode Node in TreeList.Nodes)
             {
-                int SessionID = Node.Tag is PlaySessionInfo ? ((PlaySessionInfo)Node.Tag).SessionID :
-                    (Node.Tag is ScheduleNodeTag ? ((ScheduleNodeTag)Node.Tag).SessionID : 0);
-                Listed |= SessionID.ToString() == Message.CmdObjID;
+                Listed |= RowSessionID(Node.Tag).ToString() == Message.CmdObjID;
             }
             if (Listed)
             {
