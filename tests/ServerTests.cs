@@ -84,5 +84,34 @@ namespace controll.Tests
             Assert.Equal(Properties.Resources.Dev_Property_Status_PowerOff, row.SubItems[4].Text);
             view.Close();
         }
+
+        // Clicks on the control panel beside the list; the server's answer redraws it.
+        static void Answered(FrmDeviceView view, Action click)
+        {
+            long before = Convert.ToInt64(Db.Scalar("select ifnull(max(ID), 0) from Messages"));
+            click();
+            Assembly server = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ServerStandIn.exe"));
+            Assert.Equal(0, server.EntryPoint.Invoke(null, new object[] { new[] { "--once", "--since", before.ToString() } }));
+            foreach (SrvMsg msg in MysqlAccess.MySql.DB_PeekSrvMessage(before))
+                view.ProcessMsg(msg);
+        }
+
+        [Fact]
+        public void PanelInputCameraThenComputer()
+        {
+            var view = new FrmDeviceView();
+            view.Show();
+            view.RefreshView(true, null);
+            DeviceListView list = Modal.Find<DeviceListView>(view, "DeviceList");
+            list.SetSelectNode(new DeviceStatus { DeviceID = Dev, DevType = DeviceType.DEV_TYPE_CENTRAL_BRD });
+            Control panel = Modal.Find<DeviceControl>(view, "DevCtrl");
+
+            Answered(view, () => Modal.Find<RadioButton>(panel, "rBtn_digit").Checked = true);
+            Assert.Equal(Define.PROJECTOR_TYPE_INPUT_DIGIT, ((DeviceStatus)Row(list).Tag).State_CurrProjectorSrc);
+            // Computer is posted only when the panel holds the camera input from the answer.
+            Answered(view, () => Modal.Find<RadioButton>(panel, "rBtn_pc").Checked = true);
+            Assert.Equal(Define.PROJECTOR_TYPE_INPUT_PC, ((DeviceStatus)Row(list).Tag).State_CurrProjectorSrc);
+            view.Close();
+        }
     }
 }
