@@ -651,6 +651,9 @@ namespace controll
                     frmSesM.RefreshView(true, SesMode);
                     MaintoolStrip.SuspendLayout();
                     toolStripBrdCtrl.Visible = true;
+                    // Mono gives each toolbar a row of its own, hidden ones too, but makes the
+                    // panel one row high, so the shown toolbar is moved into the first row.
+                    toolStripBrdCtrl.Top = 0;
                     ToolStripDevCtrl.Visible = false;
                     toolStripMediaCtrl.Visible = false;
                     MenuItemBrdView.Visible = true;
@@ -673,6 +676,7 @@ namespace controll
                     frmSheM.RefreshView(ScheMode);
                     MaintoolStrip.SuspendLayout();
                     toolStripBrdCtrl.Visible = true;
+                    toolStripBrdCtrl.Top = 0;
                     ToolStripDevCtrl.Visible = false;
                     toolStripMediaCtrl.Visible = false;
                     MenuItemBrdView.Visible = true;
@@ -695,6 +699,7 @@ namespace controll
                     frmMed.RefreshView(Fil);
                     MaintoolStrip.SuspendLayout();
                     toolStripMediaCtrl.Visible = true;
+                    toolStripMediaCtrl.Top = 0;
                     toolStripBrdCtrl.Visible = false;
                     ToolStripDevCtrl.Visible = false;
                     MenuItemMediaView.Visible = true;

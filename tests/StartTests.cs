@@ -95,12 +95,25 @@ namespace controll.Tests
             nav.MediaManager.PerformClick();
             Assert.True(media.Visible);
             Assert.False(devices.Visible);
-            Assert.True(((ToolStrip)Field(main, "toolStripMediaCtrl")).Visible);
+            AssertToolbarShown(main, "toolStripMediaCtrl");
+
+            nav.SessionManager.PerformClick();
+            AssertToolbarShown(main, "toolStripBrdCtrl");
 
             nav.DeviceManager.PerformClick();
             Assert.True(devices.Visible);
             Assert.False(media.Visible);
-            Assert.True(((ToolStrip)Field(main, "ToolStripDevCtrl")).Visible);
+            AssertToolbarShown(main, "ToolStripDevCtrl");
+        }
+
+        // The view's toolbar is visible and lies inside the top panel, where it is drawn.
+        static void AssertToolbarShown(FrmMain main, string name)
+        {
+            var strip = (ToolStrip)Field(main, name);
+            // Mono sizes the panel when it handles its messages.
+            Application.DoEvents();
+            Assert.True(strip.Visible);
+            Assert.True(strip.Parent.ClientRectangle.Contains(strip.Bounds), name + " " + strip.Bounds + " outside " + strip.Parent.ClientRectangle);
         }
 
         [Fact]
