@@ -304,7 +304,7 @@ namespace controll
 			this.cBoxEnable.Name = "cBoxEnable";
 			this.cBoxEnable.Size = new System.Drawing.Size(72, 16);
 			this.cBoxEnable.TabIndex = 4;
-			this.cBoxEnable.Tag = "1";
+			this.cBoxEnable.Tag = "2";
 			this.cBoxEnable.Text = Properties.Resources.Dev_Event_Disable;
 			this.cBoxEnable.UseVisualStyleBackColor = true;
 			this.cBoxEnable.CheckedChanged += new System.EventHandler(this.cbEvent_CheckedChanged);
@@ -318,7 +318,7 @@ namespace controll
 			this.cBoxPower.Name = "cBoxPower";
 			this.cBoxPower.Size = new System.Drawing.Size(84, 16);
 			this.cBoxPower.TabIndex = 1;
-			this.cBoxPower.Tag = "2";
+			this.cBoxPower.Tag = "1";
 			this.cBoxPower.Text = Properties.Resources.Dev_Event_Power;
 			this.cBoxPower.UseVisualStyleBackColor = true;
 			this.cBoxPower.CheckedChanged += new System.EventHandler(this.cbEvent_CheckedChanged);
