@@ -362,6 +362,30 @@ namespace controll.Tests
         }
 
         [Fact]
+        public void DeviceLog_EachEventBoxHidesItsOwnRows()
+        {
+            Db.Exec("insert into DeviceLog (DeviceID, `DateTime`, Event) values (@0, now() - interval 1 day, 2), (@0, now() - interval 2 day, 3)", Dev);
+            Assert.True(Db.Login());
+            // FrmMain.MenuItemDevLog_Click
+            var f = Show(new FrmDeviceLog(null));
+            Get<CheckBox>(f, "cBoxPower").Checked = false;
+            Assert.Equal(new[] { Properties.Resources.Dev_Property_Status_Enabled }, LogEvents(f));
+            Get<CheckBox>(f, "cBoxPower").Checked = true;
+            Get<CheckBox>(f, "cBoxEnable").Checked = false;
+            Assert.Equal(new[] { Properties.Resources.Dev_Property_Status_PowerOn }, LogEvents(f));
+        }
+
+        // The event column of the test device's rows.
+        static List<string> LogEvents(Form f)
+        {
+            var rows = new List<string>();
+            foreach (GLItem i in Get<GlacialList>(f, "DevLogList").Items)
+                if (i.SubItems[0].Text == Dev)
+                    rows.Add(i.SubItems[6].Text);
+            return rows;
+        }
+
+        [Fact]
         public void AlterSchedule_StoresDaysWhateverTheCulture()
         {
             Assert.True(Db.Login());
