@@ -210,10 +210,11 @@ CREATE TABLE BroadcastMode (
 	Active TINYINT(1) NOT NULL DEFAULT 0
 ) ENGINE=InnoDB;
 
--- one mode per device
+-- a device may be a member of several modes (a copied mode keeps the members of its original)
 CREATE TABLE BrdModeMember (
-	DeviceID VARCHAR(32) NOT NULL PRIMARY KEY,
+	DeviceID VARCHAR(32) NOT NULL,
 	BrdModeID INT NOT NULL,
+	PRIMARY KEY (DeviceID, BrdModeID),
 	KEY (BrdModeID)
 ) ENGINE=InnoDB;
 
@@ -374,6 +375,12 @@ CREATE VIEW v_session_schedules AS
 CREATE TRIGGER MediaFiles_after_insert AFTER INSERT ON MediaFiles FOR EACH ROW
 	INSERT INTO BaseInfo (InfomationID, Description, InfoValue) VALUES (0x100, 'LastMediaID', NEW.MediaID)
 	ON DUPLICATE KEY UPDATE InfoValue = NEW.MediaID;
+
+-- DB_UpdateCallerListInfo writes a player's name and priority to Players; the player list reads
+-- them from the player's sessions.
+CREATE TRIGGER Players_after_update AFTER UPDATE ON Players FOR EACH ROW
+	UPDATE PlaySessions SET SessionName = NEW.PlayerName, Priority = NEW.Priority
+	WHERE PlayerID = NEW.PlayerID AND SessionType IN (1, 10);
 
 -- ---------------------------------------------------------------- functions and command procedures
 
@@ -656,7 +663,7 @@ BEGIN
 	END IF;
 END//
 
--- Duplicates a broadcast mode with its sessions; the copy is enabled or disabled as given.
+-- Duplicates a broadcast mode with its members and sessions; the copy is enabled or disabled as given.
 CREATE PROCEDURE sp_copy_mode(p_mode INT, p_enabled TINYINT(1))
 MODIFIES SQL DATA
 BEGIN
@@ -669,6 +676,7 @@ BEGIN
 		SELECT ModeName, Priority, p_enabled, StartTime, StopTime, TimeStyle FROM BroadcastMode WHERE idBroadcastMode = p_mode;
 	IF ROW_COUNT() > 0 THEN
 		SET mid = LAST_INSERT_ID();
+		INSERT INTO BrdModeMember (DeviceID, BrdModeID) SELECT DeviceID, mid FROM BrdModeMember WHERE BrdModeID = p_mode;
 		OPEN cur;
 		sessions: LOOP
 			FETCH cur INTO s;
