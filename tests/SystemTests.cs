@@ -391,7 +391,10 @@ namespace controll.Tests
             Assert.True(Db.Login(OpName, OpPasswd));
             var f = Show(new AboutControlloer());
             Assert.EndsWith(": " + Db.Scalar("select Description from BaseInfo where InfomationID = 0x200"), Get<Label>(f, "lbl_SrvVersion").Text);
-            Assert.Contains(Application.ProductVersion, Get<Label>(f, "lbl_Version").Text);
+            // controll.exe's version, with no "+<source revision>" that would wrap out of the label.
+            string version = typeof(AboutControlloer).Assembly.GetCustomAttribute<AssemblyInformationalVersionAttribute>().InformationalVersion;
+            Assert.DoesNotContain("+", version);
+            Assert.EndsWith(": " + version, Get<Label>(f, "lbl_Version").Text);
         }
 
         [Fact]
