@@ -23,6 +23,7 @@ device=$!
 trap 'kill $server $device 2>/dev/null' EXIT
 
 export MONO_IOMAP=all
+export FONTCONFIG_FILE=$root/fonts.conf
 export MONO_HELP_VIEWER=${MONO_HELP_VIEWER:-$(command -v xdg-open || command -v sensible-browser)}
 cd src/bin/Debug/net48
 mono controll.exe
