@@ -359,11 +359,11 @@ namespace controll
 			// 
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
 			this.ClientSize = new System.Drawing.Size(397, 338);
-			this.ControlBox = false;
 			this.Controls.Add(this.FileList);
 			this.Controls.Add(this.panel2);
 			this.Controls.Add(this.panel1);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
+			this.ControlBox = false;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
 			this.Name = "BrowseFileDialog";

@@ -114,7 +114,6 @@ namespace controll
             // 
             this.AutoScaleMode = AutoScaleMode.None;
             this.ClientSize = new System.Drawing.Size(245, 109);
-            this.ControlBox = false;
             this.Controls.Add(this.cBoxPri);
             this.Controls.Add(this.BtnOK);
             this.Controls.Add(this.BtnCancel);
@@ -122,6 +121,7 @@ namespace controll
             this.Controls.Add(this.cBoxConfiguration);
             this.Controls.Add(this.cBoxDeviceName);
             this.FormBorderStyle = FormBorderStyle.FixedToolWindow;
+            this.ControlBox = false;
             this.Name = "FrmPaserOption";
             this.ShowIcon = false;
             this.ShowInTaskbar = false;

@@ -236,7 +236,6 @@ namespace controll
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.ClientSize = new System.Drawing.Size(303, 404);
-            this.ControlBox = false;
             this.Controls.Add(this.label2);
             this.Controls.Add(this.tBoxName);
             this.Controls.Add(this.label3);
@@ -250,6 +249,7 @@ namespace controll
             this.Controls.Add(this.BtnOK);
             this.Controls.Add(this.BtnCancel);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
+            this.ControlBox = false;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "FrmPlayerConfig";

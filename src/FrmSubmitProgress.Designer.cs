@@ -39,9 +39,9 @@ namespace controll
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.ClientSize = new System.Drawing.Size(360, 63);
-            this.ControlBox = false;
             this.Controls.Add(this.ProgressSubmit);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
+            this.ControlBox = false;
             this.Name = "FrmSubmitProgress";
             this.ShowIcon = false;
             this.ShowInTaskbar = false;

@@ -123,7 +123,6 @@ namespace controll
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.btnCancel;
             this.ClientSize = new System.Drawing.Size(356, 118);
-            this.ControlBox = false;
             this.Controls.Add(this.label1);
             this.Controls.Add(this.lblCaptcha);
             this.Controls.Add(this.btnCancel);
@@ -132,6 +131,7 @@ namespace controll
             this.Controls.Add(this.lblConfirm);
             this.Controls.Add(this.lblMsg);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+            this.ControlBox = false;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.MinimumSize = new System.Drawing.Size(358, 120);

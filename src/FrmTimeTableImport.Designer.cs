@@ -168,7 +168,6 @@ namespace controll
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(897, 525);
-            this.ControlBox = false;
             this.Controls.Add(this.lblFileModel);
             this.Controls.Add(this.btnSave);
             this.Controls.Add(this.btnCancel);
@@ -176,6 +175,7 @@ namespace controll
             this.Controls.Add(this.tbFilePath);
             this.Controls.Add(this.TableList);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+            this.ControlBox = false;
             this.MinimumSize = new System.Drawing.Size(899, 527);
             this.Name = "FrmTimeTableImport";
             this.Load += new System.EventHandler(this.FrmTimeTableImport_Load);

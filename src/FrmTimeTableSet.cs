@@ -571,7 +571,6 @@ namespace controll
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.btnCancel;
             this.ClientSize = new System.Drawing.Size(406, 553);
-            this.ControlBox = false;
             this.Controls.Add(this.label1);
             this.Controls.Add(this.tbSearch);
             this.Controls.Add(this.usersList);
@@ -580,6 +579,7 @@ namespace controll
             this.Controls.Add(this.btnOk);
             this.Controls.Add(this.devList);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+            this.ControlBox = false;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.MinimumSize = new System.Drawing.Size(261, 510);

@@ -375,7 +375,6 @@ namespace controll
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.btnCancel;
             this.ClientSize = new System.Drawing.Size(249, 121);
-            this.ControlBox = false;
             this.Controls.Add(this.tbInterval);
             this.Controls.Add(this.tbTag);
             this.Controls.Add(this.lblName);
@@ -383,6 +382,7 @@ namespace controll
             this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.btnOk);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+            this.ControlBox = false;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "FrmTimeTemplateSet";
