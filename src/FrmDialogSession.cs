@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Globalization;
 using System.Windows.Forms;
 
 namespace controll
@@ -219,35 +218,17 @@ namespace controll
             SesDevs.SubmitSessionDevice(SessionID, 0);
             if (Scheduled)
             {
-                DateTime Time = DateTime.Parse(Program.SCH_TIME_PREFIX + DTPlayTime.Value.ToString("HH:mm:ss"), CultureInfo.InvariantCulture);
-                ArrayList List = new ArrayList();
+                // A day unticked deletes its play time, a moved time updates it.
+                ScheduleNodeTag Tag = new ScheduleNodeTag();
+                Tag.SessionID = SessionID;
+                Tag.PlayTime = DTPlayTime.Value;
                 foreach (ScheduleInfo Schedule in Schedules)
-                {
-                    // A day unticked deletes its play time (SessionID 0), a moved time updates it.
-                    if (!Days[Schedule.WeekDay])
-                    {
-                        Schedule.SessionID = 0;
-                        List.Add(Schedule);
-                        continue;
-                    }
-                    Days[Schedule.WeekDay] = false;
-                    if (Schedule.Time.TimeOfDay != Time.TimeOfDay)
-                    {
-                        Schedule.Time = Time;
-                        List.Add(Schedule);
-                    }
-                }
+                    Tag.DaySchedule[Schedule.WeekDay] = Schedule;
                 for (int Day = 0; Day < 7; Day++)
-                {
-                    if (!Days[Day])
-                        continue;
-                    ScheduleInfo Schedule = new ScheduleInfo();
-                    Schedule.SessionID = SessionID;
-                    Schedule.WeekDay = Day;
-                    Schedule.Time = Time;
-                    Schedule.Flag = Program.BROAD_TIME_NORMAL;
-                    List.Add(Schedule);
-                }
+                    if (Days[Day])
+                        Tag.DayFlags[Day] = Program.BROAD_TIME_NORMAL;
+                ArrayList List = new ArrayList();
+                Tag.AddScheduleChanges(List, Program.BROAD_TIME_NORMAL);
                 if (List.Count > 0)
                     MysqlAccess.MySql.DB_UpdateSessionSchedule(List);
             }

@@ -111,6 +111,14 @@ namespace controll
         /// use.
         /// </summary>
         public const string SCH_TIME_PREFIX = "2001-01-01 ";
+
+        /// <summary>
+        /// The time of day of Time, on the date of SCH_TIME_PREFIX.
+        /// </summary>
+        public static DateTime SchTime(DateTime Time)
+        {
+            return DateTime.Parse(SCH_TIME_PREFIX + Time.ToString("HH:mm:ss"), System.Globalization.CultureInfo.InvariantCulture);
+        }
     }
 
 

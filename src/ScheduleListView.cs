@@ -686,33 +686,7 @@ namespace controll
                 ScheduleNodeTag Tag = Node.Tag as ScheduleNodeTag;
                 if (Tag == null)
                     continue;
-                DateTime Time = DateTime.Parse(Program.SCH_TIME_PREFIX + Tag.PlayTime.ToString("HH:mm:ss"), CultureInfo.InvariantCulture);
-                for (int Day = 0; Day < 7; Day++)
-                {
-                    ScheduleInfo Schedule = Tag.DaySchedule[Day];
-                    if (Schedule != null)
-                    {
-                        if (Tag.DayFlags[Day] == -1)
-                        {
-                            Schedule.SessionID = 0;
-                            List.Add(Schedule);
-                        }
-                        else if (Schedule.Time.TimeOfDay != Time.TimeOfDay)
-                        {
-                            Schedule.Time = Time;
-                            List.Add(Schedule);
-                        }
-                    }
-                    else if (Tag.DayFlags[Day] != -1)
-                    {
-                        Schedule = new ScheduleInfo();
-                        Schedule.SessionID = Tag.SessionID;
-                        Schedule.WeekDay = Day;
-                        Schedule.Time = Time;
-                        Schedule.Flag = Flag;
-                        List.Add(Schedule);
-                    }
-                }
+                Tag.AddScheduleChanges(List, Flag);
             }
             return MysqlAccess.MySql.DB_UpdateSessionSchedule(List);
         }
@@ -769,7 +743,7 @@ namespace controll
                 NewRecordTag = null;
                 Node.Tag = Tag;
             }
-            Tag.PlayTime = DateTime.Parse(Program.SCH_TIME_PREFIX + Time.ToString("HH:mm:ss"), CultureInfo.InvariantCulture);
+            Tag.PlayTime = Program.SchTime(Time);
             UpdateNodeDisplay(Node);
             return true;
         }

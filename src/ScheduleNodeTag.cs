@@ -34,5 +34,41 @@ namespace controll
                 DaySchedule[i] = null;
             }
         }
+
+       /// <summary>
+       /// Adds to List what stores the task's play times at PlayTime: a day switched off (-1)
+       /// deletes its play time (SessionID 0), a moved time updates it, a day switched on without
+       /// one inserts it with Flag.
+       /// </summary>
+       public void AddScheduleChanges(System.Collections.ArrayList List, int Flag)
+       {
+           DateTime Time = Program.SchTime(PlayTime);
+           for (int Day = 0; Day < 7; Day++)
+           {
+               ScheduleInfo Schedule = DaySchedule[Day];
+               if (Schedule != null)
+               {
+                   if (DayFlags[Day] == -1)
+                   {
+                       Schedule.SessionID = 0;
+                       List.Add(Schedule);
+                   }
+                   else if (Schedule.Time.TimeOfDay != Time.TimeOfDay)
+                   {
+                       Schedule.Time = Time;
+                       List.Add(Schedule);
+                   }
+               }
+               else if (DayFlags[Day] != -1)
+               {
+                   Schedule = new ScheduleInfo();
+                   Schedule.SessionID = SessionID;
+                   Schedule.WeekDay = Day;
+                   Schedule.Time = Time;
+                   Schedule.Flag = Flag;
+                   List.Add(Schedule);
+               }
+           }
+       }
     }
 }
