@@ -13,7 +13,7 @@ namespace controll.Tests
     public class StartTests : IDisposable
     {
         const string NoPriUser = "start nopri";
-        const string Dev = "2996000001";
+        const string Dev = "2996100001";
 
         public StartTests()
         {
