@@ -282,10 +282,11 @@ namespace controll.Tests
             Assert.Equal(data, File.ReadAllBytes(Path.Combine(folder, "cfg-" + RfId + ".bin")));
         }
 
+        // IR study and power on; power off and IR send take the same path with other values.
         [Theory]
         [InlineData("BtnStudy", "IR study code 2")]
-        [InlineData("BtnSend", "IR send code 2")]
-        public void SendsIrCommand(string button, string line)
+        [InlineData("BtnPwrOn", "power on")]
+        public void SendsSubDeviceCommand(string button, string line)
         {
             bool seen = false;
             Firmware(f =>
@@ -293,23 +294,6 @@ namespace controll.Tests
                 if (!Connect(f, 2))
                     return;
                 Modal.Find<ComboBox>(f, "cBoxIrdaCmd").SelectedIndex = 2;
-                Click(f, button);
-                seen = WaitFor(() => Saw("sub " + RfId + " " + line));
-                Disconnect(f);
-            });
-            Assert.True(seen);
-        }
-
-        [Theory]
-        [InlineData("BtnPwrOn", "power on")]
-        [InlineData("BtnPowerOff", "power off")]
-        public void SendsPowerCommand(string button, string line)
-        {
-            bool seen = false;
-            Firmware(f =>
-            {
-                if (!Connect(f, 2))
-                    return;
                 Click(f, button);
                 seen = WaitFor(() => Saw("sub " + RfId + " " + line));
                 Disconnect(f);

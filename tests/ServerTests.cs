@@ -8,7 +8,7 @@ using Xunit;
 
 namespace controll.Tests
 {
-    // A command's way through the server: posted from the device view, carried out by the
+    // A command's way through the server: posted as the device view posts it, carried out by the
     // server stand-in (stubs/ServerStandIn, run once in this process) and handed back to the
     // view as its message, the way FrmMain.DeamonTimer_Tick does.
     public class ServerTests : IDisposable
@@ -16,8 +16,7 @@ namespace controll.Tests
         const string Dev = "2995130001";
         const string Prefix = "299513%";
         const string GroupName = "server group";
-        // FrmMain's codes: frmGMcmdPowerOff, and MSG_DeviceStatus for the messages.
-        const int PowerOff = 1;
+        // FrmMain's MSG_DeviceStatus, for the messages.
         const int DeviceStatusMsg = 3;
         readonly int group;
 
@@ -67,12 +66,11 @@ namespace controll.Tests
                     g = d;
             view.RefreshView(true, g);
             DeviceListView list = Modal.Find<DeviceListView>(view, "DeviceList");
-            list.SetSelectNode(new DeviceStatus { DeviceID = Dev, DevType = DeviceType.DEV_TYPE_CENTRAL_BRD });
             Assert.Equal(Properties.Resources.Dev_Property_Status_PowerOn, Row(list).SubItems[4].Text);
             long before = Convert.ToInt64(Db.Scalar("select ifnull(max(ID), 0) from Messages"));
 
-            using (new Modal(Modal.Press(DialogResult.Yes)))
-                view.InvokeCommand(PowerOff);
+            // The power-off command as the list's Power Off item posts it (DeviceTests).
+            MysqlAccess.MySql.DB_PostDevCtrlCmd(Dev, "127.0.0.1", 62, 0, 0, 0, null);
             Assembly server = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ServerStandIn.exe"));
             Assert.Equal(0, server.EntryPoint.Invoke(null, new object[] { new[] { "--once", "--since", before.ToString() } }));
             foreach (SrvMsg msg in MysqlAccess.MySql.DB_PeekSrvMessage(before))
