@@ -412,18 +412,25 @@ namespace controll.Tests
         public void About_ShowsTheServerVersion()
         {
             AddOperator();
-            Assert.True(Db.Login(OpName, OpPasswd));
-            var f = Show(new AboutControlloer());
-            Assert.EndsWith(": " + Db.Scalar("select Description from BaseInfo where InfomationID = 0x200"), Get<Label>(f, "lbl_SrvVersion").Text);
+            FrmMain main = Start(OpName, OpPasswd);
+            string srv = null, shown = null;
+            using (new Modal(d =>
+            {
+                srv = Get<Label>(d, "lbl_SrvVersion").Text;
+                shown = Get<Label>(d, "lbl_Version").Text;
+            }))
+                ((ToolStripMenuItem)Field(main, "TStripMenuItem_about")).PerformClick();
+            Assert.EndsWith(": " + Db.Scalar("select Description from BaseInfo where InfomationID = 0x200"), srv);
             // controll.exe's version, with no "+<source revision>" that would wrap out of the label.
             string version = typeof(AboutControlloer).Assembly.GetCustomAttribute<AssemblyInformationalVersionAttribute>().InformationalVersion;
             Assert.DoesNotContain("+", version);
-            Assert.EndsWith(": " + version, Get<Label>(f, "lbl_Version").Text);
+            Assert.EndsWith(": " + version, shown);
         }
 
         [Fact]
         public void Help_HandsTheShippedFileToTheViewer()
         {
+            FrmMain main = Start("admin", "admin");
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             Assert.True(File.Exists(Path.Combine(dir, Properties.Resources.Help_File)));
             string viewer = Path.Combine(Path.GetTempPath(), "dev9-help-viewer.sh");
@@ -436,8 +443,7 @@ namespace controll.Tests
             Environment.CurrentDirectory = dir;
             try
             {
-                // FrmMain.MenuItemHelp_Click
-                Help.ShowHelp(null, Properties.Resources.Help_File);
+                ((ToolStripMenuItem)Field(main, "MenuItemHelp")).PerformClick();
                 for (int i = 0; i < 50 && !File.Exists(copy); i++)
                     Thread.Sleep(100);
             }
