@@ -267,6 +267,53 @@ namespace controll.Tests
         }
 
         [Fact]
+        public void ExportWritesDeviceList()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "dev5-list.csv");
+            File.Delete(file);
+            FrmDeviceView view = View();
+            using (new Modal(FileName(file)))
+                Click(view, "MenuItemExportDev");
+            string[] lines = File.ReadAllLines(file, System.Text.Encoding.Default);
+            Assert.StartsWith(Properties.Resources.Dev_Property_DevID + ",", lines[0]);
+            Assert.Contains(Dev2 + ",dev5 two,,127.0.77.12", lines);
+            view.Close();
+        }
+
+        // Opens the group list's name editor by the item, types the name and leaves it as
+        // Enter does.
+        static void EditName(DeviceListView groups, string item, string name)
+        {
+            groups.ContextMenuStrip.Items[item].PerformClick();
+            Application.DoEvents();
+            TextBox box = Modal.Find<TextBox>(groups, "tBoxName");
+            box.Text = name;
+            box.Visible = false;
+        }
+
+        [Fact]
+        public void GroupSettingSaveAddsAndRenamesGroup()
+        {
+            using (new Modal(
+                f =>
+                {
+                    var groups = Modal.Find<DeviceListView>(f, "GroupList");
+                    groups.SetSelectNode(Group());
+                    EditName(groups, "MenuItemRename", "dev5 renamed");
+                    EditName(groups, "MenuItemNewGroup", "dev5 child");
+                    // The progress window closes itself once every group is written.
+                    Nested(() => Modal.Find<Button>(f, "BtnOk").PerformClick(), p =>
+                    {
+                        while (p.DialogResult == DialogResult.None)
+                            Application.DoEvents();
+                    });
+                }))
+                new FrmGroupSetting().ShowDialog();
+            Assert.Equal("dev5 renamed", Db.Scalar("select Name from DevClasses where ClassID = @0", group));
+            Assert.Equal(group, Convert.ToInt32(Db.Scalar("select Parent from DevClasses where Name = 'dev5 child'")));
+        }
+
+        [Fact]
         public void NetworkSettingAddsSubnet()
         {
             ArrayList saved = MysqlAccess.MySql.DB_GetSubNet();
