@@ -326,7 +326,11 @@ namespace controll
                     item.BackColor = System.Drawing.Color.Red;
                 }
             }
-            catch { }
+            catch
+            {
+                // A line with fewer cells than the header's columns is incomplete: red, not saved.
+                item.BackColor = System.Drawing.Color.Red;
+            }
             return item;
         }
         /// <summary>

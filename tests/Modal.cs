@@ -60,6 +60,18 @@ namespace controll.Tests
             return f => f.DialogResult = r;
         }
 
+        // Answers a file dialog (Mono draws it as a form) with this file name.
+        public static Action<Form> FileName(string path)
+        {
+            return f =>
+            {
+                foreach (Control c in f.Controls)
+                    if (c is ComboBox && ((ComboBox)c).DropDownStyle != ComboBoxStyle.DropDownList)
+                        c.Text = path;
+                ((Button)f.AcceptButton).PerformClick();
+            };
+        }
+
         // Finds a control of the window by its Name.
         public static T Find<T>(Control parent, string name) where T : Control
         {

@@ -264,6 +264,44 @@ namespace controll.Tests
             Assert.Equal(0, Convert.ToInt32(Db.Scalar("select Pri & 1 from UserDevices where DevID = @0 and UserID = @1", Dev, card)));
         }
 
+        // Lets the dialog's worker thread run until the condition holds or the time is up.
+        static void Until(Func<bool> done)
+        {
+            for (int i = 0; i < 500 && !done(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        [Fact]
+        public void IcUserImport_SavesGoodRowsAndRefusesAShortLine()
+        {
+            Assert.True(Db.Login());
+            string file = Path.Combine(Path.GetTempPath(), "dev9-users.csv");
+            File.WriteAllLines(file, new[]
+            {
+                Properties.Resources.FrmUserCfg_UserName + "," + Properties.Resources.FrmUserCfg_ICCard + "," + Properties.Resources.FrmDevAuth_UserType,
+                "dev9 pupil,dev9-ic-5,student",
+                "dev9 short"
+            }, System.Text.Encoding.Default);
+            var f = Show(new FrmDevAuth());
+            var colours = new List<string>();
+            Assert.Single(Press(f, "btn_Import", d =>
+            {
+                var rows = Get<ListView>(d, "TableList");
+                Press(d, "btnFile", Modal.FileName(file));
+                Until(() => rows.Items.Count == 2 && Get<Button>(d, "btnSave").Enabled);
+                Press(d, "btnSave");
+                Until(() => rows.Items[0].BackColor != rows.BackColor && Get<Button>(d, "btnSave").Enabled);
+                foreach (ListViewItem i in rows.Items)
+                    colours.Add(i.BackColor.Name);
+            }));
+            Assert.Equal(new[] { "Green", "Red" }, colours);
+            Assert.Equal("1/dev9-ic-5", Db.Scalar("select concat(User_Type, '/', IcCard) from Users where User_Desc = 'dev9 pupil'"));
+            Assert.Null(Db.Scalar("select User_ID from Users where User_Desc = 'dev9 short'"));
+        }
+
         [Fact]
         public void SysAuth_AddsALoginUserThroughTheUserList()
         {
