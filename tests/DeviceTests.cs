@@ -208,18 +208,6 @@ namespace controll.Tests
             }
         }
 
-        // Answers a file dialog (Mono draws it as a form) with this file name.
-        static Action<Form> FileName(string path)
-        {
-            return f =>
-            {
-                foreach (Control c in f.Controls)
-                    if (c is ComboBox && ((ComboBox)c).DropDownStyle != ComboBoxStyle.DropDownList)
-                        c.Text = path;
-                ((Button)f.AcceptButton).PerformClick();
-            };
-        }
-
         [Fact]
         public void PowerStatisticsExport()
         {
@@ -230,7 +218,7 @@ namespace controll.Tests
             string file = Path.Combine(Path.GetTempPath(), "dev5-power.csv");
             File.Delete(file);
             FrmDeviceView view = View();
-            using (new Modal(f => Nested(() => Modal.Find<Button>(f, "BtnExport").PerformClick(), FileName(file))))
+            using (new Modal(f => Nested(() => Modal.Find<Button>(f, "BtnExport").PerformClick(), Modal.FileName(file))))
                 Click(view, "MenuItemPowerStatistic");
             Assert.Contains("dev5 one", File.ReadAllText(file, System.Text.Encoding.Default));
             view.Close();
@@ -243,7 +231,7 @@ namespace controll.Tests
             string file = Path.Combine(Path.GetTempPath(), "dev5-log.csv");
             File.Delete(file);
             FrmDeviceView view = View(Dev1);
-            using (new Modal(f => Nested(() => Modal.Find<Button>(f, "BtnExport").PerformClick(), FileName(file))))
+            using (new Modal(f => Nested(() => Modal.Find<Button>(f, "BtnExport").PerformClick(), Modal.FileName(file))))
                 Click(view, "MenuItemLogAll");
             Assert.Contains(Dev1, File.ReadAllText(file, System.Text.Encoding.Default));
             view.Close();
@@ -272,7 +260,7 @@ namespace controll.Tests
             string file = Path.Combine(Path.GetTempPath(), "dev5-list.csv");
             File.Delete(file);
             FrmDeviceView view = View();
-            using (new Modal(FileName(file)))
+            using (new Modal(Modal.FileName(file)))
                 Click(view, "MenuItemExportDev");
             string[] lines = File.ReadAllLines(file, System.Text.Encoding.Default);
             Assert.StartsWith(Properties.Resources.Dev_Property_DevID + ",", lines[0]);
@@ -364,11 +352,11 @@ namespace controll.Tests
                 Nested(() => Modal.Find<Button>(f, "btn_add").PerformClick(), g => PrjSetting(g, "dev5 A", "0A0B"));
                 SelectRow(f, "dev5 A");
                 Nested(() => Modal.Find<Button>(f, "btn_modify").PerformClick(), g => PrjSetting(g, "dev5 B", "0C0D"));
-                Nested(() => Modal.Find<Button>(f, "btn_export").PerformClick(), FileName(file));
+                Nested(() => Modal.Find<Button>(f, "btn_export").PerformClick(), Modal.FileName(file));
                 SelectRow(f, "dev5 B");
                 Modal.Find<Button>(f, "btn_delete").PerformClick();
                 afterDelete = Db.Scalar("select Type from ProjectorType where Type like 'dev5%'");
-                Nested(() => Modal.Find<Button>(f, "btn_import").PerformClick(), FileName(file));
+                Nested(() => Modal.Find<Button>(f, "btn_import").PerformClick(), Modal.FileName(file));
             }))
                 new FrmPrjManagent(null).ShowDialog();
             Assert.Null(afterDelete);

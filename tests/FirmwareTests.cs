@@ -155,18 +155,6 @@ namespace controll.Tests
                 click();
         }
 
-        // Answers a file dialog (Mono draws it as a form) with this file name.
-        static Action<Form> FileName(string path)
-        {
-            return f =>
-            {
-                foreach (Control c in f.Controls)
-                    if (c is ComboBox && ((ComboBox)c).DropDownStyle != ComboBoxStyle.DropDownList)
-                        c.Text = path;
-                ((Button)f.AcceptButton).PerformClick();
-            };
-        }
-
         // A firmware file as CheckUpgradeFile reads it: header, count and total length, one
         // descriptor, the image.
         static byte[] FirmwareFile(byte fwType, byte platform, uint version, byte[] image)
@@ -227,7 +215,7 @@ namespace controll.Tests
             bool closed = false;
             Firmware(f =>
             {
-                Nested(() => Click(f, "BtnFile"), FileName(file));
+                Nested(() => Click(f, "BtnFile"), Modal.FileName(file));
                 available = Modal.Find<ListView>(f, "DeviceList").Items[0].SubItems[2].Text;
                 if (!Connect(f, 0))
                     return;
@@ -253,7 +241,7 @@ namespace controll.Tests
             {
                 if (!Connect(f, 2))
                     return;
-                Nested(() => Click(f, "BtnExport"), FileName(file));
+                Nested(() => Click(f, "BtnExport"), Modal.FileName(file));
                 // Each keep-alive reply enables the button too; the last block ends the export.
                 done = WaitFor(() => Saw("config read offset 5104") && Modal.Find<Button>(f, "BtnExport").Enabled);
                 Disconnect(f);
@@ -274,7 +262,7 @@ namespace controll.Tests
             {
                 if (!Connect(f, 2))
                     return;
-                Nested(() => Click(f, "BtnImport"), FileName(file));
+                Nested(() => Click(f, "BtnImport"), Modal.FileName(file));
                 done = WaitFor(() => Saw("config write offset 5104") && Modal.Find<Button>(f, "BtnImport").Enabled);
                 Disconnect(f);
             });
