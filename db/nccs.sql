@@ -37,7 +37,8 @@ CREATE TABLE UserDevices (
 	UserID INT NOT NULL,
 	Pri INT NOT NULL DEFAULT 0,				-- bit 1 access, bit 2 manage
 	PRIMARY KEY (DevID, UserID),
-	KEY (UserID)
+	KEY (UserID),
+	FOREIGN KEY (UserID) REFERENCES Users (User_ID) ON DELETE CASCADE
 ) ENGINE=InnoDB;
 
 -- ---------------------------------------------------------------- devices
@@ -210,12 +211,14 @@ CREATE TABLE BroadcastMode (
 	Active TINYINT(1) NOT NULL DEFAULT 0
 ) ENGINE=InnoDB;
 
--- a device may be a member of several modes (a copied mode keeps the members of its original)
+-- a device may be a member of several modes (a copied mode keeps the members of its original);
+-- the members go with their mode
 CREATE TABLE BrdModeMember (
 	DeviceID VARCHAR(32) NOT NULL,
 	BrdModeID INT NOT NULL,
 	PRIMARY KEY (DeviceID, BrdModeID),
-	KEY (BrdModeID)
+	KEY (BrdModeID),
+	FOREIGN KEY (BrdModeID) REFERENCES BroadcastMode (idBroadcastMode) ON DELETE CASCADE
 ) ENGINE=InnoDB;
 
 CREATE TABLE TaskTemplate (
@@ -381,6 +384,21 @@ CREATE TRIGGER MediaFiles_after_insert AFTER INSERT ON MediaFiles FOR EACH ROW
 CREATE TRIGGER Players_after_update AFTER UPDATE ON Players FOR EACH ROW
 	UPDATE PlaySessions SET SessionName = NEW.PlayerName, Priority = NEW.Priority
 	WHERE PlayerID = NEW.PlayerID AND SessionType IN (1, 10);
+
+-- A mode that still has tasks (PlaySessions.BrdMode, 0 = none, so no key) is not deleted:
+-- DB_DeleteBrdMode fails and the task tree reports it.
+DELIMITER //
+CREATE TRIGGER BroadcastMode_before_delete BEFORE DELETE ON BroadcastMode FOR EACH ROW
+BEGIN
+	IF EXISTS (SELECT 1 FROM PlaySessions WHERE BrdMode = OLD.idBroadcastMode) THEN
+		SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = 'The mode still has tasks';
+	END IF;
+END//
+DELIMITER ;
+
+-- A deleted user's lessons go with the user (Timetable.UserId -1 = none, so no key).
+CREATE TRIGGER Users_after_delete AFTER DELETE ON Users FOR EACH ROW
+	DELETE FROM Timetable WHERE UserId = OLD.User_ID;
 
 -- ---------------------------------------------------------------- functions and command procedures
 

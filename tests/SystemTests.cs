@@ -264,6 +264,22 @@ namespace controll.Tests
             Assert.Equal(0, Convert.ToInt32(Db.Scalar("select Pri & 1 from UserDevices where DevID = @0 and UserID = @1", Dev, card)));
         }
 
+        [Fact]
+        public void DevAuth_DeletedUserTakesHisLessonsAndRooms()
+        {
+            Assert.True(Db.Login());
+            int card = AddUser("dev9 teacher", "dev9-ic-7", 2);
+            Db.Exec("insert into DeviceList (DevID, Dev_Name) values (@0, 'dev9 room')", Dev);
+            Db.Exec("insert into UserDevices (DevID, UserID, Pri) values (@0, @1, 1)", Dev, card);
+            Db.Exec("insert into Timetable (DevId, UserId, WeekDay, Start, End) values (@0, @1, 0, '2015-12-12 06:10', '2015-12-12 06:55')", Dev, card);
+            var f = Show(new FrmDevAuth());
+            foreach (ListViewItem i in Get<ListView>(f, "lv_Users").Items)
+                i.Selected = ((AuthorizedUsers)i.Tag).UserID == card;
+            Application.DoEvents();
+            Assert.Single(Press(f, "btn_Delete", Modal.Press(DialogResult.Yes)));
+            Assert.Equal("0 0 0", Db.Scalar("select concat((select count(*) from Users where User_ID = @0), ' ', (select count(*) from UserDevices where UserID = @0), ' ', (select count(*) from Timetable where UserId = @0))", card));
+        }
+
         // Lets the dialog's worker thread run until the condition holds or the time is up.
         static void Until(Func<bool> done)
         {
