@@ -43,6 +43,7 @@ namespace controll.Tests
             Db.Exec("delete from DeviceList where DevID like @0", Prefix);
             Db.Exec("delete from DeviceStatus where DeviceID like @0", Prefix);
             Db.Exec("delete from DeviceDesiredStaus where DeviceID like @0", Prefix);
+            Db.Exec("delete from DeviceLog where DeviceID like @0", Prefix);
             Db.Exec("delete from Messages where CmdObjID like @0", Prefix);
             Db.Exec("delete from DevClasses where Name = @0", GroupName);
         }
@@ -109,6 +110,21 @@ namespace controll.Tests
             // Computer is posted only when the panel holds the camera input from the answer.
             Answered(view, () => Modal.Find<RadioButton>(panel, "rBtn_pc").Checked = true);
             Assert.Equal(Define.PROJECTOR_TYPE_INPUT_PC, ((DeviceStatus)Row(list).Tag).State_CurrProjectorSrc);
+            view.Close();
+        }
+
+        [Fact]
+        public void PowerOnThenOffLogsOneClosedPowerRow()
+        {
+            var view = new FrmDeviceView();
+            view.Show();
+            view.RefreshView(true, null);
+            Modal.Find<DeviceListView>(view, "DeviceList").SetSelectNode(new DeviceStatus { DeviceID = Dev, DevType = DeviceType.DEV_TYPE_CENTRAL_BRD });
+            // FrmMain's frmGMcmdPowerOn (9) and frmGMcmdPowerOff (1), each confirmed.
+            foreach (int cmd in new[] { 9, 1 })
+                Answered(view, () => { using (new Modal(Modal.Press(DialogResult.Yes))) view.InvokeCommand(cmd); });
+            Assert.Equal(1L, Db.Scalar("select count(*) from DeviceLog where DeviceID = @0 and Event = 2", Dev));
+            Assert.Equal(0L, Db.Scalar("select count(*) from DeviceLog where DeviceID = @0 and Event = 2 and EndTime is null", Dev));
             view.Close();
         }
     }
