@@ -267,7 +267,7 @@ namespace controll
                 }
                 CurrentMode.DateStyle = v;
             }
-            CurrentMode.Priority = (int)EditorPriority.Value;
+            CurrentMode.Priority = Program.Typed(EditorPriority);
 
             //插入模式记录表
             int id = MysqlAccess.MySql.DB_UpdateBrdMode(CurrentMode);

@@ -195,7 +195,7 @@ namespace controll
                 return;
             }
             CurrentSession.Name = tBoxName.Text.Trim();
-            CurrentSession.Priority = (int)EditorPriority.Value;
+            CurrentSession.Priority = Program.Typed(EditorPriority);
             CurrentSession.SessionType = cBoxType.SelectedIndex == 1 ? (Scheduled ? 8 : 9) : (Scheduled ? 0 : 2);
             // A new task of a template is stored with that template.
             int Template = -1;

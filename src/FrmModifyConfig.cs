@@ -93,7 +93,7 @@ namespace controll
             Encoding gb = Encoding.GetEncoding("gb2312");
             Cfg.DeviceName = tBoxName.Text.Trim();
             Cfg.Cfg_Remark = tBoxRemark.Text.Trim();
-            Cfg.Cfg_PoweroffDelay = (int)numPoweroffDelay.Value;
+            Cfg.Cfg_PoweroffDelay = Program.Typed(numPoweroffDelay);
             if (gb.GetByteCount(Cfg.DeviceName) > 32 || gb.GetByteCount(Cfg.Cfg_Remark) > 96
                 || !FrmPrjSetting.IsHexCommand(Cfg.CmdOpen) || !FrmPrjSetting.IsHexCommand(Cfg.CmdClose)
                 || !FrmPrjSetting.IsHexCommand(Cfg.CmdFromPc) || !FrmPrjSetting.IsHexCommand(Cfg.CmdFromVideo))

@@ -89,7 +89,7 @@ namespace controll
             DeviceStatus Caller = new DeviceStatus();
             Caller.DeviceID = Player.PlayerID;
             Caller.DeviceName = tBoxName.Text.Trim();
-            Caller.Priority = (int)EditorPriority.Value;
+            Caller.Priority = Program.Typed(EditorPriority);
             MysqlAccess.MySql.DB_UpdateCallerListInfo(Caller);
             SaveKey();
             DialogResult = DialogResult.OK;

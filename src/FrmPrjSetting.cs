@@ -84,11 +84,11 @@ namespace controll.Dialog
         {
             ProjectorType pt = new ProjectorType();
             pt.Type = tBoxType.Text.Trim();
-            pt.PoweroffDelay = (int)numPoweroffDelay.Value;
-            pt.CheckBit = (int)numCheckBit.Value;
-            pt.StopBit = (int)numStopBit.Value;
-            pt.DataBit = (int)numDataBit.Value;
-            pt.BaudRate = (int)numBaudRate.Value;
+            pt.PoweroffDelay = Program.Typed(numPoweroffDelay);
+            pt.CheckBit = Program.Typed(numCheckBit);
+            pt.StopBit = Program.Typed(numStopBit);
+            pt.DataBit = Program.Typed(numDataBit);
+            pt.BaudRate = Program.Typed(numBaudRate);
             pt.CmdOpen = tBoxCmdOpen.Text.Trim();
             pt.CmdClose = tBoxCmdClose.Text.Trim();
             pt.CmdFromPc = tBoxCmdFromPc.Text.Trim();

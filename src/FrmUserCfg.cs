@@ -126,7 +126,7 @@ namespace controll
             User.Name = NullIfEmpty(tb_Name.Text);
             // Null keeps the stored password.
             User.PassWd = (tb_Passwd.Text.Length == 0) ? null : tb_Passwd.Text;
-            User.Priority = (int)nud_Priority.Value;
+            User.Priority = Program.Typed(nud_Priority);
             foreach (Control c in gb_Priv.Controls)
             {
                 if (c.Tag != null)

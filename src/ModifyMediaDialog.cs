@@ -37,7 +37,7 @@ namespace controll
             int OldGain = Media.Gain;
             Media.FileName = Name;
             if (NumGain.Enabled)
-                Media.Gain = (int)NumGain.Value;
+                Media.Gain = Program.Typed(NumGain);
             if (MysqlAccess.MySql.DB_UpdateMedia(Media, false) > 0)
             {
                 DialogResult = DialogResult.OK;

@@ -119,6 +119,17 @@ namespace controll
         {
             return DateTime.Parse(SCH_TIME_PREFIX + Time.ToString("HH:mm:ss"), System.Globalization.CultureInfo.InvariantCulture);
         }
+
+        /// <summary>
+        /// The number shown in Box, kept within its range; text that is no number gives Value.
+        /// Mono's NumericUpDown leaves its ChangingText flag set when it writes its own text
+        /// unchanged, so it takes the next typed edit for its own and Value keeps the old number.
+        /// </summary>
+        public static int Typed(NumericUpDown Box)
+        {
+            decimal Value;
+            return (int)(decimal.TryParse(Box.Text, out Value) ? Math.Max(Box.Minimum, Math.Min(Box.Maximum, Value)) : Box.Value);
+        }
     }
 
 

@@ -342,6 +342,23 @@ namespace controll.Tests
         }
 
         [Fact]
+        public void ProjectorTypeTypedNumbersSaved()
+        {
+            using (new Modal(g =>
+            {
+                Modal.Find<Control>(g, "tBoxType").Text = "dev5 typed";
+                int n = 0;
+                foreach (string name in new[] { "numPoweroffDelay", "numCheckBit", "numStopBit", "numDataBit", "numBaudRate" })
+                    foreach (Control box in Modal.Find<NumericUpDown>(g, name).Controls)
+                        if (box is TextBox)
+                            box.Text = (++n * 3).ToString();    // typed into the editing box, as a user does
+                Modal.Find<Button>(g, "BtnOK").PerformClick();
+            }))
+                new FrmPrjSetting().ShowDialog();
+            Assert.Equal("3 6 9 12 15", Db.Scalar("select concat_ws(' ', PoweroffDelay, CheckBit, StopBit, DataBit, BaudRate) from ProjectorType where Type = 'dev5 typed'"));
+        }
+
+        [Fact]
         public void ProjectorTypesAddModifyDeleteExportImport()
         {
             string file = Path.Combine(Path.GetTempPath(), "dev5-types.prj");

@@ -723,7 +723,7 @@ namespace controll.Source.Public
 				if (gTLTreeNode.Tag != null)
 				{
 					MediaFileInfo mediaFileInfo = (MediaFileInfo)gTLTreeNode.Tag;
-					mediaFileInfo.Gain = (int)GainEditor.Value;
+					mediaFileInfo.Gain = Program.Typed(GainEditor);
 					if (MysqlAccess.MySql.DB_UpdateMedia(mediaFileInfo, false) > 0)
 					{
 						UpdateNodeDisplay(gTLTreeNode);
