@@ -935,6 +935,9 @@ namespace controll
             System.Drawing.Graphics startImage = System.Drawing.Graphics.FromHdc(hDC);
             System.Drawing.Brush myBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Red);
             startImage.DrawString(CameraCfg.DevName, font, myBrush, new System.Drawing.PointF(4, 4));
+            myBrush.Dispose();
+            startImage.Dispose();
+            font.Dispose();
         }
         /// <summary>
         /// 天地伟业移动侦测报警消息回调函数
@@ -1058,6 +1061,8 @@ namespace controll
                 // for a folder.
                 if (strLine == null)
                 {
+                    strW.Close();
+                    sw.Close();
                     return;
                 }
 
@@ -1097,6 +1102,8 @@ namespace controll
                     {
                         // A "CAMERA =" line with nothing after it makes Substring throw, and
                         // reading stops with dirPath left as it was.
+                        strW.Close();
+                        sw.Close();
                         return;                             //空路径，从ini中读取的数据影响dirPath的设置    
                     }
 
