@@ -133,6 +133,17 @@ namespace controll
                         // UpdateSubDevVer also sets ConnectedItem, which is read just below.
                         UpdateSubDevVer(e.AppType, e.Progress);
                     }
+                    else
+                    {
+                        foreach (ListViewItem OneItem in DeviceList.Items)
+                        {
+                            if (((DevOnlineState)OneItem.Tag).SubDevID == RfDevId)
+                            {
+                                ConnectedItem = OneItem;
+                                break;
+                            }
+                        }
+                    }
                     //当前设备信息
                     DevOnlineState SubDev = (DevOnlineState)ConnectedItem.Tag;
                     pBoxStatus.Image =global::controll.Properties.Resources.ball_green;
@@ -741,6 +752,8 @@ namespace controll
             bool WrongFile = CheckUpgradeFile(strRetArr[0]);
             if (WrongFile == false)
             {
+                FileDescList = null;
+                tBoxFileName.Text = "";
                 MessageBox.Show("无法识别的文件格式！ ", "文件错误", MessageBoxButtons.OK);
                 return;
             }
