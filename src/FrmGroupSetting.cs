@@ -113,7 +113,7 @@ namespace controll
             {
                 return ((SubmitGroupIndex * 100) / ((CacheGroupList.Count * 2) + CacheDevList.Count));
             }
-            return (((SubmitGroupIndex + CacheGroupList.Count) * 100) / ((CacheGroupList.Count * 2) + CacheDevList.Count));
+            return (((SubmitGroupIndex + CacheGroupList.Count) * 100) / Math.Max(1, (CacheGroupList.Count * 2) + CacheDevList.Count));
         }
         
     }
