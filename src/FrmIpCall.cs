@@ -14,7 +14,7 @@ namespace controll
         public static extern Boolean PlaySound(string pszSound, IntPtr hmod, Int32 fdwSound);
 
         [DllImport("winmm.dll")]
-        private static extern long sndPlaySound(string name, long flags);
+        private static extern long sndPlaySound(string name, UInt32 flags);
         // handle for Voice session establish.
         [DllImport("audio_api.dll")]
         private static extern IntPtr start_session(string addr, UInt16 port);
@@ -48,7 +48,9 @@ namespace controll
         {
             sndPlaySound(null, 0);
             stop_session(pEncoder);
+            pEncoder = IntPtr.Zero;
             stop_session(pDecoder);
+            pDecoder = IntPtr.Zero;
         }
 
         public FrmIpCall(IncomingCallRecord Call)
@@ -103,6 +105,22 @@ namespace controll
             stop_session(pDecoder);
             pDecoder = IntPtr.Zero;
             Close();
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            sndPlaySound(null, 0);
+            if (pEncoder != IntPtr.Zero)
+            {
+                stop_session(pEncoder);
+                pEncoder = IntPtr.Zero;
+            }
+            if (pDecoder != IntPtr.Zero)
+            {
+                stop_session(pDecoder);
+                pDecoder = IntPtr.Zero;
+            }
+            base.OnFormClosed(e);
         }
 
         /// <summary>

@@ -3,7 +3,7 @@
  * ring tone. There is no sound output: it checks the named file is a RIFF/WAVE file, keeps it as
  * the current sound (with the loop flag) until sndPlaySound(NULL, ...) stops it, and reports the
  * result as Windows does (TRUE; FALSE only for a missing file with SND_NODEFAULT).
- * Signature as the app declares it: long sndPlaySound(string name, long flags).
+ * Signature as the app declares it: long sndPlaySound(string name, UInt32 flags).
  */
 #include <pthread.h>
 #include <stdio.h>
@@ -26,7 +26,7 @@ static int is_wave(const char *name)
     return n == sizeof h && memcmp(h, "RIFF", 4) == 0 && memcmp(h + 8, "WAVE", 4) == 0;
 }
 
-long sndPlaySound(const char *name, long flags)
+long sndPlaySound(const char *name, unsigned int flags)
 {
     long r = 1;
     pthread_mutex_lock(&lock);
