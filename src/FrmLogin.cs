@@ -196,7 +196,7 @@ namespace controll
 				sr.Close();
 				fs.Close();
 			}
-			catch(IOException)
+			catch(Exception)
 			{
 				this.FAULTFORMAT = true;
 			}
@@ -255,7 +255,11 @@ namespace controll
 					{
 						this.Hide();
 						//Save login status to file
-						LogInFileWrite(LogInListFile);
+						try
+						{
+							LogInFileWrite(LogInListFile);
+						}
+						catch { }
 						//enter the main menu
 						try
 						{
