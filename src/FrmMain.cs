@@ -790,7 +790,7 @@ namespace controll
         private void frmGMListViewChange(object sender, EventArgs e)
         {
             MenuItemDevEnable.Enabled = frmGM.CheckCommandEnabled(frmGMcmdPowerOff);
-            MenuItemDevPowerOn.Enabled = frmGM.CheckCommandEnabled(frmGMcmdDisable);
+            MenuItemDevPowerOn.Enabled = frmGM.CheckCommandEnabled(frmGMcmdPowerOn);
             MenuItemDevDisable.Enabled = frmGM.CheckCommandEnabled(frmGMcmdDisable);
             MenuItemDevConfig.Enabled = frmGM.CheckCommandEnabled(frmGMcmdSetConfig);
             BtnConfig.Enabled = frmGM.CheckCommandEnabled(frmGMcmdSetConfig);
