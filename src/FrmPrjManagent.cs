@@ -242,7 +242,7 @@ namespace controll
         }
         private void ImportFromPRJ(string fileName)
         {
-            FileStream fs = new FileStream(fileName,FileMode.Open,FileAccess.ReadWrite);
+            FileStream fs = new FileStream(fileName,FileMode.Open,FileAccess.Read);
             PrjSetting prjSet = new PrjSetting();
             // One buffer of Marshal.SizeOf bytes (1300) is reused, so each Read consumes one
             // record.
