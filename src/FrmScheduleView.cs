@@ -379,7 +379,7 @@ namespace controll
             DeviceList.UpdateSession(info);
             // The side panels are updated before the event is raised, so handlers see the new
             // selection in them.
-            h(null, null);
+            if (h != null) h(null, null);
         }
 
         /// <summary>
