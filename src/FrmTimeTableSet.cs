@@ -407,7 +407,14 @@ namespace controll
         {
             // The search text is used as a regular expression, not a literal, so characters such
             // as '.' or '*' keep their pattern meaning.
-            nameRegex = new Regex(tbSearch.Text);
+            try
+            {
+                nameRegex = new Regex(tbSearch.Text);
+            }
+            catch (ArgumentException)
+            {
+                return;
+            }
             this.updateUserList();
         }
 
