@@ -171,7 +171,7 @@ namespace controll
                 // previous binding, which is kept in ShouldSessionID.
                 if (Dev.ActualSessionID == 0)
                 {
-                    sqlcmd.CommandText += "delete from SessionDevice where SessionID = " + Dev.ShouldSessionID +
+                    sqlcmd.CommandText = "delete from SessionDevice where SessionID = " + Dev.ShouldSessionID +
                         " and DeviceID = '" + MySqlHelper.EscapeString(Dev.DeviceID ?? "") + "' and KeyIndex = " + KeyIndex + "; \n";
                 }
                 else
@@ -179,7 +179,7 @@ namespace controll
                     // On a duplicate device and key, only SessionID is replaced. For example,
                     // binding key 2 from session 5 to session 7 updates that row instead of adding
                     // a second one.
-                    sqlcmd.CommandText += "Insert into SessionDevice(DeviceID, SessionID, KeyIndex) values ('" + MySqlHelper.EscapeString(Dev.DeviceID ?? "") +
+                    sqlcmd.CommandText = "Insert into SessionDevice(DeviceID, SessionID, KeyIndex) values ('" + MySqlHelper.EscapeString(Dev.DeviceID ?? "") +
                         "'," + Dev.ActualSessionID + "," + KeyIndex + ") on duplicate key update SessionID = values(SessionID); \n";
                 }
                 sqlcmd.ExecuteNonQuery();
@@ -259,12 +259,12 @@ namespace controll
                 // ShouldSessionID, and a non-zero value adds it to ActualSessionID.
                 if (Dev.ActualSessionID == 0)
                 {
-                    sqlcmd.CommandText += "delete from BrdModeMember where BrdModeID = " + Dev.ShouldSessionID +
+                    sqlcmd.CommandText = "delete from BrdModeMember where BrdModeID = " + Dev.ShouldSessionID +
                         " and DeviceID = '" + MySqlHelper.EscapeString(Dev.DeviceID ?? "") + "'; \n";
                 }
                 else
                 {
-                    sqlcmd.CommandText += "Insert into BrdModeMember(DeviceID, BrdModeID) values ('" + MySqlHelper.EscapeString(Dev.DeviceID ?? "") +
+                    sqlcmd.CommandText = "Insert into BrdModeMember(DeviceID, BrdModeID) values ('" + MySqlHelper.EscapeString(Dev.DeviceID ?? "") +
                         "'," + Dev.ActualSessionID + ") on duplicate key update BrdModeID = values(BrdModeID); \n";
                 }
                 sqlcmd.ExecuteNonQuery();
@@ -303,7 +303,7 @@ namespace controll
                 // Pri drops to 0.
                 if (Dev.ActualSessionID == 0)
                 {
-                    sqlcmd.CommandText += "update UserDevices set Pri = Pri&";
+                    sqlcmd.CommandText = "update UserDevices set Pri = Pri&";
                     if (mgrPri)
                     {
                         sqlcmd.CommandText += "(~2) ";  //clear manager pri
@@ -321,12 +321,12 @@ namespace controll
                 {
                     // A grant ORs the bit into an existing row. For example, Pri 1 becomes 3 when
                     // the manager right is added, so an access right already there is kept.
-                    sqlcmd.CommandText += "Insert into UserDevices(DevID, UserID, Pri) values ('" + MySqlHelper.EscapeString(Dev.DeviceID ?? "") +
+                    sqlcmd.CommandText = "Insert into UserDevices(DevID, UserID, Pri) values ('" + MySqlHelper.EscapeString(Dev.DeviceID ?? "") +
                         "'," + Dev.ActualSessionID + ",2) on duplicate key update Pri=Pri|2; \n";
                 }
                 else
                 {
-                    sqlcmd.CommandText += "Insert into UserDevices(DevID, UserID, Pri) values ('" + MySqlHelper.EscapeString(Dev.DeviceID ?? "") +
+                    sqlcmd.CommandText = "Insert into UserDevices(DevID, UserID, Pri) values ('" + MySqlHelper.EscapeString(Dev.DeviceID ?? "") +
                         "'," + Dev.ActualSessionID + ",1) on duplicate key update Pri=Pri|1; \n";
                 }
                 sqlcmd.ExecuteNonQuery();
@@ -943,9 +943,11 @@ namespace controll
 
                 sqlcmd.CommandText = "select RfDevCtrl from DeviceDesiredStaus where DeviceID='" + MySqlHelper.EscapeString(DevID) + "';";
                 MySqlDataReader sqlReader = sqlcmd.ExecuteReader();
-                sqlReader.Read();
                 // At most 16 bytes are copied. A shorter value leaves the remaining bytes at zero.
-                sqlReader.GetBytes(0, 0, cmdBuf, 0, 16);
+                if (sqlReader.Read())
+                {
+                    sqlReader.GetBytes(0, 0, cmdBuf, 0, 16);
+                }
                 sqlReader.Close();
             }
             catch (Exception ex)
