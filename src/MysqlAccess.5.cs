@@ -82,6 +82,7 @@ namespace controll
                 // 临时
                 MySql.Data.MySqlClient.MySqlCommand cmd = TransActionCmd == null ? SqlConn.CreateCommand() : TransActionCmd;
                 cmd.Parameters.Clear();
+                cmd.CommandText = "";
 
                 if (Old_ProjType != null)
                 {
@@ -473,15 +474,23 @@ namespace controll
             // Commands shorter than 64 bytes leave the rest of their slot zero. Anything past 128
             // hex characters is ignored.
             str = StringToBin(DevCfg.CmdOpen);
+            if (str == null)
+                return false;
             str.CopyTo(CfgBuf, OffPtr);
             OffPtr += 64;
             str = StringToBin(DevCfg.CmdClose);
+            if (str == null)
+                return false;
             str.CopyTo(CfgBuf, OffPtr);
             OffPtr += 64;
             str = StringToBin(DevCfg.CmdFromVideo);
+            if (str == null)
+                return false;
             str.CopyTo(CfgBuf, OffPtr);
             OffPtr += 64;
             str = StringToBin(DevCfg.CmdFromPc);
+            if (str == null)
+                return false;
             str.CopyTo(CfgBuf, OffPtr);
             OffPtr += 64;
             CfgBuf[OffPtr++] = (byte)DevCfg.Cfg_DefAudioVol;
@@ -501,6 +510,7 @@ namespace controll
             // Packing is done before locking, so rejected input never holds the mutex.
             if (!LockMutex())
                 return false;
+            bool bRst = true;
             try
             {
                 // 临时
@@ -517,9 +527,10 @@ namespace controll
             catch (Exception e)
             {
                 MySql.OpenConnection(e);
+                bRst = false;
             }
             UnlockMutex();
-            return true;
+            return bRst;
         }
 
         /// <summary>
@@ -587,7 +598,7 @@ namespace controll
                 }
                 else
                 {
-                    cmd.CommandText += "call sp_session_ctrl(" + SesID + "," + Ctrl + "," + Schedule + ")";
+                    cmd.CommandText = "call sp_session_ctrl(" + SesID + "," + Ctrl + "," + Schedule + ")";
                     cmd.ExecuteNonQuery();
                 }
             }
