@@ -499,6 +499,8 @@ namespace controll
             {
                 MySqlCommand cmd = SqlConn.CreateCommand();
                 cmd.Transaction = SqlConn.BeginTransaction();
+                try
+                {
 
                 cmd.Parameters.AddWithValue("@SystemName", BaseInfo.SystemName ?? "");
                 cmd.Parameters.AddWithValue("@AirMode1Desc", BaseInfo.AirMode1Desc ?? "");
@@ -516,6 +518,12 @@ namespace controll
 
                 cmd.ExecuteNonQuery();
                 cmd.Transaction.Commit();
+                }
+                catch (Exception)
+                {
+                    cmd.Transaction.Rollback();
+                    throw;
+                }
             }
             catch (Exception ex)
             {
@@ -889,7 +897,7 @@ namespace controll
             }
             cmd.CommandText += " and a.OneTime = 0 ";
 
-            cmd.CommandText += " order by a.WeekDay and a.Start;";
+            cmd.CommandText += " order by a.WeekDay, a.Start;";
 
             if (false == LockMutex())
             {
