@@ -115,7 +115,7 @@ namespace controll
                     }
                     // If the insert hits an existing key, that row is kept and only its DevId is
                     // rewritten.
-                    cmd.CommandText += " on duplicate key update DevId=values(`DevId`);";
+                    cmd.CommandText += " on duplicate key update Id=LAST_INSERT_ID(`Id`), DevId=values(`DevId`);";
                 }
                 try
                 {
