@@ -43,7 +43,8 @@ namespace controll.Source.FrmMain
     {
       // The list's sender is forwarded and the event data is always null, so subscribers must read
       // the selection through GetSelctedGroup instead.
-      SelectedGroupChanged(sender, null);
+      if (SelectedGroupChanged != null)
+        SelectedGroupChanged(sender, null);
     }
 
     /// <summary>
