@@ -964,8 +964,11 @@ namespace controll.Source.Public
             // The value sent is the label text, which holds the last in-range position shown
             // during the drag; the clamped positionX is not used for it. param1 picks the channel:
             // 0 here for the speaker, 1 in the microphone handler.
-            MysqlAccess.MySql.DB_PostDevCtrlCmd(CurrentDevice.DeviceID, CurrentDevice.IpAddress,
-                                                Define.CMD_AUDIO_VOLUME_SET, 0, int.Parse(lbl_audioVol.Text.ToString()), 0);		
+            if ((MysqlAccess.MySql.DB_GetUserPriviledge() & (1 << MysqlAccess.Model.PriviledgeType.PRIV_TYPE_BROADCAST_LIVE)) != 0)
+            {
+                MysqlAccess.MySql.DB_PostDevCtrlCmd(CurrentDevice.DeviceID, CurrentDevice.IpAddress,
+                                                    Define.CMD_AUDIO_VOLUME_SET, 0, int.Parse(lbl_audioVol.Text.ToString()), 0);		
+            }
         }
 
         private void pBox_pointMic_MouseDown(object sender, MouseEventArgs e)
