@@ -699,6 +699,9 @@ namespace controll.Source.Public
 
 			// 显示MODE
 			Node.SubItems[1].Text = Status.ModeName;
+			// 浏览视图只有名称和MODE两列
+			if (_ListeMode == DevListViewType.BrowseMode)
+				return;
 			// 显示位置
 			Node.SubItems[2].Text = Status.Remark == "" ? Status.DeviceID : Status.Remark;
 			// 离线设备，设定目前在线状态一栏指示为“离线”
@@ -1441,7 +1444,7 @@ namespace controll.Source.Public
 			}
 
 			// 广播箱视图不需要开关机功能
-			if (TreeList.SelectedNodes.Count == 1 && ((TreeList.SelectedNodes[0].Tag as DeviceStatus).DevType == DeviceType.DEV_TYPE_BRD_CABINET))
+			if (TreeList.SelectedNodes.Count == 1 && (TreeList.SelectedNodes[0].Tag as DeviceStatus) != null && ((TreeList.SelectedNodes[0].Tag as DeviceStatus).DevType == DeviceType.DEV_TYPE_BRD_CABINET))
 			{
 				MenuItemEnable.Visible = false;
 			}else{
