@@ -129,7 +129,7 @@ namespace controll.Source.Public
 				gTLTreeNode = selectedNode;
 				MediaFileInfo mediaFileInfo = (MediaFileInfo)gTLTreeNode.Tag;
 				// Folders (TotalTime 0) are skipped, so only files are returned.
-				if (mediaFileInfo.TotalTime != 0)
+				if (mediaFileInfo != null && mediaFileInfo.TotalTime != 0)
 				{
 					arrayList.Add(mediaFileInfo);
 				}
@@ -640,7 +640,7 @@ namespace controll.Source.Public
 			}
 			else if (Column == 4)
 			{
-				GainEditor.Value = int.Parse(Node.SubItems[4].Text);
+				GainEditor.Value = mediaFileInfo.Gain;
 				control = GainEditor;
 			}
 			if (control != null)
