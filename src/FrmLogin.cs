@@ -189,6 +189,8 @@ namespace controll
 					catch
 					{
 						this.FAULTFORMAT = true;
+						sr.Close();
+						fs.Close();
 						return;
 					}
 					strLine=sr.ReadLine();
