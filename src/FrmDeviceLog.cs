@@ -550,7 +550,14 @@ namespace controll
 			else
 			{
 				// The search text is used as a regular expression pattern, not as literal text.
-				rgx=new Regex(tbSearch.Text);
+				try
+				{
+					rgx=new Regex(tbSearch.Text);
+				}
+				catch(ArgumentException)
+				{
+					return;
+				}
 			}
 			FrmDeviceLog_Refresh(null,null);
 		}
@@ -573,7 +580,14 @@ namespace controll
 				}
 				else
 				{
-					rgx=new Regex(tbSearch.Text);
+					try
+					{
+						rgx=new Regex(tbSearch.Text);
+					}
+					catch(ArgumentException)
+					{
+						return;
+					}
 				}
 			}
 			FrmDeviceLog_Refresh(null,null);
