@@ -323,7 +323,8 @@ namespace controll
     private void MediaList_SelectedChange(object sender, EventArgs e)
     {
       // The list's sender is passed through with null event data, so handlers must not read e.
-      SelectedFolderChanged(sender, null);
+      if (SelectedFolderChanged != null)
+        SelectedFolderChanged(sender, null);
     }
 
     public void toolStripRefreh_Click(object sender, System.EventArgs e)
