@@ -175,9 +175,30 @@ namespace controll.Tests
         {
             FrmTimetableEdit form = Open();
             Select(form, "dev6 P1", 1);
-            Nested(() => Click(form, "btnSet"), PickUser("dev6 teacher one"));
+            Exception typed = null;
+            Nested(() => Click(form, "btnSet"), f =>
+            {
+                // Half typed, a name with a bracket is no pattern yet.
+                try { Modal.Find<TextBox>(f, "tbSearch").Text = "dev6 teacher ("; }
+                catch (ArgumentException e) { typed = e; }
+                PickUser("dev6 teacher one")(f);
+            });
             Click(form, "btnSave");
+            Assert.Null(typed);
             Assert.Equal(teacher1, Convert.ToInt32(Db.Scalar("select UserId from Timetable where DevId = @0 and WeekDay = 1 and Start = '2015-12-12 06:10' and End = '2015-12-12 06:55' and Type = 'normal'", Room1)));
+            form.Close();
+        }
+
+        [Fact]
+        public void LessonsOffTheSlotsShowInTimeOrder()
+        {
+            foreach (string start in new[] { "09:00", "08:00" })
+                Db.Exec("insert into Timetable (DevId, UserId, WeekDay, Start, End) values (@0, @1, 1, @2, @3)", Room1, teacher1, "2015-12-12 " + start, "2015-12-12 " + start.Replace(":00", ":45"));
+            FrmTimetableEdit form = Open();
+            var rows = new System.Collections.Generic.List<string>();
+            foreach (DataGridViewRow row in Grid(form).Rows)
+                rows.Add((string)row.Cells[0].Value);
+            Assert.InRange(rows.IndexOf("08:00-08:45"), 0, rows.IndexOf("09:00-09:45") - 1);
             form.Close();
         }
 
