@@ -80,7 +80,7 @@ namespace controll.Tests
         public void SnapshotIsSavedToTheChosenFolder()
         {
             AddDevice(Cam1, "room one", 1, 0);
-            string work = Path.Combine(Path.GetTempPath(), "dev11-shots-" + Guid.NewGuid().ToString("N"));
+            string work = Path.Combine(Path.GetTempPath(), "camtest-shots-" + Guid.NewGuid().ToString("N"));
             string shots = Path.Combine(work, "shots");
             Directory.CreateDirectory(work);
             string cwd = Environment.CurrentDirectory;

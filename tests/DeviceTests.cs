@@ -15,7 +15,7 @@ namespace controll.Tests
         const string Dev1 = "2995000001";
         const string Dev2 = "2995000002";
         const string Prefix = "29950%";
-        const string GroupName = "dev5 group";
+        const string GroupName = "devtest group";
         readonly int group;
 
         public DeviceTests()
@@ -24,8 +24,8 @@ namespace controll.Tests
             Cleanup();
             Db.Exec("insert into DevClasses (Name, Parent) values (@0, 0)", GroupName);
             group = Convert.ToInt32(Db.Scalar("select max(ClassID) from DevClasses where Name = @0", GroupName));
-            AddDevice(Dev1, "dev5 one", "127.0.77.11", 1);
-            AddDevice(Dev2, "dev5 two", "127.0.77.12", 1);
+            AddDevice(Dev1, "devtest one", "127.0.77.11", 1);
+            AddDevice(Dev2, "devtest two", "127.0.77.12", 1);
         }
 
         public void Dispose()
@@ -41,8 +41,8 @@ namespace controll.Tests
             Db.Exec("delete from DeviceLog where DeviceID like @0", Prefix);
             Db.Exec("delete from DeviceStatistic where DeviceID like @0", Prefix);
             Db.Exec("delete from Messages where CmdObjID like @0", Prefix);
-            Db.Exec("delete from DevClasses where Name like 'dev5%'");
-            Db.Exec("delete from ProjectorType where Type like 'dev5%'");
+            Db.Exec("delete from DevClasses where Name like 'devtest%'");
+            Db.Exec("delete from ProjectorType where Type like 'devtest%'");
         }
 
         void AddDevice(string id, string name, string ip, int online)
@@ -137,11 +137,11 @@ namespace controll.Tests
             FrmDeviceView view = View(Dev1);
             using (new Modal(f =>
             {
-                Modal.Find<Control>(f, "tBoxName").Text = "dev5 renamed";
+                Modal.Find<Control>(f, "tBoxName").Text = "devtest renamed";
                 Modal.Find<Button>(f, "BtnOK").PerformClick();
             }))
                 view.InvokeCommand(3);
-            Assert.Equal("dev5 renamed", MysqlAccess.MySql.DB_DevConfigGet(Dev1).DeviceName);
+            Assert.Equal("devtest renamed", MysqlAccess.MySql.DB_DevConfigGet(Dev1).DeviceName);
             Assert.Equal(new object[] { 55, -1L }, LastCommand(Dev1));
             Assert.NotNull(Db.Scalar("select ExtArgs from Messages where MsgTo = 1 and CmdObjID = @0 order by ID desc limit 1", Dev1));
             view.Close();
@@ -170,7 +170,7 @@ namespace controll.Tests
                 Modal.Find<Button>(f, "BtnOK").PerformClick();
             }))
                 Click(view, "MenuItemPaser");
-            Assert.Equal("dev5 one", Db.Scalar("select Dev_Name from DeviceList where DevID = @0", Dev2));
+            Assert.Equal("devtest one", Db.Scalar("select Dev_Name from DeviceList where DevID = @0", Dev2));
             view.Close();
         }
 
@@ -178,7 +178,7 @@ namespace controll.Tests
         public void ExternalPowerUpdatesDesiredState()
         {
             object[] saved = { Db.Scalar("select Name from PwrDisplaySet where PwrID = 15"), Db.Scalar("select Type from PwrDisplaySet where PwrID = 15") };
-            Db.Exec("replace into PwrDisplaySet (PwrID, Name, Type) values (15, 'dev5 socket', 1)");
+            Db.Exec("replace into PwrDisplaySet (PwrID, Name, Type) values (15, 'devtest socket', 1)");
             try
             {
                 FrmDeviceView view = View(Dev1);
@@ -186,7 +186,7 @@ namespace controll.Tests
                 {
                     foreach (Control c in f.Controls)
                     {
-                        if (c is CheckBox && c.Text == "dev5 socket")
+                        if (c is CheckBox && c.Text == "devtest socket")
                         {
                             ((CheckBox)c).Checked = true;
                             ((ComboBox)c.Tag).SelectedIndex = 1;
@@ -215,12 +215,12 @@ namespace controll.Tests
             used[7] = 0x10; used[6] = 0x0E;    // UsedTime[1] = 3600 s
             pwr[7] = 0xD0; pwr[6] = 0x07;      // PwrConsumed[1] = 2000
             Db.Exec("insert into DeviceStatistic values (@0, current_date, @1, @2)", Dev1, pwr, used);
-            string file = Path.Combine(Path.GetTempPath(), "dev5-power.csv");
+            string file = Path.Combine(Path.GetTempPath(), "devtest-power.csv");
             File.Delete(file);
             FrmDeviceView view = View();
             using (new Modal(f => Nested(() => Modal.Find<Button>(f, "BtnExport").PerformClick(), Modal.FileName(file))))
                 Click(view, "MenuItemPowerStatistic");
-            Assert.Contains("dev5 one", File.ReadAllText(file, System.Text.Encoding.Default));
+            Assert.Contains("devtest one", File.ReadAllText(file, System.Text.Encoding.Default));
             view.Close();
         }
 
@@ -228,7 +228,7 @@ namespace controll.Tests
         public void DeviceLogExport()
         {
             Db.Exec("insert into DeviceLog (DeviceID, `DateTime`, Event, EndTime) values (@0, now() - interval 1 hour, 2, now())", Dev1);
-            string file = Path.Combine(Path.GetTempPath(), "dev5-log.csv");
+            string file = Path.Combine(Path.GetTempPath(), "devtest-log.csv");
             File.Delete(file);
             FrmDeviceView view = View(Dev1);
             using (new Modal(f => Nested(() => Modal.Find<Button>(f, "BtnExport").PerformClick(), Modal.FileName(file))))
@@ -257,14 +257,14 @@ namespace controll.Tests
         [Fact]
         public void ExportWritesDeviceList()
         {
-            string file = Path.Combine(Path.GetTempPath(), "dev5-list.csv");
+            string file = Path.Combine(Path.GetTempPath(), "devtest-list.csv");
             File.Delete(file);
             FrmDeviceView view = View();
             using (new Modal(Modal.FileName(file)))
                 Click(view, "MenuItemExportDev");
             string[] lines = File.ReadAllLines(file, System.Text.Encoding.Default);
             Assert.StartsWith(Properties.Resources.Dev_Property_DevID + ",", lines[0]);
-            Assert.Contains(Dev2 + ",dev5 two,,127.0.77.12", lines);
+            Assert.Contains(Dev2 + ",devtest two,,127.0.77.12", lines);
             view.Close();
         }
 
@@ -287,8 +287,8 @@ namespace controll.Tests
                 {
                     var groups = Modal.Find<DeviceListView>(f, "GroupList");
                     groups.SetSelectNode(Group());
-                    EditName(groups, "MenuItemRename", "dev5 renamed");
-                    EditName(groups, "MenuItemNewGroup", "dev5 child");
+                    EditName(groups, "MenuItemRename", "devtest renamed");
+                    EditName(groups, "MenuItemNewGroup", "devtest child");
                     // The progress window closes itself once every group is written.
                     Nested(() => Modal.Find<Button>(f, "BtnOk").PerformClick(), p =>
                     {
@@ -297,8 +297,8 @@ namespace controll.Tests
                     });
                 }))
                 new FrmGroupSetting().ShowDialog();
-            Assert.Equal("dev5 renamed", Db.Scalar("select Name from DevClasses where ClassID = @0", group));
-            Assert.Equal(group, Convert.ToInt32(Db.Scalar("select Parent from DevClasses where Name = 'dev5 child'")));
+            Assert.Equal("devtest renamed", Db.Scalar("select Name from DevClasses where ClassID = @0", group));
+            Assert.Equal(group, Convert.ToInt32(Db.Scalar("select Parent from DevClasses where Name = 'devtest child'")));
         }
 
         [Fact]
@@ -346,7 +346,7 @@ namespace controll.Tests
         {
             using (new Modal(g =>
             {
-                Modal.Find<Control>(g, "tBoxType").Text = "dev5 typed";
+                Modal.Find<Control>(g, "tBoxType").Text = "devtest typed";
                 int n = 0;
                 foreach (string name in new[] { "numPoweroffDelay", "numCheckBit", "numStopBit", "numDataBit", "numBaudRate" })
                     foreach (Control box in Modal.Find<NumericUpDown>(g, name).Controls)
@@ -355,30 +355,30 @@ namespace controll.Tests
                 Modal.Find<Button>(g, "BtnOK").PerformClick();
             }))
                 new FrmPrjSetting().ShowDialog();
-            Assert.Equal("3 6 9 12 15", Db.Scalar("select concat_ws(' ', PoweroffDelay, CheckBit, StopBit, DataBit, BaudRate) from ProjectorType where Type = 'dev5 typed'"));
+            Assert.Equal("3 6 9 12 15", Db.Scalar("select concat_ws(' ', PoweroffDelay, CheckBit, StopBit, DataBit, BaudRate) from ProjectorType where Type = 'devtest typed'"));
         }
 
         [Fact]
         public void ProjectorTypesAddModifyDeleteExportImport()
         {
-            string file = Path.Combine(Path.GetTempPath(), "dev5-types.prj");
+            string file = Path.Combine(Path.GetTempPath(), "devtest-types.prj");
             File.Delete(file);
             object afterDelete = "";
             using (new Modal(f =>
             {
-                Nested(() => Modal.Find<Button>(f, "btn_add").PerformClick(), g => PrjSetting(g, "dev5 A", "0A0B"));
-                SelectRow(f, "dev5 A");
-                Nested(() => Modal.Find<Button>(f, "btn_modify").PerformClick(), g => PrjSetting(g, "dev5 B", "0C0D"));
+                Nested(() => Modal.Find<Button>(f, "btn_add").PerformClick(), g => PrjSetting(g, "devtest A", "0A0B"));
+                SelectRow(f, "devtest A");
+                Nested(() => Modal.Find<Button>(f, "btn_modify").PerformClick(), g => PrjSetting(g, "devtest B", "0C0D"));
                 Nested(() => Modal.Find<Button>(f, "btn_export").PerformClick(), Modal.FileName(file));
-                SelectRow(f, "dev5 B");
+                SelectRow(f, "devtest B");
                 Modal.Find<Button>(f, "btn_delete").PerformClick();
-                afterDelete = Db.Scalar("select Type from ProjectorType where Type like 'dev5%'");
+                afterDelete = Db.Scalar("select Type from ProjectorType where Type like 'devtest%'");
                 Nested(() => Modal.Find<Button>(f, "btn_import").PerformClick(), Modal.FileName(file));
             }))
                 new FrmPrjManagent(null).ShowDialog();
             Assert.Null(afterDelete);
-            Assert.Equal("0C0D", Db.Scalar("select CmdOpen from ProjectorType where Type = 'dev5 B'"));
-            Assert.Null(Db.Scalar("select Type from ProjectorType where Type = 'dev5 A'"));
+            Assert.Equal("0C0D", Db.Scalar("select CmdOpen from ProjectorType where Type = 'devtest B'"));
+            Assert.Null(Db.Scalar("select Type from ProjectorType where Type = 'devtest A'"));
         }
     }
 }

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace controll.Tests
 {
-    // Media jobs (issue 8) through FrmMedia and the navigator's MediaFolderBrowser joined as
+    // Media jobs through FrmMedia and the navigator's MediaFolderBrowser joined as
     // FrmMain joins them, FrmMain's media command codes and the dialogs they open; each test
     // works in a folder of its own and checks its result in nccs.
     public class MediaTests : IDisposable
@@ -17,13 +17,13 @@ namespace controll.Tests
         readonly Form host = new Form { Width = 900, Height = 500 };
         readonly MediaFolderBrowser browser = new MediaFolderBrowser { Dock = DockStyle.Left, Width = 250 };
         readonly FrmMedia view = new FrmMedia();
-        readonly string dir = Path.Combine(Path.GetTempPath(), "dev8-media");
+        readonly string dir = Path.Combine(Path.GetTempPath(), "mediatest-media");
 
         public MediaTests()
         {
             Assert.True(Db.Login());
             Cleanup();
-            folder = AddRow("dev8 folder", 0, 0);
+            folder = AddRow("mediatest folder", 0, 0);
             // FrmMain's ctor and MainNavigator: the browser is the navigator's MediaManager
             // control, its selection goes to frmMed.RefreshView.
             view.TopLevel = false;
@@ -45,7 +45,7 @@ namespace controll.Tests
 
         void Cleanup()
         {
-            Db.Exec("delete from MediaFiles where FileName like 'dev8 %'");
+            Db.Exec("delete from MediaFiles where FileName like 'mediatest %'");
             if (Directory.Exists(dir))
                 Directory.Delete(dir, true);
         }
@@ -106,24 +106,24 @@ namespace controll.Tests
         {
             Open(folder);
             view.InvokeExternalCmd(0);      // frmGMcmdNewfolder
-            Edit("dev8 new");
-            Assert.Equal(1L, Db.Scalar("select count(*) from MediaFiles where FileName = 'dev8 new' and TotalTime = 0 and Parent = @0", folder));
+            Edit("mediatest new");
+            Assert.Equal(1L, Db.Scalar("select count(*) from MediaFiles where FileName = 'mediatest new' and TotalTime = 0 and Parent = @0", folder));
         }
 
         [Fact]
         public void RenameFolder()
         {
-            int sub = AddRow("dev8 old", 0, folder);
+            int sub = AddRow("mediatest old", 0, folder);
             Open(sub);
             view.InvokeExternalCmd(1);      // frmGMcmdRename
-            Edit("dev8 renamed");
-            Assert.Equal("dev8 renamed", Cell("FileName", sub));
+            Edit("mediatest renamed");
+            Assert.Equal("mediatest renamed", Cell("FileName", sub));
         }
 
         [Fact]
         public void DeleteFolder()
         {
-            int sub = AddRow("dev8 gone", 0, folder);
+            int sub = AddRow("mediatest gone", 0, folder);
             Open(sub);
             using (var m = new Modal())
             {
@@ -153,7 +153,7 @@ namespace controll.Tests
             byte[] mp3 = new byte[160000];
             new Random(9).NextBytes(mp3);
             new byte[] { 0xff, 0xfb, 0x90, 0x04 }.CopyTo(mp3, 0);
-            string wavPath = Path.Combine(dir, "dev8 tone.wav"), mp3Path = Path.Combine(dir, "dev8 song.mp3");
+            string wavPath = Path.Combine(dir, "mediatest tone.wav"), mp3Path = Path.Combine(dir, "mediatest song.mp3");
             File.WriteAllBytes(wavPath, wav);
             File.WriteAllBytes(mp3Path, mp3);
 
@@ -168,8 +168,8 @@ namespace controll.Tests
             }))
                 view.InvokeExternalCmd(3);  // frmGMcmdNewFile
 
-            int wavId = Convert.ToInt32(Db.Scalar("select MediaID from MediaFiles where FileName = 'dev8 tone.wav' and Parent = @0", folder));
-            int mp3Id = Convert.ToInt32(Db.Scalar("select MediaID from MediaFiles where FileName = 'dev8 song.mp3' and Parent = @0", folder));
+            int wavId = Convert.ToInt32(Db.Scalar("select MediaID from MediaFiles where FileName = 'mediatest tone.wav' and Parent = @0", folder));
+            int mp3Id = Convert.ToInt32(Db.Scalar("select MediaID from MediaFiles where FileName = 'mediatest song.mp3' and Parent = @0", folder));
             Assert.Equal(wav, Content(wavId));
             Assert.Equal((long)wav.Length, Cell("FileSize", wavId));
             Assert.Equal(6, Cell("TotalTime", wavId));
@@ -192,25 +192,25 @@ namespace controll.Tests
         [Fact]
         public void ModifyFile()
         {
-            int file = AddRow("dev8 song.mp3", 100, folder);
+            int file = AddRow("mediatest song.mp3", 100, folder);
             Open(folder);
             List().SetSelectNode(file);
             Assert.True(view.CheckCommandEnabled(4));
             using (new Modal(w =>
             {
-                Modal.Find<TextBox>(w, "TBoxName").Text = "dev8 better song";
+                Modal.Find<TextBox>(w, "TBoxName").Text = "mediatest better song";
                 Modal.Find<NumericUpDown>(w, "NumGain").Value = 5;
                 Modal.Find<Button>(w, "BtnOk").PerformClick();
             }))
                 view.InvokeExternalCmd(4);  // frmGMcmdModifyMeida
-            Assert.Equal("dev8 better song", Cell("FileName", file));
+            Assert.Equal("mediatest better song", Cell("FileName", file));
             Assert.Equal(5, Cell("Gain", file));
         }
 
         [Fact]
         public void DeleteFile()
         {
-            int file = AddRow("dev8 song.mp3", 100, folder);
+            int file = AddRow("mediatest song.mp3", 100, folder);
             Open(folder);
             List().SetSelectNode(file);
             Assert.True(view.CheckCommandEnabled(5));
@@ -229,12 +229,12 @@ namespace controll.Tests
             GlacialTreeList tree = Modal.Find<GlacialTreeList>(List(), "TreeList");
             using (new Modal(w =>
             {
-                Modal.Find<TextBox>(w, "TBoxName").Text = "dev8 channel";
+                Modal.Find<TextBox>(w, "TBoxName").Text = "mediatest channel";
                 Modal.Find<TextBox>(w, "TBoxPath").Text = "udp://239.1.1.1:5000";
                 Modal.Find<Button>(w, "BtnOk").PerformClick();
             }))
                 tree.ContextMenuStrip.Items["MenuItemAddURL"].PerformClick();
-            int id = Convert.ToInt32(Db.Scalar("select MediaID from MediaFiles where FileName = 'dev8 channel' and Parent = @0", folder));
+            int id = Convert.ToInt32(Db.Scalar("select MediaID from MediaFiles where FileName = 'mediatest channel' and Parent = @0", folder));
             Assert.Equal("udp://239.1.1.1:5000", Cell("FilePath", id));
             Assert.NotEqual(0, Cell("TotalTime", id));
         }
@@ -243,7 +243,7 @@ namespace controll.Tests
         public void Refresh()
         {
             Open(folder);
-            int file = AddRow("dev8 late.mp3", 100, folder);
+            int file = AddRow("mediatest late.mp3", 100, folder);
             GlacialTreeList tree = Modal.Find<GlacialTreeList>(List(), "TreeList");
             Func<bool> shown = () =>
             {

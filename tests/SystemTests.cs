@@ -15,8 +15,8 @@ namespace controll.Tests
     public class SystemTests : IDisposable
     {
         const string Dev = "2990900001";
-        const string OpName = "dev9op";
-        const string OpPasswd = "dev9pw";
+        const string OpName = "systestop";
+        const string OpPasswd = "systestpw";
 
         public SystemTests()
         {
@@ -41,14 +41,14 @@ namespace controll.Tests
             Db.Exec("delete from UserDevices where DevID = @0", Dev);
             Db.Exec("delete from DeviceLog where DeviceID = @0", Dev);
             Db.Exec("delete from DeviceList where DevID = @0", Dev);
-            Db.Exec("delete from Users where User_Name like 'dev9%' or User_Desc like 'dev9%'");
+            Db.Exec("delete from Users where User_Name like 'systest%' or User_Desc like 'systest%'");
             Db.Exec("delete from AlternateDate where SpecialDate in ('2031-05-07', '2031-05-08')");
         }
 
         // An ordinary login user with the IC-management and log privileges who sees every device.
         static int AddOperator()
         {
-            Db.Exec("insert into Users (User_Name, Pass_Word, privilege, Mgr_Privilege, User_Desc, User_Type) values (@0, password(@1), 48, 1, 'dev9 operator', 2)", OpName, OpPasswd);
+            Db.Exec("insert into Users (User_Name, Pass_Word, privilege, Mgr_Privilege, User_Desc, User_Type) values (@0, password(@1), 48, 1, 'systest operator', 2)", OpName, OpPasswd);
             return UserId(OpName);
         }
 
@@ -179,12 +179,12 @@ namespace controll.Tests
             try
             {
                 var f = Show(new FrmBaseInfo());
-                Get<TextBox>(f, "tb_SysName").Text = "dev9 system";
-                Get<TextBox>(f, "tb_Mode2").Text = "dev9 cool 22";
+                Get<TextBox>(f, "tb_SysName").Text = "systest system";
+                Get<TextBox>(f, "tb_Mode2").Text = "systest cool 22";
                 Click(f, "btn_OK");
-                Assert.Equal("dev9 system", Db.Scalar("select Description from BaseInfo where InfomationID = 0"));
-                Assert.Equal("dev9 cool 22", Db.Scalar("select Description from BaseInfo where InfomationID = 2"));
-                Assert.Equal("dev9 system", MysqlAccess.MySql.DB_GetSysBaseInfo().SystemName);
+                Assert.Equal("systest system", Db.Scalar("select Description from BaseInfo where InfomationID = 0"));
+                Assert.Equal("systest cool 22", Db.Scalar("select Description from BaseInfo where InfomationID = 2"));
+                Assert.Equal("systest system", MysqlAccess.MySql.DB_GetSysBaseInfo().SystemName);
             }
             finally
             {
@@ -211,13 +211,13 @@ namespace controll.Tests
                 var f = Show(new FrmPwrDsplSet());
                 var grid = Get<DataGridView>(f, "dgv_Slots");
                 Assert.Equal(16, grid.Rows.Count);
-                grid.Rows[14].Cells[1].Value = "dev9 air";
+                grid.Rows[14].Cells[1].Value = "systest air";
                 grid.Rows[14].Cells[2].Value = Properties.Resources.FrmPwrDsplSet_TypeAir;
-                grid.Rows[15].Cells[1].Value = "dev9 lamp";
+                grid.Rows[15].Cells[1].Value = "systest lamp";
                 grid.Rows[15].Cells[2].Value = Properties.Resources.FrmPwrDsplSet_TypePower;
                 Click(f, "btn_OK");
-                Assert.Equal("dev9 air/0", Db.Scalar("select concat(Name, '/', Type) from PwrDisplaySet where PwrID = 14"));
-                Assert.Equal("dev9 lamp/1", Db.Scalar("select concat(Name, '/', Type) from PwrDisplaySet where PwrID = 15"));
+                Assert.Equal("systest air/0", Db.Scalar("select concat(Name, '/', Type) from PwrDisplaySet where PwrID = 14"));
+                Assert.Equal("systest lamp/1", Db.Scalar("select concat(Name, '/', Type) from PwrDisplaySet where PwrID = 15"));
             }
             finally
             {
@@ -231,8 +231,8 @@ namespace controll.Tests
         public void DevAuth_GrantsAndRevokesARoomAsOrdinaryUser()
         {
             AddOperator();
-            int card = AddUser("dev9 card", "dev9-ic-1", 2);
-            Db.Exec("insert into DeviceList (DevID, Dev_Name) values (@0, 'dev9 room')", Dev);
+            int card = AddUser("systest card", "systest-ic-1", 2);
+            Db.Exec("insert into DeviceList (DevID, Dev_Name) values (@0, 'systest room')", Dev);
             Assert.True(Db.Login(OpName, OpPasswd));
             Assert.True(MysqlAccess.MySql.DB_HaveIcMgrPri());
 
@@ -243,7 +243,7 @@ namespace controll.Tests
                 if (((AuthorizedUsers)i.Tag).UserID == card)
                     item = i;
             Assert.NotNull(item);
-            Assert.Equal("dev9-ic-1", item.SubItems[2].Text);
+            Assert.Equal("systest-ic-1", item.SubItems[2].Text);
             item.Selected = true;
             Application.DoEvents();
 
@@ -268,8 +268,8 @@ namespace controll.Tests
         public void DevAuth_DeletedUserTakesHisLessonsAndRooms()
         {
             Assert.True(Db.Login());
-            int card = AddUser("dev9 teacher", "dev9-ic-7", 2);
-            Db.Exec("insert into DeviceList (DevID, Dev_Name) values (@0, 'dev9 room')", Dev);
+            int card = AddUser("systest teacher", "systest-ic-7", 2);
+            Db.Exec("insert into DeviceList (DevID, Dev_Name) values (@0, 'systest room')", Dev);
             Db.Exec("insert into UserDevices (DevID, UserID, Pri) values (@0, @1, 1)", Dev, card);
             Db.Exec("insert into Timetable (DevId, UserId, WeekDay, Start, End) values (@0, @1, 0, '2015-12-12 06:10', '2015-12-12 06:55')", Dev, card);
             var f = Show(new FrmDevAuth());
@@ -294,12 +294,12 @@ namespace controll.Tests
         public void IcUserImport_SavesGoodRowsAndRefusesAShortLine()
         {
             Assert.True(Db.Login());
-            string file = Path.Combine(Path.GetTempPath(), "dev9-users.csv");
+            string file = Path.Combine(Path.GetTempPath(), "systest-users.csv");
             File.WriteAllLines(file, new[]
             {
                 Properties.Resources.FrmUserCfg_UserName + "," + Properties.Resources.FrmUserCfg_ICCard + "," + Properties.Resources.FrmDevAuth_UserType,
-                "dev9 pupil,dev9-ic-5,student",
-                "dev9 short"
+                "systest pupil,systest-ic-5,student",
+                "systest short"
             }, System.Text.Encoding.Default);
             var f = Show(new FrmDevAuth());
             var colours = new List<string>();
@@ -314,8 +314,8 @@ namespace controll.Tests
                     colours.Add(i.BackColor.Name);
             }));
             Assert.Equal(new[] { "Green", "Red" }, colours);
-            Assert.Equal("1/dev9-ic-5", Db.Scalar("select concat(User_Type, '/', IcCard) from Users where User_Desc = 'dev9 pupil'"));
-            Assert.Null(Db.Scalar("select User_ID from Users where User_Desc = 'dev9 short'"));
+            Assert.Equal("1/systest-ic-5", Db.Scalar("select concat(User_Type, '/', IcCard) from Users where User_Desc = 'systest pupil'"));
+            Assert.Null(Db.Scalar("select User_ID from Users where User_Desc = 'systest short'"));
         }
 
         [Fact]
@@ -327,18 +327,18 @@ namespace controll.Tests
             var f = Show(new FrmUserList());
             Assert.Single(Press(f, "BtdAddUser", d =>
             {
-                Get<TextBox>(d, "tb_Remark").Text = "dev9 new";
-                Get<TextBox>(d, "tb_Name").Text = "dev9new";
+                Get<TextBox>(d, "tb_Remark").Text = "systest new";
+                Get<TextBox>(d, "tb_Name").Text = "systestnew";
                 Get<TextBox>(d, "tb_Passwd").Text = "pw9";
                 Get<CheckBox>(d, "cb_PriLog").Checked = true;
                 Get<Button>(d, "btn_OK").PerformClick();
             }));
-            int uid = UserId("dev9new");
+            int uid = UserId("systestnew");
             Assert.True(PasswdIs(uid, "pw9"));
             Assert.Equal(0x20, Convert.ToInt32(Db.Scalar("select privilege from Users where User_ID = @0", uid)));
             bool listed = false;
             foreach (GLItem i in Get<GlacialList>(f, "lViewUsers").Items)
-                listed |= i.SubItems[0].Text == "dev9 new";
+                listed |= i.SubItems[0].Text == "systest new";
             Assert.True(listed);
         }
 
@@ -346,21 +346,21 @@ namespace controll.Tests
         public void UserCfg_RejectsATakenCardAndResavesAGuest()
         {
             Assert.True(Db.Login());
-            int guest = AddUser("dev9 guest", "dev9-ic-2", 3);
-            AddUser("dev9 other", "dev9-ic-3", 2);
+            int guest = AddUser("systest guest", "systest-ic-2", 3);
+            AddUser("systest other", "systest-ic-3", 2);
             var user = (AuthorizedUsers)MysqlAccess.MySql.DB_GetUserList(guest)[0];
 
             var f = Show(new FrmUserCfg(user));
-            Get<TextBox>(f, "tb_IcCard").Text = "dev9-ic-3";
+            Get<TextBox>(f, "tb_IcCard").Text = "systest-ic-3";
             Assert.Single(Press(f, "btn_OK"));
             Assert.NotEqual(DialogResult.OK, f.DialogResult);
-            Assert.Equal("dev9-ic-2", Db.Scalar("select IcCard from Users where User_ID = @0", guest));
+            Assert.Equal("systest-ic-2", Db.Scalar("select IcCard from Users where User_ID = @0", guest));
 
-            Get<TextBox>(f, "tb_IcCard").Text = "dev9-ic-4";
+            Get<TextBox>(f, "tb_IcCard").Text = "systest-ic-4";
             Get<TextBox>(f, "tb_Phone").Text = "5550199";
             Click(f, "btn_OK");
             Assert.Equal(DialogResult.OK, f.DialogResult);
-            Assert.Equal("dev9-ic-4/5550199/2030-05-01", Db.Scalar("select concat(IcCard, '/', Phone, '/', User_Expiry) from Users where User_ID = @0", guest));
+            Assert.Equal("systest-ic-4/5550199/2030-05-01", Db.Scalar("select concat(IcCard, '/', Phone, '/', User_Expiry) from Users where User_ID = @0", guest));
             Assert.True(PasswdIs(guest, "gpw"));
         }
 
@@ -371,14 +371,14 @@ namespace controll.Tests
             Assert.True(Db.Login(OpName, OpPasswd));
             var f = Show(new FrmChangePasswd(MysqlAccess.MySql.DB_GetUserID()));
             Get<TextBox>(f, "tb_Old").Text = "wrong";
-            Get<TextBox>(f, "tb_New").Text = "dev9next";
-            Get<TextBox>(f, "tb_Confirm").Text = "dev9next";
+            Get<TextBox>(f, "tb_New").Text = "systestnext";
+            Get<TextBox>(f, "tb_Confirm").Text = "systestnext";
             Assert.Single(Press(f, "btn_OK"));
             Assert.True(PasswdIs(op, OpPasswd));
 
             Get<TextBox>(f, "tb_Old").Text = OpPasswd;
             Click(f, "btn_OK");
-            Assert.True(PasswdIs(op, "dev9next"));
+            Assert.True(PasswdIs(op, "systestnext"));
         }
 
         [Fact]
@@ -391,10 +391,10 @@ namespace controll.Tests
             var who = Get<ComboBox>(f, "cb_User");
             who.SelectedIndex = who.Items.IndexOf(OpName);
             Get<TextBox>(f, "tb_Old").Text = "admin";
-            Get<TextBox>(f, "tb_New").Text = "dev9set";
-            Get<TextBox>(f, "tb_Confirm").Text = "dev9set";
+            Get<TextBox>(f, "tb_New").Text = "systestset";
+            Get<TextBox>(f, "tb_Confirm").Text = "systestset";
             Click(f, "btn_OK");
-            Assert.True(PasswdIs(op, "dev9set"));
+            Assert.True(PasswdIs(op, "systestset"));
             Assert.Equal("2030-05-01", Db.Scalar("select cast(User_Expiry as char) from Users where User_ID = @0", op));
             Assert.True(PasswdIs(0, "admin"));
         }
@@ -403,7 +403,7 @@ namespace controll.Tests
         public void UserLog_ListsWhoUsedWhichDevice()
         {
             int op = AddOperator();
-            Db.Exec("insert into DeviceList (DevID, Dev_Name) values (@0, 'dev9 room')", Dev);
+            Db.Exec("insert into DeviceList (DevID, Dev_Name) values (@0, 'systest room')", Dev);
             Db.Exec("insert into DeviceLog (DeviceID, `DateTime`, Event, EndTime, CtrlUser) values (@0, now() - interval 1 day, 2, now() - interval 1 day + interval 1 hour, @1), (@0, now() - interval 2 day, 2, null, null)", Dev, op);
             Assert.True(Db.Login(OpName, OpPasswd));
             var f = Show(new FrmUserLog(null));
@@ -412,7 +412,7 @@ namespace controll.Tests
             foreach (GLItem i in Get<GlacialList>(f, "DevLogList").Items)
                 if (i.SubItems[0].Text == Dev)
                     rows.Add(i.SubItems[1].Text + "/" + i.SubItems[2].Text + "/" + i.SubItems[5].Text);
-            Assert.Equal(new[] { "dev9 room/dev9 operator/01:00:00" }, rows);
+            Assert.Equal(new[] { "systest room/systest operator/01:00:00" }, rows);
         }
 
         [Fact]
@@ -487,7 +487,7 @@ namespace controll.Tests
             FrmMain main = Start("admin", "admin");
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             Assert.True(File.Exists(Path.Combine(dir, Properties.Resources.Help_File)));
-            string viewer = Path.Combine(Path.GetTempPath(), "dev9-help-viewer.sh");
+            string viewer = Path.Combine(Path.GetTempPath(), "systest-help-viewer.sh");
             string copy = viewer + ".out";
             File.Delete(copy);
             File.WriteAllText(viewer, "#!/bin/sh\ncp \"$1\" \"" + copy + "\"\n");

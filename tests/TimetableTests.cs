@@ -17,7 +17,7 @@ namespace controll.Tests
         const string Room2 = "2996000002";
         readonly object savedState;
         readonly int group, teacher1, teacher2, slot;
-        readonly string file = Path.Combine(Path.GetTempPath(), "dev6-timetable.csv");
+        readonly string file = Path.Combine(Path.GetTempPath(), "tabletest-timetable.csv");
 
         public TimetableTests()
         {
@@ -25,18 +25,18 @@ namespace controll.Tests
             Cleanup();
             savedState = Db.Scalar("select InfoValue from BaseInfo where InfomationID = 280");
             Db.Exec("update BaseInfo set InfoValue = 1 where InfomationID = 280");
-            Db.Exec("insert into DevClasses (Name, Parent) values ('dev6 group', 0)");
-            group = Convert.ToInt32(Db.Scalar("select max(ClassID) from DevClasses where Name = 'dev6 group'"));
-            foreach (string[] r in new[] { new[] { Room1, "dev6 room A" }, new[] { Room2, "dev6 room B" } })
+            Db.Exec("insert into DevClasses (Name, Parent) values ('tabletest group', 0)");
+            group = Convert.ToInt32(Db.Scalar("select max(ClassID) from DevClasses where Name = 'tabletest group'"));
+            foreach (string[] r in new[] { new[] { Room1, "tabletest room A" }, new[] { Room2, "tabletest room B" } })
             {
                 Db.Exec("insert into DeviceList (DevID, Dev_Name, Parent) values (@0, @1, @2)", r[0], r[1], group);
                 Db.Exec("insert into DeviceStatus (DeviceID, DeviceStatus, State_SysPower, IpAddress) values (@0, 1, 0, '127.0.78.1')", r[0]);
                 Db.Exec("insert into DeviceDesiredStaus (DeviceID) values (@0)", r[0]);
             }
-            teacher1 = AddTeacher("dev6t1", "dev6 teacher one");
-            teacher2 = AddTeacher("dev6t2", "dev6 teacher two");
-            Db.Exec("insert into TimeTemplate (Start, End, Tag) values ('2015-12-12 06:10', '2015-12-12 06:55', 'dev6 P1')");
-            slot = Convert.ToInt32(Db.Scalar("select Id from TimeTemplate where Tag = 'dev6 P1'"));
+            teacher1 = AddTeacher("tabletestt1", "tabletest teacher one");
+            teacher2 = AddTeacher("tabletestt2", "tabletest teacher two");
+            Db.Exec("insert into TimeTemplate (Start, End, Tag) values ('2015-12-12 06:10', '2015-12-12 06:55', 'tabletest P1')");
+            slot = Convert.ToInt32(Db.Scalar("select Id from TimeTemplate where Tag = 'tabletest P1'"));
         }
 
         public void Dispose()
@@ -48,12 +48,12 @@ namespace controll.Tests
         void Cleanup()
         {
             Db.Exec("delete from Timetable where DevId like '29960%'");
-            Db.Exec("delete from TimeTemplate where Tag like 'dev6%'");
-            Db.Exec("delete from Users where User_Name like 'dev6%'");
+            Db.Exec("delete from TimeTemplate where Tag like 'tabletest%'");
+            Db.Exec("delete from Users where User_Name like 'tabletest%'");
             Db.Exec("delete from DeviceList where DevID like '29960%'");
             Db.Exec("delete from DeviceStatus where DeviceID like '29960%'");
             Db.Exec("delete from DeviceDesiredStaus where DeviceID like '29960%'");
-            Db.Exec("delete from DevClasses where Name like 'dev6%'");
+            Db.Exec("delete from DevClasses where Name like 'tabletest%'");
             File.Delete(file);
         }
 
@@ -161,12 +161,12 @@ namespace controll.Tests
             using (new Modal(f =>
             {
                 room = Modal.Find<ComboBox>(f, "cbItem").Text;
-                Select(f, "dev6 P1", 0);
+                Select(f, "tabletest P1", 0);
                 cell = (string)Grid(f).CurrentCell.Value;
             }))
                 item.PerformClick();
-            Assert.Equal("dev6 room A", room);
-            Assert.Equal("dev6 teacher one", cell);
+            Assert.Equal("tabletest room A", room);
+            Assert.Equal("tabletest teacher one", cell);
             view.Close();
         }
 
@@ -174,14 +174,14 @@ namespace controll.Tests
         public void AddLessonSavesIt()
         {
             FrmTimetableEdit form = Open();
-            Select(form, "dev6 P1", 1);
+            Select(form, "tabletest P1", 1);
             Exception typed = null;
             Nested(() => Click(form, "btnSet"), f =>
             {
                 // Half typed, a name with a bracket is no pattern yet.
-                try { Modal.Find<TextBox>(f, "tbSearch").Text = "dev6 teacher ("; }
+                try { Modal.Find<TextBox>(f, "tbSearch").Text = "tabletest teacher ("; }
                 catch (ArgumentException e) { typed = e; }
-                PickUser("dev6 teacher one")(f);
+                PickUser("tabletest teacher one")(f);
             });
             Click(form, "btnSave");
             Assert.Null(typed);
@@ -208,8 +208,8 @@ namespace controll.Tests
             AddLesson(teacher1, 2);
             object id = Db.Scalar("select Id from Timetable where DevId = @0", Room1);
             FrmTimetableEdit form = Open();
-            Select(form, "dev6 P1", 2);
-            Nested(() => Click(form, "btnSet"), PickUser("dev6 teacher two"));
+            Select(form, "tabletest P1", 2);
+            Nested(() => Click(form, "btnSet"), PickUser("tabletest teacher two"));
             Click(form, "btnSave");
             Assert.Equal(teacher2, Convert.ToInt32(Db.Scalar("select UserId from Timetable where Id = @0", id)));
             form.Close();
@@ -220,7 +220,7 @@ namespace controll.Tests
         {
             AddLesson(teacher1, 3);
             FrmTimetableEdit form = Open();
-            Select(form, "dev6 P1", 3);
+            Select(form, "tabletest P1", 3);
             Nested(() => Click(form, "btnDelete"), f =>
             {
                 Modal.Find<TextBox>(f, "tbConfirm").Text = Modal.Find<Label>(f, "lblConfirm").Text;
@@ -234,9 +234,9 @@ namespace controll.Tests
         public void AddSlotInsertsTemplate()
         {
             FrmTimetableEdit form = Open();
-            Nested(() => Click(form, "btnAddSlot"), SetSlot("dev6 P2", "07:00-07:45"));
-            Assert.Equal(new DateTime(2015, 12, 12, 7, 0, 0), Db.Scalar("select Start from TimeTemplate where Tag = 'dev6 P2'"));
-            Assert.Equal(new DateTime(2015, 12, 12, 7, 45, 0), Db.Scalar("select End from TimeTemplate where Tag = 'dev6 P2'"));
+            Nested(() => Click(form, "btnAddSlot"), SetSlot("tabletest P2", "07:00-07:45"));
+            Assert.Equal(new DateTime(2015, 12, 12, 7, 0, 0), Db.Scalar("select Start from TimeTemplate where Tag = 'tabletest P2'"));
+            Assert.Equal(new DateTime(2015, 12, 12, 7, 45, 0), Db.Scalar("select End from TimeTemplate where Tag = 'tabletest P2'"));
             form.Close();
         }
 
@@ -244,9 +244,9 @@ namespace controll.Tests
         public void ChangeSlotUpdatesTemplate()
         {
             FrmTimetableEdit form = Open();
-            Select(form, "dev6 P1", 0);
-            Nested(() => Click(form, "btnModifySlot"), SetSlot("dev6 P1b", "06:15-07:00"));
-            Assert.Equal("dev6 P1b", Db.Scalar("select Tag from TimeTemplate where Id = @0", slot));
+            Select(form, "tabletest P1", 0);
+            Nested(() => Click(form, "btnModifySlot"), SetSlot("tabletest P1b", "06:15-07:00"));
+            Assert.Equal("tabletest P1b", Db.Scalar("select Tag from TimeTemplate where Id = @0", slot));
             Assert.Equal(new DateTime(2015, 12, 12, 6, 15, 0), Db.Scalar("select Start from TimeTemplate where Id = @0", slot));
             form.Close();
         }
@@ -257,7 +257,7 @@ namespace controll.Tests
             string header = string.Join(",", Properties.Resources.FrmUserCfg_UserName, Properties.Resources.FrmUserCfg_Sn,
                 Properties.Resources.FrmUserCfg_ICCard, Properties.Resources.FrmDeviceFw_DevName, Properties.Resources.TimeTable_Name,
                 Properties.Resources.Common_WeekDay, Properties.Resources.Common_StartTime, Properties.Resources.Common_EndTime);
-            File.WriteAllText(file, header + "\r\ndev6 teacher two,dev6t2sn,DEV6T2,dev6 room A,dev6 P1,fri,6:10,6:55\r\n", Encoding.Default);
+            File.WriteAllText(file, header + "\r\ntabletest teacher two,tabletestt2sn,TABLETESTT2,tabletest room A,tabletest P1,fri,6:10,6:55\r\n", Encoding.Default);
             FrmTimetableEdit form = Open();
             Nested(() => Click(form, "btnImport"), f =>
             {
@@ -277,7 +277,7 @@ namespace controll.Tests
             {
                 Nested(() => Click(f, "btnSave"), UseFile(f, file));
             });
-            Assert.Contains("dev6 teacher one,dev6t1sn,DEV6T1,dev6 room A,dev6 P1," + Properties.Resources.Common_Mon + ",06:10:00,06:55:00",
+            Assert.Contains("tabletest teacher one,tabletestt1sn,TABLETESTT1,tabletest room A,tabletest P1," + Properties.Resources.Common_Mon + ",06:10:00,06:55:00",
                 File.ReadAllLines(file, Encoding.Default));
             form.Close();
         }
