@@ -123,11 +123,9 @@ namespace controll.Source.Public
 		public ArrayList GetSelectedFiles()
 		{
 			ArrayList arrayList = new ArrayList();
-			GTLTreeNode gTLTreeNode = default(GTLTreeNode);
 			foreach (GTLTreeNode selectedNode in TreeList.SelectedNodes)
 			{
-				gTLTreeNode = selectedNode;
-				MediaFileInfo mediaFileInfo = (MediaFileInfo)gTLTreeNode.Tag;
+				MediaFileInfo mediaFileInfo = (MediaFileInfo)selectedNode.Tag;
 				// Folders (TotalTime 0) are skipped, so only files are returned.
 				if (mediaFileInfo != null && mediaFileInfo.TotalTime != 0)
 				{
@@ -176,69 +174,69 @@ namespace controll.Source.Public
 		{
 			if (!_CompactedMode)
 			{
-				GTLColumn gTLColumn = new GTLColumn();
-				GTLColumn gTLColumn2 = new GTLColumn();
-				GTLColumn gTLColumn3 = new GTLColumn();
-				GTLColumn gTLColumn4 = new GTLColumn();
-				GTLColumn gTLColumn5 = new GTLColumn();
-				GTLColumn gTLColumn6 = new GTLColumn();
-				GTLColumn gTLColumn7 = new GTLColumn();
-				GTLColumn gTLColumn8 = new GTLColumn();
-				gTLColumn.ImageIndex = -1;
-				gTLColumn.Name = "Column1";
-				gTLColumn.Text = Resources.Media_File_Property_Name;
-				gTLColumn.Width = 200;
-				gTLColumn2.ImageIndex = -1;
-				gTLColumn2.Name = "Column10";
-				gTLColumn2.Text = Resources.Media_File_Property_Length;
-				gTLColumn2.Width = 80;
-				gTLColumn3.ImageIndex = -1;
-				gTLColumn3.Name = "Column2";
-				gTLColumn3.Text = Resources.Media_File_Property_Bitrate;
-				gTLColumn3.Width = 120;
-				gTLColumn4.ImageIndex = -1;
-				gTLColumn4.Name = "Column3";
-				gTLColumn4.Text = Resources.Media_File_Property_Fmt;
-				gTLColumn4.Width = 80;
-				gTLColumn5.ImageIndex = -1;
-				gTLColumn5.Name = "Column4";
-				gTLColumn5.Text = Resources.Media_File_AudioCodec;
-				gTLColumn5.Width = 80;
-				gTLColumn6.ImageIndex = -1;
-				gTLColumn6.Name = "Column5";
-				gTLColumn6.Text = Resources.Media_File_VideoCodec;
-				gTLColumn6.Width = 80;
-				gTLColumn7.ImageIndex = -1;
-				gTLColumn7.Name = "Column4";
-				gTLColumn7.Text = Resources.Media_File_Property_audioGain;
-				gTLColumn7.Width = 60;
-				gTLColumn8.ImageIndex = -1;
-				gTLColumn8.Name = "Column11";
-				gTLColumn8.Text = "";
-				gTLColumn8.Width = 20;
+				GTLColumn nameColumn = new GTLColumn();
+				GTLColumn lengthColumn = new GTLColumn();
+				GTLColumn bitrateColumn = new GTLColumn();
+				GTLColumn formatColumn = new GTLColumn();
+				GTLColumn audioCodecColumn = new GTLColumn();
+				GTLColumn videoCodecColumn = new GTLColumn();
+				GTLColumn gainColumn = new GTLColumn();
+				GTLColumn fillerColumn = new GTLColumn();
+				nameColumn.ImageIndex = -1;
+				nameColumn.Name = "Column1";
+				nameColumn.Text = Resources.Media_File_Property_Name;
+				nameColumn.Width = 200;
+				lengthColumn.ImageIndex = -1;
+				lengthColumn.Name = "Column10";
+				lengthColumn.Text = Resources.Media_File_Property_Length;
+				lengthColumn.Width = 80;
+				bitrateColumn.ImageIndex = -1;
+				bitrateColumn.Name = "Column2";
+				bitrateColumn.Text = Resources.Media_File_Property_Bitrate;
+				bitrateColumn.Width = 120;
+				formatColumn.ImageIndex = -1;
+				formatColumn.Name = "Column3";
+				formatColumn.Text = Resources.Media_File_Property_Fmt;
+				formatColumn.Width = 80;
+				audioCodecColumn.ImageIndex = -1;
+				audioCodecColumn.Name = "Column4";
+				audioCodecColumn.Text = Resources.Media_File_AudioCodec;
+				audioCodecColumn.Width = 80;
+				videoCodecColumn.ImageIndex = -1;
+				videoCodecColumn.Name = "Column5";
+				videoCodecColumn.Text = Resources.Media_File_VideoCodec;
+				videoCodecColumn.Width = 80;
+				gainColumn.ImageIndex = -1;
+				gainColumn.Name = "Column4";
+				gainColumn.Text = Resources.Media_File_Property_audioGain;
+				gainColumn.Width = 60;
+				fillerColumn.ImageIndex = -1;
+				fillerColumn.Name = "Column11";
+				fillerColumn.Text = "";
+				fillerColumn.Width = 20;
 				TreeList.Columns.AddRange(new GTLColumn[8]
 				{
-					gTLColumn,
-					gTLColumn2,
-					gTLColumn3,
-					gTLColumn4,
-					gTLColumn5,
-					gTLColumn6,
-					gTLColumn7,
-					gTLColumn8
+					nameColumn,
+					lengthColumn,
+					bitrateColumn,
+					formatColumn,
+					audioCodecColumn,
+					videoCodecColumn,
+					gainColumn,
+					fillerColumn
 				});
 				TreeList.ContextMenuStrip = MenuFile;
 			}
 			else
 			{
-				GTLColumn gTLColumn9 = new GTLColumn();
-				gTLColumn9.ImageIndex = -1;
-				gTLColumn9.Name = "Column1";
-				gTLColumn9.Text = Resources.Media_File_Property_Name;
-				gTLColumn9.Width = 150;
+				GTLColumn nameColumn = new GTLColumn();
+				nameColumn.ImageIndex = -1;
+				nameColumn.Name = "Column1";
+				nameColumn.Text = Resources.Media_File_Property_Name;
+				nameColumn.Width = 150;
 				TreeList.Columns.AddRange(new GTLColumn[1]
 				{
-					gTLColumn9
+					nameColumn
 				});
 				// Compacted mode hides the grid and header by painting them in the background
 				// colour. Browser mode shows no context menu.
@@ -290,15 +288,15 @@ namespace controll.Source.Public
 		private string ConvertIntToTime(int Seconds)
 		{
 			// Splits seconds into hours, minutes and seconds, e.g. 3725 gives "01:02:05".
-			int num = Seconds / 3600;
-			int num2 = Seconds % 3600 / 60;
-			int num3 = Seconds % 3600 % 60;
-			return num.ToString("##00:") + num2.ToString("##00:") + num3.ToString("##00");
+			int hours = Seconds / 3600;
+			int minutes = Seconds % 3600 / 60;
+			int seconds = Seconds % 3600 % 60;
+			return hours.ToString("##00:") + minutes.ToString("##00:") + seconds.ToString("##00");
 		}
 
 		protected override bool UpdateNodeText(GTLTreeNode Node, string Text)
 		{
-			int num = 0;
+			int parentID = 0;
 			MediaFileInfo mediaFileInfo = null;
 			if (Node.ParentNode != null)
 			{
@@ -309,7 +307,7 @@ namespace controll.Source.Public
 				{
 					return false;
 				}
-				num = ((MediaFileInfo)Node.ParentNode.Tag).MediaID;
+				parentID = ((MediaFileInfo)Node.ParentNode.Tag).MediaID;
 			}
 			// A node without a Tag is being created. MediaID 0 marks a new row for DB_UpdateMedia.
 			if (Node.Tag == null)
@@ -323,15 +321,15 @@ namespace controll.Source.Public
 				mediaFileInfo = (MediaFileInfo)Node.Tag;
 			}
 			mediaFileInfo.FileName = Text;
-			mediaFileInfo.ParentID = num;
+			mediaFileInfo.ParentID = parentID;
 			// A positive result means success. For a new row it is the generated MediaID, which is
 			// copied back so later updates hit the same row.
-			int num2 = MysqlAccess.MySql.DB_UpdateMedia(mediaFileInfo, false);
-			if (num2 > 0)
+			int updateResult = MysqlAccess.MySql.DB_UpdateMedia(mediaFileInfo, false);
+			if (updateResult > 0)
 			{
 				if (mediaFileInfo.MediaID == 0)
 				{
-					mediaFileInfo.MediaID = num2;
+					mediaFileInfo.MediaID = updateResult;
 				}
 				// The Tag is attached only after the database accepted the row, so a failed insert
 				// leaves the node untagged.
@@ -428,7 +426,7 @@ namespace controll.Source.Public
 		{
 			// With no node, children of RootFolder are loaded, or of MediaID 0 when RootFolder is
 			// null.
-			int num = ((RootFolder == null) ? 0 : RootFolder.MediaID);
+			int parentID = ((RootFolder == null) ? 0 : RootFolder.MediaID);
 			if (Node != null)
 			{
 				// Files have no children, so nothing is loaded under them.
@@ -436,32 +434,31 @@ namespace controll.Source.Public
 				{
 					return;
 				}
-				num = ((MediaFileInfo)Node.Tag).MediaID;
+				parentID = ((MediaFileInfo)Node.Tag).MediaID;
 			}
-			ArrayList dB_GetMediaList = MysqlAccess.MySql.DB_GetMediaList(num);
-			GTLTreeNode gTLTreeNode = default(GTLTreeNode);
+			ArrayList mediaList = MysqlAccess.MySql.DB_GetMediaList(parentID);
 			// Folders are added in a first pass so they always appear above the files of the same
 			// level.
-			foreach (MediaFileInfo item in dB_GetMediaList)
+			foreach (MediaFileInfo folderItem in mediaList)
 			{
-				if (item.TotalTime == 0)
+				if (folderItem.TotalTime == 0)
 				{
-					gTLTreeNode = new GTLTreeNode();
+					GTLTreeNode folderNode = new GTLTreeNode();
 					// One sub-item per column is created so that UpdateNodeDisplay can index every
 					// column.
 					for (int i = 0; i < TreeList.Columns.Count; i++)
 					{
-						gTLTreeNode.SubItems.Add("");
+						folderNode.SubItems.Add("");
 					}
-					gTLTreeNode.Tag = item;
-					UpdateNodeDisplay(gTLTreeNode);
+					folderNode.Tag = folderItem;
+					UpdateNodeDisplay(folderNode);
 					if (Node == null)
 					{
-						TreeList.Nodes.Add(gTLTreeNode);
+						TreeList.Nodes.Add(folderNode);
 					}
 					else
 					{
-						Node.Nodes.Add(gTLTreeNode);
+						Node.Nodes.Add(folderNode);
 					}
 				}
 			}
@@ -471,9 +468,9 @@ namespace controll.Source.Public
 			{
 				return;
 			}
-			foreach (MediaFileInfo item2 in dB_GetMediaList)
+			foreach (MediaFileInfo fileItem in mediaList)
 			{
-				if (item2.TotalTime == 0)
+				if (fileItem.TotalTime == 0)
 				{
 					continue;
 				}
@@ -481,29 +478,29 @@ namespace controll.Source.Public
 				// Any other filter value keeps all files.
 				if (FileFilter == 1)
 				{
-					if (item2.FileFmt != 0 && item2.FileFmt != 1)
+					if (fileItem.FileFmt != 0 && fileItem.FileFmt != 1)
 					{
 						continue;
 					}
 				}
-				else if (FileFilter == 2 && (item2.FileFmt == 0 || item2.FileFmt == 1))
+				else if (FileFilter == 2 && (fileItem.FileFmt == 0 || fileItem.FileFmt == 1))
 				{
 					continue;
 				}
-				GTLTreeNode gTLTreeNode2 = new GTLTreeNode();
+				GTLTreeNode fileNode = new GTLTreeNode();
 				for (int j = 0; j < TreeList.Columns.Count; j++)
 				{
-					gTLTreeNode2.SubItems.Add("");
+					fileNode.SubItems.Add("");
 				}
-				gTLTreeNode2.Tag = item2;
-				UpdateNodeDisplay(gTLTreeNode2);
+				fileNode.Tag = fileItem;
+				UpdateNodeDisplay(fileNode);
 				if (Node == null)
 				{
-					TreeList.Nodes.Add(gTLTreeNode2);
+					TreeList.Nodes.Add(fileNode);
 				}
 				else
 				{
-					Node.Nodes.Add(gTLTreeNode2);
+					Node.Nodes.Add(fileNode);
 				}
 			}
 		}
@@ -544,27 +541,27 @@ namespace controll.Source.Public
 				return false;
 			}
 			MediaFileInfo mediaFileInfo = (MediaFileInfo)SrcNode.Tag;
-			int num = 0;
+			int newParentID = 0;
 			// Dropping onto no node or an untagged node moves the item to top level (ParentID 0).
 			if (TargetNode != null && TargetNode.Tag != null)
 			{
-				num = ((MediaFileInfo)TargetNode.Tag).MediaID;
+				newParentID = ((MediaFileInfo)TargetNode.Tag).MediaID;
 			}
 			// A drop onto the current parent is reported as no change, and no database write is
 			// made.
-			if (mediaFileInfo.ParentID == num)
+			if (mediaFileInfo.ParentID == newParentID)
 			{
 				return false;
 			}
-			int parentID = mediaFileInfo.ParentID;
-			mediaFileInfo.ParentID = num;
+			int oldParentID = mediaFileInfo.ParentID;
+			mediaFileInfo.ParentID = newParentID;
 			if (MysqlAccess.MySql.DB_UpdateMedia(mediaFileInfo, false) > 0)
 			{
 				return true;
 			}
 			// The old ParentID is restored when the update fails, so the in-memory object still
 			// matches the database.
-			mediaFileInfo.ParentID = parentID;
+			mediaFileInfo.ParentID = oldParentID;
 			return false;
 		}
 
@@ -675,9 +672,9 @@ namespace controll.Source.Public
 			}
 			if (Data.GetType() == typeof(MediaFileInfo))
 			{
-				MediaFileInfo mediaFileInfo2 = (MediaFileInfo)Data;
+				MediaFileInfo dataMedia = (MediaFileInfo)Data;
 				// Both TotalTime and MediaID must match. An int key matches on MediaID alone.
-				return mediaFileInfo.TotalTime == mediaFileInfo2.TotalTime && mediaFileInfo2.MediaID == mediaFileInfo.MediaID;
+				return mediaFileInfo.TotalTime == dataMedia.TotalTime && dataMedia.MediaID == mediaFileInfo.MediaID;
 			}
 			return mediaFileInfo.MediaID == (int)Data;
 		}
@@ -718,15 +715,15 @@ namespace controll.Source.Public
 			if (!GainEditor.Visible)
 			{
 				pEditCtrl = null;
-				GTLTreeNode gTLTreeNode = (GTLTreeNode)GainEditor.Tag;
-				gTLTreeNode.SubItems[4].Tag = null;
-				if (gTLTreeNode.Tag != null)
+				GTLTreeNode node = (GTLTreeNode)GainEditor.Tag;
+				node.SubItems[4].Tag = null;
+				if (node.Tag != null)
 				{
-					MediaFileInfo mediaFileInfo = (MediaFileInfo)gTLTreeNode.Tag;
+					MediaFileInfo mediaFileInfo = (MediaFileInfo)node.Tag;
 					mediaFileInfo.Gain = Program.Typed(GainEditor);
 					if (MysqlAccess.MySql.DB_UpdateMedia(mediaFileInfo, false) > 0)
 					{
-						UpdateNodeDisplay(gTLTreeNode);
+						UpdateNodeDisplay(node);
 					}
 				}
 			}
