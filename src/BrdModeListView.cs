@@ -152,7 +152,7 @@ namespace controll
                 // The timed-task root is tagged with ModeID -1 (BRDMENU_AUTOPLAY_ID). Every node
                 // carries a BrdMode tag: negative ModeIDs mark fixed tree entries, and positive
                 // ModeIDs are stored play modes.
-                var expressionStatementResult = new BrdMode
+                var autoPlayMode = new BrdMode
                 {
                     ModeID = -1
                 };
@@ -162,7 +162,7 @@ namespace controll
                 this.RootAutoBrdNode = new GTLTreeNode
                 {
                     Text = Resources.ModeList_TimedTask,
-                    Tag = expressionStatementResult
+                    Tag = autoPlayMode
                 };
             }
             this.TreeList.Nodes.Add(this.RootAutoBrdNode);
@@ -264,20 +264,19 @@ namespace controll
             }
             else
             {
-                BrdMode mode2;
                 // For other users, the recording root appears only when the database reports
                 // broadcast privilege. Once created it is kept, because later calls never remove
                 // it.
                 if (MysqlAccess.MySql.DB_HaveBrdPri() && (this.RootPlayerNode == null))
                 {
-                    mode2 = new BrdMode()
+                    mode = new BrdMode()
                     {
                         ModeID = -3
                     };
                     this.RootPlayerNode = new GTLTreeNode
                     {
                         Text = Resources.ModeList_Recording,
-                        Tag = mode2
+                        Tag = mode
                     };
                     this.TreeList.Nodes.Add(this.RootPlayerNode);
                     this.RootPlayerNode.ImageIndex = 2;
@@ -285,18 +284,18 @@ namespace controll
                 // For other users the timed-task root's own BrdMode is reused and turned into a
                 // user entry (ModeID -6, BRDMENU_USER_ID) for the current user. The remaining
                 // fields are reset so that nothing from a previous mode lingers in the shared tag.
-                mode2 = (BrdMode)this.RootAutoBrdNode.Tag;
-                mode2.ModeID = -6;
-                mode2.UserID = MysqlAccess.MySql.DB_GetUserID();
+                mode = (BrdMode)this.RootAutoBrdNode.Tag;
+                mode.ModeID = -6;
+                mode.UserID = MysqlAccess.MySql.DB_GetUserID();
                 // A null Name is shown as text only when UserID is non-zero. UpdateNodeDisplay
                 // shows the system-task label for user 0.
-                mode2.Name = null;
-                mode2.Priority = 0;
-                mode2.Enalbed = false;
-                mode2.StartDateTime = DateTime.Now;
-                mode2.StopDateTime = DateTime.Now;
-                mode2.DateStyle = 0;
-                mode2.Active = false;
+                mode.Name = null;
+                mode.Priority = 0;
+                mode.Enalbed = false;
+                mode.StartDateTime = DateTime.Now;
+                mode.StopDateTime = DateTime.Now;
+                mode.DateStyle = 0;
+                mode.Active = false;
             }
             // The selected tag is captured before children are cleared, so SetSelectNode can find
             // the matching node again after the reload through CompareNode.
@@ -363,16 +362,16 @@ namespace controll
             // subclass, never matches.
             if (Data.GetType() == typeof(BrdMode))
             {
-                BrdMode mode2 = (BrdMode)Data;
-                if (mode2.ModeID == tag.ModeID)
+                BrdMode dataMode = (BrdMode)Data;
+                if (dataMode.ModeID == tag.ModeID)
                 {
-                    if (mode2.ModeID == -6)
+                    if (dataMode.ModeID == -6)
                     {
-                        return (mode2.UserID == tag.UserID);
+                        return (dataMode.UserID == tag.UserID);
                     }
-                    if (mode2.ModeID == -8)
+                    if (dataMode.ModeID == -8)
                     {
-                        return (mode2.TemplateID == tag.TemplateID);
+                        return (dataMode.TemplateID == tag.TemplateID);
                     }
                     return true;
                 }
@@ -441,7 +440,7 @@ namespace controll
             ArrayList list = null;
             if ((Node != null) && (Node.Tag != null))
             {
-                int num;
+                int column;
                 BrdMode tag = (BrdMode)Node.Tag;
                 // Children are loaded only for user 0. For other users every root stays empty, and
                 // a root with no matching ModeID leaves list null, so nothing is added.
@@ -467,18 +466,18 @@ namespace controll
                     }
                     if (list != null)
                     {
-                        foreach (BrdMode mode2 in list)
+                        foreach (BrdMode childMode in list)
                         {
                             node = new GTLTreeNode();
-                            num = 0;
+                            column = 0;
                             // Each child gets one empty sub-item per column, so the tree list has
                             // a cell for every column it draws.
-                            while (num < this.TreeList.Columns.Count)
+                            while (column < this.TreeList.Columns.Count)
                             {
                                 node.SubItems.Add("");
-                                num++;
+                                column++;
                             }
-                            node.Tag = mode2;
+                            node.Tag = childMode;
                             this.UpdateNodeDisplay(node);
                             Node.Nodes.Add(node);
                         }
@@ -497,25 +496,25 @@ namespace controll
             // Returns true only when the database delete succeeds. Root entries and user entries
             // are never deleted.
             BrdMode tag = (BrdMode)Node.Tag;
-            bool flag = false;
+            bool deleted = false;
             if ((Node != null) && (Node.Tag != null))
             {
                 if (tag.ModeID > 0)
                 {
                     // A failed mode delete is reported to the user as the mode still having tasks.
-                    flag = MysqlAccess.MySql.DB_DeleteBrdMode((BrdMode)Node.Tag);
-                    if (!flag)
+                    deleted = MysqlAccess.MySql.DB_DeleteBrdMode(tag);
+                    if (!deleted)
                     {
                         MessageBox.Show(Resources.Error_Mode_TaskNotEmpty, Resources.Error_Mode_Delete);
                     }
-                    return flag;
+                    return deleted;
                 }
                 if (tag.ModeID == -8)
                 {
-                    flag = MysqlAccess.MySql.DB_DeleteTaskTemplate(tag);
+                    deleted = MysqlAccess.MySql.DB_DeleteTaskTemplate(tag);
                 }
             }
-            return flag;
+            return deleted;
         }
 
         /// <summary>
@@ -529,7 +528,7 @@ namespace controll
             // Saves a template name after inline editing. A node with no tag is a template just
             // added through AddNewNode, so it is saved with TemplateID 0.
             BrdMode mode;
-            int num = 0;
+            int updateResult = 0;
             if (Node.Tag == null)
             {
                 mode = new BrdMode
@@ -546,12 +545,12 @@ namespace controll
             }
             // A positive result means success. For a new template (TemplateID 0) the result
             // becomes its new ID, for example 0 becomes 17 when the database returns 17.
-            num = MysqlAccess.MySql.DB_UpdateTaskTemplate(mode);
-            if (num > 0)
+            updateResult = MysqlAccess.MySql.DB_UpdateTaskTemplate(mode);
+            if (updateResult > 0)
             {
                 if (mode.TemplateID == 0)
                 {
-                    mode.TemplateID = num;
+                    mode.TemplateID = updateResult;
                 }
                 // The tag is attached only after a successful save, so a failed save leaves the
                 // new node untagged.
@@ -610,8 +609,8 @@ namespace controll
                     }
                     enabled = false;
                 }
-                FrmDialogBrdMode mode2 = new FrmDialogBrdMode(enabled);
-                if (mode2.ShowDialog() == DialogResult.OK)
+                FrmDialogBrdMode dialog = new FrmDialogBrdMode(enabled);
+                if (dialog.ShowDialog() == DialogResult.OK)
                 {
                     this.RefreshView();
                 }
@@ -678,8 +677,8 @@ namespace controll
                 }
                 else if (tag.ModeID >= 0)
                 {
-                    FrmDialogBrdMode mode2 = new FrmDialogBrdMode(tag);
-                    if (mode2.ShowDialog() == DialogResult.OK)
+                    FrmDialogBrdMode dialog = new FrmDialogBrdMode(tag);
+                    if (dialog.ShowDialog() == DialogResult.OK)
                     {
                         this.RefreshView();
                     }
@@ -1020,18 +1019,18 @@ namespace controll
                 }
                 if (Clipboard.ContainsData("BrdModeID"))
                 {
-                    int num2 = 0;
+                    int modeId = 0;
                     try
                     {
                         // A failed cast gives 0, which fails the check below, because stored mode
                         // IDs are positive.
-                        num2 = (int)Clipboard.GetData("BrdModeID");
+                        modeId = (int)Clipboard.GetData("BrdModeID");
                     }
                     catch (Exception)
                     {
-                        num2 = 0;
+                        modeId = 0;
                     }
-                    if ((num2 > 0) && (MysqlAccess.MySql.DB_CopyBrdMode(num2, enabled) > 0))
+                    if ((modeId > 0) && (MysqlAccess.MySql.DB_CopyBrdMode(modeId, enabled) > 0))
                     {
                         Clipboard.Clear();
                         this.RefreshView();
@@ -1107,7 +1106,7 @@ namespace controll
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            GTLColumn column2 = new GTLColumn();
+            GTLColumn nameColumn = new GTLColumn();
             ComponentResourceManager manager = new ComponentResourceManager(typeof(BrdModeListView));
             this.imageList1 = new System.Windows.Forms.ImageList(this.components);
             this.MenuBrdMode = new ContextMenuStrip(this.components);
@@ -1128,11 +1127,11 @@ namespace controll
             this.MenuBrdMode.SuspendLayout();
             this.SuspendLayout();
             this.TreeList.AlternateBackground = Color.White;
-            column2.ImageIndex = -1;
-            column2.Name = "Column1";
-            column2.Text = "name";
-            column2.Width = 140;
-            this.TreeList.Columns.AddRange(new GTLColumn[] { column2 });
+            nameColumn.ImageIndex = -1;
+            nameColumn.Name = "Column1";
+            nameColumn.Text = "name";
+            nameColumn.Width = 140;
+            this.TreeList.Columns.AddRange(new GTLColumn[] { nameColumn });
             this.TreeList.ContextMenuStrip = this.MenuBrdMode;
             this.TreeList.GridColor = Color.White;
             this.TreeList.HeaderHeight = 0;
