@@ -508,28 +508,28 @@ namespace controll.Source.Public
             {
                 Node = this.TreeList.SelectedNodes[0];
             }
-            GTLTreeNode mNode = new GTLTreeNode(Title);
+            GTLTreeNode newNode = new GTLTreeNode(Title);
 
             for (int i = 0; i < this.TreeList.Columns.Count; i++)
             {
-                mNode.SubItems.Add("");
+                newNode.SubItems.Add("");
             }
 
             this.TreeList.BeginUpdate();
             if (Node == null)
             {
-                this.TreeList.Nodes.Add(mNode);
+                this.TreeList.Nodes.Add(newNode);
             }
             else
             {
                 Node.Expand();
-                Node.Nodes.Add(mNode);
+                Node.Nodes.Add(newNode);
             }
             this.TreeList.EndUpdate();
 
-            this.ColumnIsChecked(mNode, 0);
+            this.ColumnIsChecked(newNode, 0);
 
-            return mNode;
+            return newNode;
         }
 
         private void TreeList_AfterDrawCell(object source, GTLDrawArgs args)
@@ -540,7 +540,7 @@ namespace controll.Source.Public
             // and focuses it, and later paints move it with the cell as the list scrolls.
             if (pEditCtrl != null && Node.SubItems[Column].Tag!= null)
             {
-                Rectangle r = args.ClientRect;
+                Rectangle cellRect = args.ClientRect;
 
                 // The cell's Tag is the editor only until this first show: Mono repaints the list
                 // while hiding the editor, before VisibleChanged ends the edit, and that paint
@@ -549,23 +549,23 @@ namespace controll.Source.Public
                 {
                     Node.SubItems[Column].Tag = this;
                     this.CurrentEditCol = Column;
-                    this.pEditCtrl.Bounds = r;
+                    this.pEditCtrl.Bounds = cellRect;
                     this.pEditCtrl.Parent = this.TreeList;
                     this.pEditCtrl.Visible = true;
                     this.pEditCtrl.Focus();
                 }
                 else
                 {
-                    if (this.pEditCtrl.Location != r.Location)
+                    if (this.pEditCtrl.Location != cellRect.Location)
                     {
                         // If the editor would hang past the bottom of the list, its bottom edge is
                         // aligned with the cell's bottom instead.
-                        if((r.Top+this.pEditCtrl.Height) > this.TreeList.Bottom)
+                        if((cellRect.Top+this.pEditCtrl.Height) > this.TreeList.Bottom)
                         {
-                            this.pEditCtrl.Location = new Point(r.Left,r.Bottom-this.pEditCtrl.Height);
+                            this.pEditCtrl.Location = new Point(cellRect.Left,cellRect.Bottom-this.pEditCtrl.Height);
                         }
                         else
-                            this.pEditCtrl.Location = r.Location;
+                            this.pEditCtrl.Location = cellRect.Location;
                     }
                     
 
@@ -1312,13 +1312,13 @@ namespace controll.Source.Public
         private void TreeList_Paint(object sender, PaintEventArgs e)
         {
           
-            Rectangle r = new Rectangle();
+            Rectangle cellRect = new Rectangle();
             if (this.pEditCtrl != null)
             {
                 // Once the edited cell leaves the list bounds the editor is hidden, and that
                 // commits the edit through tBoxName_VisibleChanged.
-                r = this.TreeList.GetSubItemRect(CurrentEditCol, (GTLTreeNode)this.pEditCtrl.Tag);
-                if (!r.IntersectsWith(this.TreeList.Bounds))
+                cellRect = this.TreeList.GetSubItemRect(CurrentEditCol, (GTLTreeNode)this.pEditCtrl.Tag);
+                if (!cellRect.IntersectsWith(this.TreeList.Bounds))
                 {
                     this.pEditCtrl.Visible = false;
 
