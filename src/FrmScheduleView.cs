@@ -40,15 +40,15 @@ namespace controll
         /// </summary>
         public SessionFolderBrowser FolderBrowsers;
 
-        EventHandler h;
+        EventHandler listViewChangedHandlers;
 
         /// <summary>
         /// Raised from SesScheduleList_SelectedChange with a null sender and null args.
         /// </summary>
         public event EventHandler ListViewChanged
         {
-            add { h += value; }
-            remove { h -= value; }
+            add { listViewChangedHandlers += value; }
+            remove { listViewChangedHandlers -= value; }
         }
 
         private System.ComponentModel.IContainer components = null;
@@ -379,7 +379,7 @@ namespace controll
             DeviceList.UpdateSession(info);
             // The side panels are updated before the event is raised, so handlers see the new
             // selection in them.
-            if (h != null) h(null, null);
+            if (listViewChangedHandlers != null) listViewChangedHandlers(null, null);
         }
 
         /// <summary>
