@@ -154,7 +154,7 @@ namespace controll
                 // ModeIDs are stored play modes.
                 var autoPlayMode = new BrdMode
                 {
-                    ModeID = -1
+                    ModeID = BRDMENU_AUTOPLAY_ID
                 };
 
                 // This is the only root built in the constructor. RefreshView adds the others, or
@@ -191,7 +191,7 @@ namespace controll
                     // since CompareNode only compares TemplateID for ModeID -8.
                     mode = new BrdMode()
                     {
-                        ModeID = -7,
+                        ModeID = BRDMENU_TASK_TEMPLATE_ID,
                         TemplateID = -1
                     };
 
@@ -209,7 +209,7 @@ namespace controll
                 {
                     mode = new BrdMode()
                     {
-                        ModeID = -4
+                        ModeID = BRDMENU_ENABLED_MODE_ID
                     };
                     this.RootEnabledModeNode = new GTLTreeNode
                     {
@@ -223,7 +223,7 @@ namespace controll
                 {
                     mode = new BrdMode()
                     {
-                        ModeID = -5
+                        ModeID = BRDMENU_DISABLED_MODE_ID
                     };
                     this.RootDisabledModeNode = new GTLTreeNode
                     {
@@ -237,7 +237,7 @@ namespace controll
                 {
                     mode = new BrdMode()
                     {
-                        ModeID = -2
+                        ModeID = BRDMENU_MANUALPLAY_ID
                     };
                     this.RootManualPlayNode = new GTLTreeNode
                     {
@@ -251,7 +251,7 @@ namespace controll
                 {
                     mode = new BrdMode()
                     {
-                        ModeID = -3
+                        ModeID = BRDMENU_PLAYER_ID
                     };
                     this.RootPlayerNode = new GTLTreeNode
                     {
@@ -271,7 +271,7 @@ namespace controll
                 {
                     mode = new BrdMode()
                     {
-                        ModeID = -3
+                        ModeID = BRDMENU_PLAYER_ID
                     };
                     this.RootPlayerNode = new GTLTreeNode
                     {
@@ -285,7 +285,7 @@ namespace controll
                 // user entry (ModeID -6, BRDMENU_USER_ID) for the current user. The remaining
                 // fields are reset so that nothing from a previous mode lingers in the shared tag.
                 mode = (BrdMode)this.RootAutoBrdNode.Tag;
-                mode.ModeID = -6;
+                mode.ModeID = BRDMENU_USER_ID;
                 mode.UserID = MysqlAccess.MySql.DB_GetUserID();
                 // A null Name is shown as text only when UserID is non-zero. UpdateNodeDisplay
                 // shows the system-task label for user 0.
@@ -365,11 +365,11 @@ namespace controll
                 BrdMode dataMode = (BrdMode)Data;
                 if (dataMode.ModeID == tag.ModeID)
                 {
-                    if (dataMode.ModeID == -6)
+                    if (dataMode.ModeID == BRDMENU_USER_ID)
                     {
                         return (dataMode.UserID == tag.UserID);
                     }
-                    if (dataMode.ModeID == -8)
+                    if (dataMode.ModeID == BRDMENU_TASK_TEMPLATE_ITEM_ID)
                     {
                         return (dataMode.TemplateID == tag.TemplateID);
                     }
@@ -390,7 +390,7 @@ namespace controll
             if ((Node != null) && (Node.Tag != null))
             {
                 BrdMode tag = (BrdMode)Node.Tag;
-                if (tag.ModeID == -6)
+                if (tag.ModeID == BRDMENU_USER_ID)
                 {
                     // User ID 0 is the system account, so it gets a fixed label instead of a name.
                     if (tag.UserID == 0)
@@ -403,7 +403,7 @@ namespace controll
                     }
                     Node.ImageIndex = 7;
                 }
-                else if (tag.ModeID == -8)
+                else if (tag.ModeID == BRDMENU_TASK_TEMPLATE_ITEM_ID)
                 {
                     Node.Text = tag.Name;
                     // Template icon: 9 ("calendar_accept") when Active, 10 ("calendar_delete3")
@@ -446,21 +446,21 @@ namespace controll
                 // a root with no matching ModeID leaves list null, so nothing is added.
                 if (MysqlAccess.MySql.DB_GetUserID() == 0)
                 {
-                    if (tag.ModeID == -4)
+                    if (tag.ModeID == BRDMENU_ENABLED_MODE_ID)
                     {
                         // The argument selects which modes to fetch: 1 for the enabled root and -1
                         // for the disabled root.
                         list = MysqlAccess.MySql.DB_GetBrdModeList(1);
                     }
-                    else if (tag.ModeID == -5)
+                    else if (tag.ModeID == BRDMENU_DISABLED_MODE_ID)
                     {
                         list = MysqlAccess.MySql.DB_GetBrdModeList(-1);
                     }
-                    else if (tag.ModeID == -1)
+                    else if (tag.ModeID == BRDMENU_AUTOPLAY_ID)
                     {
                         list = MysqlAccess.MySql.DB_GetBrdMenuUserList();
                     }
-                    else if (tag.ModeID == -7)
+                    else if (tag.ModeID == BRDMENU_TASK_TEMPLATE_ID)
                     {
                         list = MysqlAccess.MySql.DB_GetBrdMenuTaskTemplate();
                     }
@@ -509,7 +509,7 @@ namespace controll
                     }
                     return deleted;
                 }
-                if (tag.ModeID == -8)
+                if (tag.ModeID == BRDMENU_TASK_TEMPLATE_ITEM_ID)
                 {
                     deleted = MysqlAccess.MySql.DB_DeleteTaskTemplate(tag);
                 }
@@ -533,7 +533,7 @@ namespace controll
             {
                 mode = new BrdMode
                 {
-                    ModeID = -8,
+                    ModeID = BRDMENU_TASK_TEMPLATE_ITEM_ID,
                     Name = Text,
                     TemplateID = 0
                 };
@@ -586,7 +586,7 @@ namespace controll
                 BrdMode tag = (BrdMode)node.Tag;
                 // On the template root or a template item, "new" starts an inline template entry
                 // under the template root instead of opening the mode dialog.
-                if ((tag.ModeID == -7) || (tag.ModeID == -8))
+                if ((tag.ModeID == BRDMENU_TASK_TEMPLATE_ID) || (tag.ModeID == BRDMENU_TASK_TEMPLATE_ITEM_ID))
                 {
                     this.AddNewNode(this.RootTaskTemplateNode, Resources.ModeList_TaskTempate);
                     return;
@@ -597,13 +597,13 @@ namespace controll
                 {
                     enabled = tag.Enalbed;
                 }
-                else if (tag.ModeID == -4)
+                else if (tag.ModeID == BRDMENU_ENABLED_MODE_ID)
                 {
                     enabled = true;
                 }
                 else
                 {
-                    if (tag.ModeID != -5)
+                    if (tag.ModeID != BRDMENU_DISABLED_MODE_ID)
                     {
                         return;
                     }
@@ -633,7 +633,7 @@ namespace controll
                 // Both branches ask for confirmation before removal. RemoveTreeNode is expected to
                 // call DeleteTreeNode to change the database. Root and user entries (negative IDs
                 // other than -8) are ignored.
-                if (tag.ModeID == -8)
+                if (tag.ModeID == BRDMENU_TASK_TEMPLATE_ITEM_ID)
                 {
                     buttons = MessageBoxButtons.YesNo;
                     result = MessageBox.Show(Resources.BrdModeListView_ConfirmDeleteTemplate + ":" + tag.Name + "?", Resources.BrdModeListView_DeleteTemplate, buttons);
@@ -668,7 +668,7 @@ namespace controll
                 BrdMode tag = (BrdMode)node.Tag;
                 // A template is renamed in place by putting its first column into edit mode. Modes
                 // with a non-negative ID open the dialog and refresh only when it returns OK.
-                if (tag.ModeID == -8)
+                if (tag.ModeID == BRDMENU_TASK_TEMPLATE_ITEM_ID)
                 {
                     this.TreeList.BeginUpdate();
                     this.ColumnIsChecked(this.TreeList.SelectedNodes[0], 0);
@@ -774,7 +774,7 @@ namespace controll
             {
                 GTLTreeNode node = this.TreeList.SelectedNodes[0];
                 BrdMode tag = (BrdMode)node.Tag;
-                if (tag.ModeID == -8)
+                if (tag.ModeID == BRDMENU_TASK_TEMPLATE_ITEM_ID)
                 {
                     // The template's Active flag follows the database result, and the tree is
                     // reloaded either way so that other templates show the database state.
@@ -803,7 +803,7 @@ namespace controll
             {
                 GTLTreeNode node = this.TreeList.SelectedNodes[0];
                 BrdMode tag = (BrdMode)node.Tag;
-                if (tag.ModeID == -8)
+                if (tag.ModeID == BRDMENU_TASK_TEMPLATE_ITEM_ID)
                 {
                     // Disabling passes -1 instead of this template's ID, so the call is not tied
                     // to the selected template.
@@ -863,7 +863,7 @@ namespace controll
                     this.MenuItemEnable.Enabled = !tag.Enalbed;
                     this.MenuItemDisable.Enabled = tag.Enalbed;
                 }
-                else if ((tag.ModeID == -4) || (tag.ModeID == -5))
+                else if ((tag.ModeID == BRDMENU_ENABLED_MODE_ID) || (tag.ModeID == BRDMENU_DISABLED_MODE_ID))
                 {
                     this.MenuItemNewMode.Enabled = true;
                     this.MenuItemModifyMode.Enabled = false;
@@ -871,7 +871,7 @@ namespace controll
                     this.MenuItemEnable.Enabled = false;
                     this.MenuItemDisable.Enabled = false;
                 }
-                else if (tag.ModeID == -7)
+                else if (tag.ModeID == BRDMENU_TASK_TEMPLATE_ID)
                 {
                     this.MenuItemNewMode.Enabled = true;
                     this.MenuItemModifyMode.Enabled = false;
@@ -879,7 +879,7 @@ namespace controll
                     this.MenuItemEnable.Enabled = false;
                     this.MenuItemDisable.Enabled = false;
                 }
-                else if (tag.ModeID == -8)
+                else if (tag.ModeID == BRDMENU_TASK_TEMPLATE_ITEM_ID)
                 {
                     this.MenuItemNewMode.Enabled = true;
                     this.MenuItemModifyMode.Enabled = true;
@@ -902,7 +902,7 @@ namespace controll
                 this.MenuItemStop.Enabled = this.MenuItemStop.Enabled && tag.ModeID > 0;
                 this.MenuItemCopy.Enabled = this.MenuItemCopy.Enabled && tag.ModeID > 0;
                 this.MenuItemPaste.Enabled = false;
-                if (tag.ModeID == -8)
+                if (tag.ModeID == BRDMENU_TASK_TEMPLATE_ITEM_ID)
                 {
                     this.MenuItemCopy.Enabled = true;
                 }
@@ -933,7 +933,7 @@ namespace controll
                 // The clipboard format names "TaskTemplate" and "BrdModeID" must stay identical in
                 // copy, paste and MenuBrdMode_Opening. Each copy clears the clipboard first, so
                 // only one kind of ID is held at a time.
-                if (tag.ModeID == -8)
+                if (tag.ModeID == BRDMENU_TASK_TEMPLATE_ITEM_ID)
                 {
                     Clipboard.Clear();
                     Clipboard.SetData("TaskTemplate", tag.TemplateID);
@@ -980,15 +980,15 @@ namespace controll
                 // enabled state. Pasting onto the template root copies a template. Any other
                 // selection does nothing.
                 bool enabled = false;
-                if (tag.ModeID == -4)
+                if (tag.ModeID == BRDMENU_ENABLED_MODE_ID)
                 {
                     enabled = true;
                 }
-                else if (tag.ModeID == -5)
+                else if (tag.ModeID == BRDMENU_DISABLED_MODE_ID)
                 {
                     enabled = false;
                 }
-                else if (tag.ModeID == -7)
+                else if (tag.ModeID == BRDMENU_TASK_TEMPLATE_ID)
                 {
                     if (!Clipboard.ContainsData("TaskTemplate"))
                     {
@@ -1056,7 +1056,7 @@ namespace controll
             {
                 GTLTreeNode node = this.TreeList.SelectedNodes[0];
                 BrdMode tag = (BrdMode)node.Tag;
-                if ((tag.ModeID == -4) || (tag.ModeID == -5))
+                if ((tag.ModeID == BRDMENU_ENABLED_MODE_ID) || (tag.ModeID == BRDMENU_DISABLED_MODE_ID))
                 {
                     if (Clipboard.ContainsData("BrdModeID"))
                     {
@@ -1067,7 +1067,7 @@ namespace controll
                         this.MenuItemPaste.Enabled = false;
                     }
                 }
-                else if (tag.ModeID == -7)
+                else if (tag.ModeID == BRDMENU_TASK_TEMPLATE_ID)
                 {
                     if (Clipboard.ContainsData("TaskTemplate"))
                     {
