@@ -94,7 +94,7 @@ namespace controll
                 if (MysqlAccess.MySql.DB_GetUserID()!=0)
                 {
                     CurrentMode = new BrdMode();
-                    CurrentMode.ModeID = -6;
+                    CurrentMode.ModeID = BrdModeListView.BRDMENU_USER_ID;
                     CurrentMode.UserID = MysqlAccess.MySql.DB_GetUserID();
                     CurrentMode.Name = null;
                     CurrentMode.Priority = 0;
@@ -118,12 +118,12 @@ namespace controll
             int SelectIndex;
             switch (CurrentMode.ModeID)
             {
-                case -1:
+                case BrdModeListView.BRDMENU_AUTOPLAY_ID:
                     {
                         // The reloaded template brings its own ModeID, which is set back to -1 so
                         // the request stays tagged as -1.
                         CurrentMode = MysqlAccess.MySql.DB_GetCurrentTaskTemplate();
-                        CurrentMode.ModeID = -1;
+                        CurrentMode.ModeID = BrdModeListView.BRDMENU_AUTOPLAY_ID;
                         LBScheType.Text = Resources.Task_Property_Type_Scheduled + ":" + CurrentMode.Name;
                         ComboBoxDate.Visible = true;
                         LabelDate.Visible = true;
@@ -134,9 +134,9 @@ namespace controll
                         SelectIndex = ComboBoxDate.SelectedIndex > 0 ? ComboBoxDate.SelectedIndex - 1 : -1;
                         break;
                     }
-                case -7:
+                case BrdModeListView.BRDMENU_TASK_TEMPLATE_ID:
                     {
-                        // Unlike case -1, the template's own ModeID is kept.
+                        // Unlike case BRDMENU_AUTOPLAY_ID (-1), the template's own ModeID is kept.
                         CurrentMode = MysqlAccess.MySql.DB_GetCurrentTaskTemplate();
                         LBScheType.Text = Resources.Task_Property_Type_Scheduled + ":" + CurrentMode.Name;
                         ComboBoxDate.Visible = true;
@@ -144,8 +144,8 @@ namespace controll
                         SelectIndex = ComboBoxDate.SelectedIndex > 0 ? ComboBoxDate.SelectedIndex - 1 : -1;
                         break;
                     }
-                case -8:
-                case -6:
+                case BrdModeListView.BRDMENU_TASK_TEMPLATE_ITEM_ID:
+                case BrdModeListView.BRDMENU_USER_ID:
                     {
                         LBScheType.Text = Resources.Task_Property_Type_Scheduled + ":" + CurrentMode.Name;
                         ComboBoxDate.Visible = true;
@@ -154,8 +154,8 @@ namespace controll
                         break;
                     }
                 // Mode views have no weekday picker. They load index 0 in one-day view.
-                case -5:
-                case -4:
+                case BrdModeListView.BRDMENU_DISABLED_MODE_ID:
+                case BrdModeListView.BRDMENU_ENABLED_MODE_ID:
                     {
                         LBScheType.Text = Resources.Task_Property_Type_Mode + ":";
                         ComboBoxDate.Visible = false;
