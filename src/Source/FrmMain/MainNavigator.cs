@@ -88,18 +88,18 @@ namespace controll.Source.FrmMain
 				// what it showed before.
 				switch(Mode.ModeID)
 				{
-					case -1:
-          case -4:
-					case -5:
-          case -6:
-					case -7:
-					case -8:
+					case BrdModeListView.BRDMENU_AUTOPLAY_ID:
+          case BrdModeListView.BRDMENU_ENABLED_MODE_ID:
+					case BrdModeListView.BRDMENU_DISABLED_MODE_ID:
+          case BrdModeListView.BRDMENU_USER_ID:
+					case BrdModeListView.BRDMENU_TASK_TEMPLATE_ID:
+					case BrdModeListView.BRDMENU_TASK_TEMPLATE_ITEM_ID:
 						SelectedItemChanged(this, new NavigatorEventArgs(NavigatorView.ScheduleView, Mode));
 						break;
 					// Only -2 and -3 open the session view; every other listed negative ID opens
 					// the schedule view like a positive ID.
-					case -2:
-          case -3:
+					case BrdModeListView.BRDMENU_MANUALPLAY_ID:
+          case BrdModeListView.BRDMENU_PLAYER_ID:
 						SelectedItemChanged(this, new NavigatorEventArgs(NavigatorView.SessionView, Mode));
 						break;
 					default:
