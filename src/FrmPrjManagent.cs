@@ -313,37 +313,36 @@ namespace controll
                         prjSet.CmdFromVideo[i] = 0;
                         prjSet.CmdOpen[i] = 0;
                     }
-                    byte[] ty = new byte[256];
-                    ty = System.Text.Encoding.GetEncoding("gb2312").GetBytes(pt.Type);
-                    int num = ty.Length;
+                    byte[] ty = System.Text.Encoding.GetEncoding("gb2312").GetBytes(pt.Type);
+                    int byteCount = ty.Length;
                     // Each value must encode to at most 256 bytes, or the copy throws. A value of
                     // exactly 256 bytes has no NUL terminator; import only trims, so it still
                     // reads back.
-                    for (i = 0; i < num; i++)
+                    for (i = 0; i < byteCount; i++)
                     {
                         prjSet.Type[i] = ty[i];
                     }
                     ty = System.Text.Encoding.GetEncoding("gb2312").GetBytes(pt.CmdOpen);
-                    num = ty.Length;
-                    for (i = 0; i < num; i++)
+                    byteCount = ty.Length;
+                    for (i = 0; i < byteCount; i++)
                     {
                         prjSet.CmdOpen[i] = ty[i];
                     }
                     ty = System.Text.Encoding.GetEncoding("gb2312").GetBytes(pt.CmdClose);
-                    num = ty.Length;
-                    for (i = 0; i < num; i++)
+                    byteCount = ty.Length;
+                    for (i = 0; i < byteCount; i++)
                     {
                         prjSet.CmdClose[i] = ty[i];
                     }
                     ty = System.Text.Encoding.GetEncoding("gb2312").GetBytes(pt.CmdFromVideo);
-                    num = ty.Length;
-                    for (i = 0; i < num; i++)
+                    byteCount = ty.Length;
+                    for (i = 0; i < byteCount; i++)
                     {
                         prjSet.CmdFromVideo[i] = ty[i];
                     }
                     ty = System.Text.Encoding.GetEncoding("gb2312").GetBytes(pt.CmdFromPc);
-                    num = ty.Length;
-                    for (i = 0; i < num; i++)
+                    byteCount = ty.Length;
+                    for (i = 0; i < byteCount; i++)
                     {
                         prjSet.CmdFromPc[i] = ty[i];
                     }
@@ -390,8 +389,7 @@ namespace controll
             try
             {
                 Marshal.Copy(rawdatas, 0, buffer, rawsize);
-                object retobj = Marshal.PtrToStructure(buffer, type);
-                return (PrjSetting)retobj;
+                return (PrjSetting)Marshal.PtrToStructure(buffer, type);
             }
             finally
             {
@@ -406,8 +404,7 @@ namespace controll
             {
                 return null;
             }
-            GLItem item = (GLItem)this.lView_prj.SelectedItems[0];
-            return item;
+            return (GLItem)this.lView_prj.SelectedItems[0];
 
         }
         #endregion
