@@ -77,15 +77,15 @@ namespace controll
         /// </summary>
         public int DB_UpdateTimetables(ArrayList tables)
         {
-            int num = 0;
+            int savedCount = 0;
             if (tables.Count == 0)
             {
-                return num;
+                return savedCount;
             }
             MySqlCommand cmd = MySql.SqlConn.CreateCommand();
             if (!LockMutex())
             {
-                return num;
+                return savedCount;
             }
             foreach (TimeTable t in tables)
             {
@@ -132,7 +132,7 @@ namespace controll
                         result.Close();
                     }
                     // Rows that threw are not counted, and the loop carries on with the next one.
-                    num++;
+                    savedCount++;
                 }
                 catch (Exception e)
                 {
@@ -141,7 +141,7 @@ namespace controll
             }
 
             UnlockMutex();
-            return num;
+            return savedCount;
         }    //保存时间表
 
         /// <summary>
