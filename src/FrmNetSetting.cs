@@ -167,12 +167,12 @@ namespace controll
             }
 
             listSubnet.BeginUpdate();
-            ListViewItem item1 = new ListViewItem();
-            item1.Tag = net;
-            item1.SubItems[0].Text = net.IpAddr.ToString();
-            item1.SubItems.Add(new ListViewItem.ListViewSubItem());
-            item1.SubItems[1].Text = net.NetMask.ToString();
-            listSubnet.Items.Add(item1);
+            ListViewItem newItem = new ListViewItem();
+            newItem.Tag = net;
+            newItem.SubItems[0].Text = net.IpAddr.ToString();
+            newItem.SubItems.Add(new ListViewItem.ListViewSubItem());
+            newItem.SubItems[1].Text = net.NetMask.ToString();
+            listSubnet.Items.Add(newItem);
 
             listSubnet.EndUpdate();
         }
