@@ -35,43 +35,43 @@ namespace controll
             SysBaseInfo nf = MysqlAccess.MySql.DB_GetSysBaseInfo();
             // Only slots 0 to 3 are read. Slot 0 is always Close and slots 1 to 3 are the three
             // air-conditioning modes.
-            string[] strArray = new string[5];
+            string[] modeNames = new string[5];
             if (nf == null)
             {
-                strArray[0] = Properties.Resources.Dev_Property_RfDev_Close;
-                strArray[1] = Properties.Resources.Dev_Property_RfDev_Mode1;
-                strArray[2] = Properties.Resources.Dev_Property_RfDev_Mode2;
-                strArray[3] = Properties.Resources.Dev_Property_RfDev_Mode3;
+                modeNames[0] = Properties.Resources.Dev_Property_RfDev_Close;
+                modeNames[1] = Properties.Resources.Dev_Property_RfDev_Mode1;
+                modeNames[2] = Properties.Resources.Dev_Property_RfDev_Mode2;
+                modeNames[3] = Properties.Resources.Dev_Property_RfDev_Mode3;
             }
             else
             {
-                strArray[0] = Properties.Resources.Dev_Property_RfDev_Close;
-                strArray[1] = nf.AirMode1Desc;
-                strArray[2] = nf.AirMode2Desc;
-                strArray[3] = nf.AirMode3Desc;
+                modeNames[0] = Properties.Resources.Dev_Property_RfDev_Close;
+                modeNames[1] = nf.AirMode1Desc;
+                modeNames[2] = nf.AirMode2Desc;
+                modeNames[3] = nf.AirMode3Desc;
             }
             CheckBoxList = new ArrayList();
             RfDevList = MysqlAccess.MySql.DB_GetDsplSeting();
             // Holds one stored state byte per device, indexed by DevID.
-            byte[] numArray = MysqlAccess.MySql.DB_GetRfDevCtrlCmd(deviceId);
+            byte[] storedStates = MysqlAccess.MySql.DB_GetRfDevCtrlCmd(deviceId);
             foreach (PwrDsplSet devset in RfDevList)
             {
-                CheckBox checkBox1 = new CheckBox();
-                checkBox1.Text = devset.Name;
-                checkBox1.Location = new System.Drawing.Point(10, 10 + row * 30);
-                checkBox1.Name = "cBoxCfg";
-                checkBox1.Size = new System.Drawing.Size(80, 20);
+                CheckBox enableBox = new CheckBox();
+                enableBox.Text = devset.Name;
+                enableBox.Location = new System.Drawing.Point(10, 10 + row * 30);
+                enableBox.Name = "cBoxCfg";
+                enableBox.Size = new System.Drawing.Size(80, 20);
                 // Each row takes three consecutive tab stops, so Tab moves along the row before
                 // moving to the next one.
-                checkBox1.TabIndex = row * 3;
-                checkBox1.UseVisualStyleBackColor = true;
-                checkBox1.CheckedChanged += new System.EventHandler(checkBox_CheckedChanged);
+                enableBox.TabIndex = row * 3;
+                enableBox.UseVisualStyleBackColor = true;
+                enableBox.CheckedChanged += new System.EventHandler(checkBox_CheckedChanged);
                 ComboBox comboBox = new ComboBox();
                 if (devset.Type == 0)
                 {
                     for (int index = 0; index < 4; ++index)
                     {
-                        comboBox.Items.Add(strArray[index]);
+                        comboBox.Items.Add(modeNames[index]);
                     }
                 }
                 else
@@ -82,31 +82,31 @@ namespace controll
                 comboBox.Location = new System.Drawing.Point(100, 10 + row * 30);
                 comboBox.Size = new System.Drawing.Size(100, 20);
                 comboBox.DropDownStyle = ComboBoxStyle.DropDownList;
-                comboBox.Enabled = checkBox1.Checked;
+                comboBox.Enabled = enableBox.Checked;
                 comboBox.TabIndex = row * 3 + 1;
-                CheckBox checkBox2 = new CheckBox();
-                checkBox2.Text = Properties.Resources.Dev_Property_RfDev_LocalCtrl;
-                checkBox2.Location = new System.Drawing.Point(210, 7 + row * 30);
-                checkBox2.Name = "Manually";
-                checkBox2.TabIndex = row * 3 + 2;
-                checkBox2.UseVisualStyleBackColor = true;
-                checkBox2.Enabled = false;
-                Controls.Add((Control)checkBox1);
+                CheckBox localBox = new CheckBox();
+                localBox.Text = Properties.Resources.Dev_Property_RfDev_LocalCtrl;
+                localBox.Location = new System.Drawing.Point(210, 7 + row * 30);
+                localBox.Name = "Manually";
+                localBox.TabIndex = row * 3 + 2;
+                localBox.UseVisualStyleBackColor = true;
+                localBox.Enabled = false;
+                Controls.Add((Control)enableBox);
                 Controls.Add((Control)comboBox);
-                Controls.Add((Control)checkBox2);
-                CheckBoxList.Add((object)checkBox1);
+                Controls.Add((Control)localBox);
+                CheckBoxList.Add((object)enableBox);
                 // The Tag chain runs enable box, then list, then local box, then device. Both
                 // handlers walk this chain, so each link must keep its type.
-                checkBox1.Tag = (object)comboBox;
-                comboBox.Tag = (object)checkBox2;
-                checkBox2.Tag = (object)devset;
+                enableBox.Tag = (object)comboBox;
+                comboBox.Tag = (object)localBox;
+                localBox.Tag = (object)devset;
                 if (deviceId != null)
                 {
                     // Bit 16 is the local-control flag. The low two bits hold the mode for type 0,
                     // and the low bit holds on/off for other types. For example, 26 (16+8+2)
                     // checks local control and selects index 2.
-                    checkBox2.Checked = (numArray[(int)devset.DevID] & 16) != 0;
-                    comboBox.SelectedIndex = devset.Type != 0 ? (int)numArray[(int)devset.DevID] & 1 : (int)numArray[(int)devset.DevID] & 3;
+                    localBox.Checked = (storedStates[(int)devset.DevID] & 16) != 0;
+                    comboBox.SelectedIndex = devset.Type != 0 ? (int)storedStates[(int)devset.DevID] & 1 : (int)storedStates[(int)devset.DevID] & 3;
                 }
                 ++row;
             }
@@ -117,10 +117,10 @@ namespace controll
             }
             // Each row adds 30 pixels and 90 is left for the buttons. One row gives 120, which
             // keeps the designer height, and two rows give 150.
-            int val1 = 30 * row + 90;
-            if (val1 <= 130)
+            int formHeight = 30 * row + 90;
+            if (formHeight <= 130)
                 return;
-            Size = new Size(Size.Width, val1);
+            Size = new Size(Size.Width, formHeight);
         }
 
         private void BtnRun_Click(object sender, EventArgs e)
@@ -129,8 +129,8 @@ namespace controll
             {
                 if (checkBox.Checked)
                 {
-                    ComboBox tag = (ComboBox)checkBox.Tag;
-                    if (tag.SelectedIndex >= 0)
+                    ComboBox comboBox = (ComboBox)checkBox.Tag;
+                    if (comboBox.SelectedIndex >= 0)
                     {
                         if (RfDevCmd == null)
                         {
@@ -139,23 +139,23 @@ namespace controll
                             for (int index = 0; index < 16; ++index)
                                 RfDevCmd[index] = (byte)0;
                         }
-                        CheckBox checkBox2 = tag.Tag as CheckBox;
-                        PwrDsplSet pwrDsplSet = checkBox2.Tag as PwrDsplSet;
+                        CheckBox localBox = comboBox.Tag as CheckBox;
+                        PwrDsplSet pwrDsplSet = localBox.Tag as PwrDsplSet;
                         if (pwrDsplSet.Type == 0)
                         {
                             // Bit 8 marks the entry as set and the low bits carry the chosen
                             // index. Mode 3 gives 8|3 = 11.
-                            RfDevCmd[(int)pwrDsplSet.DevID] = (byte)(8U | (uint)tag.SelectedIndex);
+                            RfDevCmd[(int)pwrDsplSet.DevID] = (byte)(8U | (uint)comboBox.SelectedIndex);
                         }
-                        else if (tag.SelectedIndex == 2)
+                        else if (comboBox.SelectedIndex == 2)
                         {
                             RfDevCmd[(int)pwrDsplSet.DevID] = (byte)12;
                         }
                         else
                         {
-                            RfDevCmd[(int)pwrDsplSet.DevID] = (byte)(8U | (uint)tag.SelectedIndex);
+                            RfDevCmd[(int)pwrDsplSet.DevID] = (byte)(8U | (uint)comboBox.SelectedIndex);
                         }
-                        if (checkBox2.Checked)
+                        if (localBox.Checked)
                         {
                             // Close with local control gives 8|0|16 = 24.
                             RfDevCmd[(int)pwrDsplSet.DevID] |= (byte)16;
@@ -179,10 +179,10 @@ namespace controll
         private void checkBox_CheckedChanged(object sender, EventArgs e)
         {
             CheckBox checkBox = (CheckBox)sender;
-            ComboBox tag = (ComboBox)checkBox.Tag;
-            CheckBox checkBox2 = tag.Tag as CheckBox;
-            tag.Enabled = checkBox.Checked;
-            checkBox2.Enabled = checkBox.Checked;
+            ComboBox comboBox = (ComboBox)checkBox.Tag;
+            CheckBox localBox = comboBox.Tag as CheckBox;
+            comboBox.Enabled = checkBox.Checked;
+            localBox.Enabled = checkBox.Checked;
         }
 
         protected override void Dispose(bool disposing)
