@@ -367,22 +367,22 @@ namespace controll
         /// </summary>
         private byte[] ByteToHexByte(byte[] dat)
         {
-            byte[] dat2 = new byte[dat.Length * 2];
+            byte[] hexDigits = new byte[dat.Length * 2];
 
             for (int i = 0; i < dat.Length; ++i)
             {
-                byte tmp1 = (byte)((dat[i] >> 4) & 0xf);
-                byte tmp2 = (byte)(dat[i] & 0xf);
-                if (tmp1 < 10)
-                    dat2[i * 2] = (byte)(tmp1 + 0x30);
+                byte highNibble = (byte)((dat[i] >> 4) & 0xf);
+                byte lowNibble = (byte)(dat[i] & 0xf);
+                if (highNibble < 10)
+                    hexDigits[i * 2] = (byte)(highNibble + 0x30);
                 else
-                    dat2[i * 2] = (byte)(tmp1 - 0xa + 0x41);
-                if (tmp2 < 10)
-                    dat2[i * 2 + 1] = (byte)(tmp2 + 0x30);
+                    hexDigits[i * 2] = (byte)(highNibble - 0xa + 0x41);
+                if (lowNibble < 10)
+                    hexDigits[i * 2 + 1] = (byte)(lowNibble + 0x30);
                 else
-                    dat2[i * 2 + 1] = (byte)(tmp2 - 0xa + 0x41);
+                    hexDigits[i * 2 + 1] = (byte)(lowNibble - 0xa + 0x41);
             }
-            return dat2;
+            return hexDigits;
         }
 
         /// <summary>
