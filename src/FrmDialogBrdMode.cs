@@ -134,9 +134,8 @@ namespace controll
         {
             // The ID and start time are read before UpdateBaseInfo overwrites CurrentMode, because
             // they are needed afterwards to tell whether the start time changed.
-            int m = CurrentMode.ModeID;
-            var t = CurrentMode.StartDateTime.TimeOfDay;
-            var t1 = CurrentMode.StopDateTime.TimeOfDay;
+            int oldModeId = CurrentMode.ModeID;
+            var oldStart = CurrentMode.StartDateTime.TimeOfDay;
             // If validation or the save fails, the dialog stays open and neither the members nor
             // the tasks are touched.
             if (this.UpdateBaseInfo() == false)
@@ -146,7 +145,7 @@ namespace controll
             ModeDevs.SubmitBrdModeDeivce(CurrentMode.ModeID);
             // Task shifting applies only to a mode that existed before (ID not 0). Only the time
             // of day is compared, so a date change alone shifts nothing.
-            if (m != 0 && t != CurrentMode.StartDateTime.TimeOfDay)
+            if (oldModeId != 0 && oldStart != CurrentMode.StartDateTime.TimeOfDay)
             {
                 //调整播放列表时间
                 if (DialogResult.Yes == MessageBox.Show(controll.Properties.Resources.FrmDialogBrdMode_Adjust,
@@ -154,24 +153,24 @@ namespace controll
                 {
                     //调整开始时间
                     bool isadd = true;
-                    var t3 = CurrentMode.StartDateTime.TimeOfDay;
-                    TimeSpan t2;
+                    var newStart = CurrentMode.StartDateTime.TimeOfDay;
+                    TimeSpan shift;
                     // The shift is sent as a positive size plus a direction. For example, 08:00 to
                     // 08:30 gives isadd true and 1800 seconds, and 09:00 to 08:45 gives isadd
                     // false and 900 seconds.
-                    if (t3 > t)
+                    if (newStart > oldStart)
                     {
                         isadd = true;
-                        t2 = t3 - t;
+                        shift = newStart - oldStart;
                     }
                     else
                     {
                         isadd = false;
-                        t2 = t - t3;
+                        shift = oldStart - newStart;
                     }
                     // Both values are times of day, so the difference is under one day (at most
                     // 86399 seconds) and fits in an int.
-                    MysqlAccess.MySql.DB_UpdateModeTasks(CurrentMode.ModeID, (int)t2.TotalSeconds, isadd);
+                    MysqlAccess.MySql.DB_UpdateModeTasks(CurrentMode.ModeID, (int)shift.TotalSeconds, isadd);
                 }
             }
             DialogResult = DialogResult.OK;
@@ -249,23 +248,23 @@ namespace controll
             }
             else
             {
-                int v = 0;
+                int dayMask = 0;
                 for (int i = 1; i < clBoxDate.Items.Count; i++)
                 {
                     if (clBoxDate.GetItemChecked(i))
                     {
-                        v |= 1 << (i - 1);
+                        dayMask |= 1 << (i - 1);
                     }
                 }
                 // A weekly mode with no day ticked is rejected, since a mask of 0 would read back
                 // as single-date mode.
-                if (v == 0)
+                if (dayMask == 0)
                 {
                     MessageBox.Show(controll.Properties.Resources.Error_Input_Format,
                                     controll.Properties.Resources.Common_Error);
                     return false;
                 }
-                CurrentMode.DateStyle = v;
+                CurrentMode.DateStyle = dayMask;
             }
             CurrentMode.Priority = Program.Typed(EditorPriority);
 
