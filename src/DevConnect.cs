@@ -171,10 +171,10 @@ namespace controll
         /// </summary>
         public byte GetRfDevType(byte DevID)
         {
-            foreach (PwrDsplSet v in this.DevSetList)
+            foreach (PwrDsplSet setting in this.DevSetList)
             {
-                if (v.DevID == DevID)
-                    return v.Type;
+                if (setting.DevID == DevID)
+                    return setting.Type;
             }
             return 0xff;
         }
@@ -191,10 +191,10 @@ namespace controll
             OnMessageSend(this, new MessageEventArgs(DevConnState.State_QueryOnlineDevs, 0));
              OpenRevPort();
            
-            foreach (DevOnlineState v in this.SubDevList)
+            foreach (DevOnlineState onlineDev in this.SubDevList)
             {
-                SendXconnReq(v.SubDevID, 1);
-                RfDevId = v.SubDevID;
+                SendXconnReq(onlineDev.SubDevID, 1);
+                RfDevId = onlineDev.SubDevID;
                 buf = RevPacket();
                 // Each RevPacket waits at most 200 ms, so a silent device costs one timeout per
                 // step.
@@ -208,42 +208,42 @@ namespace controll
                 buf = RevPacket();
                 if (!CheckPkg(buf) || buf.Length <= 24 || buf[4] != 0xa0 || buf[19] != 0xa1)
                 {
-                    SendXconnReq(v.SubDevID, 2);
+                    SendXconnReq(onlineDev.SubDevID, 2);
                     buf = RevPacket();
                     continue;
                 }
-                v.AppType = buf[20];
+                onlineDev.AppType = buf[20];
                 // The version is big-endian in bytes 21..24; for example, 01 02 00 05 gives
                 // 0x01020005.
-                v.AppVersion = (uint)(buf[21] << 24) | (uint)(buf[22] << 16) | (uint)(buf[23] << 8) | (uint)(buf[24]);
-                if (v.SubDevID != 0xfe)
+                onlineDev.AppVersion = (uint)(buf[21] << 24) | (uint)(buf[22] << 16) | (uint)(buf[23] << 8) | (uint)(buf[24]);
+                if (onlineDev.SubDevID != 0xfe)
                 {
                     // The high nibble of AppType selects the platform code, and unknown nibbles
                     // leave the constructor default. The host entry keeps the platform set from
                     // the discovery reply.
-                    switch ((v.AppType & 0xf0) >> 4)
+                    switch ((onlineDev.AppType & 0xf0) >> 4)
                     {
                         case 0:
-                            v.Platform = 0xa1;
+                            onlineDev.Platform = 0xa1;
                             break;
                         case 1:
-                            v.Platform = 0xa0;
+                            onlineDev.Platform = 0xa0;
                             break;
                         case 3:
-                            v.Platform = 0xa2;
+                            onlineDev.Platform = 0xa2;
                             break;
                         case 2:
-                            v.Platform = 0xa3;
+                            onlineDev.Platform = 0xa3;
                             break;
                         default:
                             break;
                     }
                 }
-                SendRfDevType(GetRfDevType(v.SubDevID));
+                SendRfDevType(GetRfDevType(onlineDev.SubDevID));
                 buf = RevPacket();
                 if (CheckPkg(buf) && buf.Length > 20 && (buf[4] == 0xA0) && (buf[19] == 0xab))
-                    v.RfDevType = buf[20];
-                SendXconnReq(v.SubDevID, 2);
+                    onlineDev.RfDevType = buf[20];
+                SendXconnReq(onlineDev.SubDevID, 2);
                 
                 buf = RevPacket();
                 // prog is incremented after the division, so the last value is (n-1)*100/n, never
@@ -268,32 +268,32 @@ namespace controll
             CloseRevPort();
             if (CheckPkg(buf) && buf.Length > 19 && buf[4] == 0xa2)
             {
-                DevOnlineState v = new DevOnlineState(0xfe);
+                DevOnlineState host = new DevOnlineState(0xfe);
                 if (buf[15] == 1)
                 {
-                    v.Platform = 0x51;
+                    host.Platform = 0x51;
                 }
                 else
                 {
-                    v.Platform = 0x50;
+                    host.Platform = 0x50;
                 }
-                this.SubDevList.Add(v);
+                this.SubDevList.Add(host);
                 // The bitmap is big-endian in bytes 16..19, but only bits 0..15 are examined. For
                 // example, 0x00000005 adds sub-devices 0 and 2.
-                UInt32 buff = (uint)buf[16] << 24 | (uint)buf[17] << 16 | (uint)buf[18] << 8 | (uint)buf[19];
+                UInt32 onlineBitmap = (uint)buf[16] << 24 | (uint)buf[17] << 16 | (uint)buf[18] << 8 | (uint)buf[19];
                 for (byte i = 0; i < 16; i++)
                 {
-                    if ((buff & (1 << i)) != 0)
+                    if ((onlineBitmap & (1 << i)) != 0)
                     {
-                        DevOnlineState v1 = new DevOnlineState(i);
+                        DevOnlineState subDev = new DevOnlineState(i);
                         // Sub-device 0 keeps the platform and firmware type chosen by its
                         // constructor; the others are overwritten here.
                         if (i > 0)
                         {
-                            v1.Platform = 0;
-                            v1.FwType = 0xa1;
+                            subDev.Platform = 0;
+                            subDev.FwType = 0xa1;
                         }
-                        this.SubDevList.Add(v1);
+                        this.SubDevList.Add(subDev);
                     }
                 }
             }
@@ -505,10 +505,10 @@ namespace controll
         private bool OnRevTimeOut()
         {
             // Waits twice as long while the device restarts after StopDownLoad. Because the check
-            // happens before the increment, v+1 resends occur before giving up: about 3.2 s
+            // happens before the increment, maxRetry+1 resends occur before giving up: about 3.2 s
             // normally, 6.2 s after a download.
-            int v = WaitRestart ? 30 : 15;
-            if (Retry++ > v)
+            int maxRetry = WaitRestart ? 30 : 15;
+            if (Retry++ > maxRetry)
             {
                 return false;
             }
@@ -518,7 +518,7 @@ namespace controll
             {
                 case controll.DevConnState.State_Connecting:
                     SendXconnReq(RfDevId, Command);
-                    OnMessageSend(this, new controll.MessageEventArgs(Current_State, (uint)((Retry * 100) / v)));
+                    OnMessageSend(this, new controll.MessageEventArgs(Current_State, (uint)((Retry * 100) / maxRetry)));
                     break;
                 case controll.DevConnState.State_Connected:
                     QueryAppVersion();
