@@ -1571,7 +1571,7 @@ namespace controll.Source.Public
 				if (DialogResult.Yes != MessageBox.Show(Properties.Resources.Tip_DevList_PowerOffCurrent,
 						Properties.Resources.DevCtrl_PowerOff, MessageBoxButtons.YesNo))
 					return;
-				MysqlAccess.MySql.DB_PostGroupCtrlCmd(RootGroupDev.OnLine, 62, 0, null);
+				MysqlAccess.MySql.DB_PostGroupCtrlCmd(RootGroupDev.OnLine, Define.QUERY_POWER, Define.RQST_POWER_OFF, null);
 			}
 			else
 			{
@@ -1585,7 +1585,7 @@ namespace controll.Source.Public
 					// group.
 					if (Status.DevType == DeviceType.DEV_TYPE_GROUP)
 					{
-						MysqlAccess.MySql.DB_PostGroupCtrlCmd(Status.OnLine, 62, 0, null);
+						MysqlAccess.MySql.DB_PostGroupCtrlCmd(Status.OnLine, Define.QUERY_POWER, Define.RQST_POWER_OFF, null);
 					}
 					else
 					{
@@ -1593,7 +1593,7 @@ namespace controll.Source.Public
 						// it is not commanded a second time on top of that group's command.
 						if (IsAncientSelected(Node))
 							continue;
-						MysqlAccess.MySql.DB_PostDevCtrlCmd(Status.DeviceID, Status.IpAddress, 62,0,0,0,null);
+						MysqlAccess.MySql.DB_PostDevCtrlCmd(Status.DeviceID, Status.IpAddress, Define.QUERY_POWER,Define.RQST_POWER_OFF,0,0,null);
 					}
 				}
 			}
@@ -1617,7 +1617,7 @@ namespace controll.Source.Public
                 if (DialogResult.Yes != MessageBox.Show(Properties.Resources.Tip_DevList_DisableCurrent,
                         Properties.Resources.DevCtrl_Disable, MessageBoxButtons.YesNo))
                     return;
-                MysqlAccess.MySql.DB_PostGroupCtrlCmd(RootGroupDev.OnLine, 62, 2, null);
+                MysqlAccess.MySql.DB_PostGroupCtrlCmd(RootGroupDev.OnLine, Define.QUERY_POWER, 2, null);
             }
             else
             {
@@ -1629,13 +1629,13 @@ namespace controll.Source.Public
                     DeviceStatus Status = (DeviceStatus)Node.Tag;
                     if (Status.DevType == DeviceType.DEV_TYPE_GROUP)
                     {
-                        MysqlAccess.MySql.DB_PostGroupCtrlCmd(Status.OnLine, 62, 2, null);
+                        MysqlAccess.MySql.DB_PostGroupCtrlCmd(Status.OnLine, Define.QUERY_POWER, 2, null);
                     }
                     else
                     {
                         if (IsAncientSelected(Node))
                             continue;
-                        MysqlAccess.MySql.DB_PostDevCtrlCmd(Status.DeviceID, Status.IpAddress, 62,2,0,0,null);
+                        MysqlAccess.MySql.DB_PostDevCtrlCmd(Status.DeviceID, Status.IpAddress, Define.QUERY_POWER,2,0,0,null);
                     }
                 }
             }
@@ -1657,7 +1657,7 @@ namespace controll.Source.Public
 				if (DialogResult.Yes != MessageBox.Show(Properties.Resources.Tip_DevList_PowerOnCurrent,
 						Properties.Resources.Dev_Property_Status_PowerOff, MessageBoxButtons.YesNo))
 					return;
-				MysqlAccess.MySql.DB_PostGroupCtrlCmd(RootGroupDev.OnLine, 62, 1, null);
+				MysqlAccess.MySql.DB_PostGroupCtrlCmd(RootGroupDev.OnLine, Define.QUERY_POWER, Define.RQST_POWER_ON, null);
 			}
 			else
 			{
@@ -1669,13 +1669,13 @@ namespace controll.Source.Public
 					DeviceStatus Status = (DeviceStatus)Node.Tag;
 					if (Status.DevType == DeviceType.DEV_TYPE_GROUP)
 					{
-						MysqlAccess.MySql.DB_PostGroupCtrlCmd(Status.OnLine, 62, 1, null);
+						MysqlAccess.MySql.DB_PostGroupCtrlCmd(Status.OnLine, Define.QUERY_POWER, Define.RQST_POWER_ON, null);
 					}
 					else
 					{
 						if (IsAncientSelected(Node))
 							continue;
-						MysqlAccess.MySql.DB_PostDevCtrlCmd(Status.DeviceID, Status.IpAddress, 62,1,0,0,null);
+						MysqlAccess.MySql.DB_PostDevCtrlCmd(Status.DeviceID, Status.IpAddress, Define.QUERY_POWER,Define.RQST_POWER_ON,0,0,null);
 					}
 				}
 			}
@@ -2241,7 +2241,7 @@ namespace controll.Source.Public
 				if (DialogResult.Yes != MessageBox.Show(Properties.Resources.Tip_DevList_PowerOnCurrent,
 						Properties.Resources.DevCtrl_PowerOn, MessageBoxButtons.YesNo))
 					return;
-				MysqlAccess.MySql.DB_PostGroupCtrlCmd(RootGroupDev.OnLine, 62, 1, null);
+				MysqlAccess.MySql.DB_PostGroupCtrlCmd(RootGroupDev.OnLine, Define.QUERY_POWER, Define.RQST_POWER_ON, null);
 			}
 			else
 			{
@@ -2253,13 +2253,13 @@ namespace controll.Source.Public
 					DeviceStatus Status = (DeviceStatus)Node.Tag;
 					if (Status.DevType == DeviceType.DEV_TYPE_GROUP)
 					{
-						MysqlAccess.MySql.DB_PostGroupCtrlCmd(Status.OnLine, 62, 1, null);
+						MysqlAccess.MySql.DB_PostGroupCtrlCmd(Status.OnLine, Define.QUERY_POWER, Define.RQST_POWER_ON, null);
 					}
 					else
 					{
 						if (IsAncientSelected(Node))
 							continue;
-						MysqlAccess.MySql.DB_PostDevCtrlCmd(Status.DeviceID, Status.IpAddress, 62, 1, 0, 0, null);
+						MysqlAccess.MySql.DB_PostDevCtrlCmd(Status.DeviceID, Status.IpAddress, Define.QUERY_POWER, Define.RQST_POWER_ON, 0, 0, null);
 					}
 				}
 			}
