@@ -937,8 +937,8 @@ namespace controll.Source.Public
                 pBox_pointAudio.Location = new Point(positionX - posX + _posX, positionY);
                 // Integer division turns the pixel offset into a volume. X = 125 gives (125 - 60)
                 // / 2 = 32, so an odd pixel rounds down to the step below it.
-                int a = (pBox_pointAudio.Location.X - POSX_LEFTLIMIT) / 2;
-                lbl_audioVol.Text = a.ToString();
+                int volume = (pBox_pointAudio.Location.X - POSX_LEFTLIMIT) / 2;
+                lbl_audioVol.Text = volume.ToString();
             }
         }
 
@@ -1011,8 +1011,8 @@ namespace controll.Source.Public
                     return;
                 }
                 pBox_pointMic.Location = new Point(positionX_mic - posX_mic + _posX_mic, positionY_mic);
-                int a = (pBox_pointMic.Location.X - POSX_LEFTLIMIT) / 2;
-                lbl_micVol.Text = a.ToString();
+                int volume = (pBox_pointMic.Location.X - POSX_LEFTLIMIT) / 2;
+                lbl_micVol.Text = volume.ToString();
             }
         }
 
