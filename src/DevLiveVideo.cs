@@ -890,8 +890,7 @@ namespace controll
             if (!NET_DVR_CaptureJPEGPicture(CameraCfg.CamUser, clientinfo.lChannel, ref oJpeg, sFileName))
             {
                 var err = NET_DVR_GetLastError();
-                var str = "NET_DVR_CaptureJPEGPicture failed, error code= " + err;
-                MessageBox.Show(str);
+                MessageBox.Show("NET_DVR_CaptureJPEGPicture failed, error code= " + err);
             }
         }
         /// <summary>
@@ -1066,18 +1065,15 @@ namespace controll
                     return;
                 }
 
-                string sOne = "";
-
                 while (strLine != null)                 //如果strLine不为空则进行操作 
                 {
                     try
                     {
-                        sOne = strLine;
-                        if (sOne.Contains("CAMERA ="))
+                        if (strLine.Contains("CAMERA ="))
                         {
                             // The path starts two characters after '=', skipping "= "; "CAMERA =
                             // C:\Shots\" gives "C:\Shots\".
-                            dirPath = sOne.Substring(sOne.IndexOf('=') + 2);      //得到路径名
+                            dirPath = strLine.Substring(strLine.IndexOf('=') + 2);      //得到路径名
                             if (dirPath.LastIndexOf("\\") == dirPath.Length - 2)
                             {
                                 dirPath += "\\";
