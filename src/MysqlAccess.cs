@@ -600,7 +600,7 @@ namespace controll
             try
             {
                 int i;
-                Byte[] bary = new Byte[128];
+                Byte[] remarkBytes = new Byte[128];
                 Dev.DeviceID = reader.GetString(0);
                 Dev.DeviceName = reader.IsDBNull(1) ? "" : reader.GetString(1);
                 if (reader.IsDBNull(2))
@@ -609,8 +609,8 @@ namespace controll
                 {
                     // At most 96 bytes of the description are read, so longer remarks are
                     // truncated and may end mid-character.
-                    i = (int)reader.GetBytes(2, 0, bary, 0, 96);
-                    Dev.Remark = Encoding.GetEncoding("gb2312").GetString(bary, 0, i);
+                    i = (int)reader.GetBytes(2, 0, remarkBytes, 0, 96);
+                    Dev.Remark = Encoding.GetEncoding("gb2312").GetString(remarkBytes, 0, i);
                 }
                 Dev.OnLine = reader.IsDBNull(3) ? 0 : reader.GetInt32(3);
                 Dev.PlayType = 0;
