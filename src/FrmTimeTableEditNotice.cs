@@ -51,14 +51,14 @@ namespace controll
         private string newConfirmCode()
         {
             char[] code = new char[6];
-            Random rd = new Random();
+            Random random = new Random();
             int i = 0;
             while (i<6)
             {
-                int n = rd.Next(1, 256);
-                if ((n >= 48 && n <= 57) || (n >= 97 && n <= 122) || (n >= 65 && n <= 90))
+                int charCode = random.Next(1, 256);
+                if ((charCode >= 48 && charCode <= 57) || (charCode >= 97 && charCode <= 122) || (charCode >= 65 && charCode <= 90))
                 {
-                    code[i] = (char)n;
+                    code[i] = (char)charCode;
                     i++;
                 }
             }
