@@ -171,24 +171,24 @@ namespace controll
                     FileInfo fi = new FileInfo(strPath);
                     long length = fi.Length;
                     long current = 0;
-                    int k = 0;
+                    int lineCount = 0;
                     while (true)
                     {
                         strLine = oStreamReader.ReadLine();
-                        ListViewItem o = this.processLine(strLine);
-                        if (o != null)
+                        ListViewItem row = this.processLine(strLine);
+                        if (row != null)
                         {
-                            o.SubItems[0].Text = index.ToString();
+                            row.SubItems[0].Text = index.ToString();
                             index++;
-                            this.dataTrans(o);
-                            this.TableList.Items.Add(o);
+                            this.dataTrans(row);
+                            this.TableList.Items.Add(row);
                         }
                         // Characters read, without line breaks, are set against the file's byte
                         // length: 2000 characters from a 10000-byte file shows 20. The bar is
                         // updated every 20 lines.
                         current += strLine.Length;
-                        k++;
-                        if (k % 20 == 0)
+                        lineCount++;
+                        if (lineCount % 20 == 0)
                         {
                             this.progressBar.Value = (int)(current *100/ length);
                         }
@@ -201,8 +201,7 @@ namespace controll
             }
             catch
             {
-                string s = controll.Properties.Resources.TimeTable_FileError;
-                MessageBox.Show(s);
+                MessageBox.Show(controll.Properties.Resources.TimeTable_FileError);
             }
             this.btnSave.Enabled = true;
             this.btnFile.Enabled = true;
@@ -318,10 +317,10 @@ namespace controll
                     sql += "  TRIM(LEADING '0' FROM IcCard) = TRIM(LEADING '0' FROM '" + global::MySql.Data.MySqlClient.MySqlHelper.EscapeString(item.SubItems[3].Text) + "')";
                 }
 
-                int r = MysqlAccess.MySql.DB_GetUserId(sql);
+                int userId = MysqlAccess.MySql.DB_GetUserId(sql);
                 // Any id other than -1 means the user already exists; the row is marked red and is
                 // not saved.
-                if (r != -1)
+                if (userId != -1)
                 {
                     item.BackColor = System.Drawing.Color.Red;
                 }
@@ -364,12 +363,12 @@ namespace controll
                 // Lower-casing lets Teacher and TEACHER match as well. Teacher words give tag 2
                 // and student words give 1; anything else, empty included, clears the shown text
                 // and gives 3.
-                string s = item.SubItems[7].Text.ToLower();
-                if (s == "老师" || s == "教师" || s == "teacher" || s == "professor" || s == "lecturer")
+                string role = item.SubItems[7].Text.ToLower();
+                if (role == "老师" || role == "教师" || role == "teacher" || role == "professor" || role == "lecturer")
                 {
                     item.SubItems[7].Tag = 2;
                 }
-                else if (s == "学生" || s == "student")
+                else if (role == "学生" || role == "student")
                 {
                     item.SubItems[7].Tag = 1;
                 }
