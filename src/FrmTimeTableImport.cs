@@ -97,8 +97,7 @@ namespace controll
                 // The notice shows the count returned by the database call, which can differ from
                 // list.Count.
                 int nSucc = MysqlAccess.MySql.DB_UpdateTimetables(list);
-                string s = String.Format(Properties.Resources.TimeTable_ImportNotice, nSucc);
-                MessageBox.Show(s);
+                MessageBox.Show(String.Format(Properties.Resources.TimeTable_ImportNotice, nSucc));
             }
         }
 
@@ -215,8 +214,7 @@ namespace controll
             }
             catch
             {
-                string s = Properties.Resources.TimeTable_FileError;
-                MessageBox.Show(s);
+                MessageBox.Show(Properties.Resources.TimeTable_FileError);
             }
         }
 
@@ -369,9 +367,9 @@ namespace controll
                 if (item.SubItems[5].Text != null && item.SubItems[5].Text.Length > 0)
                 {
                     isOk = false;
-                    foreach (TimeTemplate tmp in templates)
+                    foreach (TimeTemplate template in templates)
                     {
-                        if (tmp.tag == item.SubItems[5].Text)
+                        if (template.tag == item.SubItems[5].Text)
                         {
                             isOk = true;
                             break;
