@@ -121,7 +121,7 @@ namespace controll
             usersList.BeginUpdate();
             usersList.Items.Clear();
 
-            ListViewItem tmp;
+            ListViewItem userItem;
             foreach (AuthorizedUsers usr in userCache)
             {
 
@@ -143,16 +143,16 @@ namespace controll
 
                 // Sub-items follow the column order from InitializeComponent (name, dpm, sn,
                 // icCard), not the field order. Tag carries the user for OK.
-                tmp = new ListViewItem();
-                tmp.Tag = usr;
-                tmp.SubItems[0].Text = usr.Remark;
-                tmp.SubItems.Add(new System.Windows.Forms.ListViewItem.ListViewSubItem());
-                tmp.SubItems[1].Text = usr.DpmName;
-                tmp.SubItems.Add(new System.Windows.Forms.ListViewItem.ListViewSubItem());
-                tmp.SubItems[2].Text = usr.UserSn;
-                tmp.SubItems.Add(new System.Windows.Forms.ListViewItem.ListViewSubItem());
-                tmp.SubItems[3].Text = usr.IcCard;
-                usersList.Items.Add(tmp);
+                userItem = new ListViewItem();
+                userItem.Tag = usr;
+                userItem.SubItems[0].Text = usr.Remark;
+                userItem.SubItems.Add(new System.Windows.Forms.ListViewItem.ListViewSubItem());
+                userItem.SubItems[1].Text = usr.DpmName;
+                userItem.SubItems.Add(new System.Windows.Forms.ListViewItem.ListViewSubItem());
+                userItem.SubItems[2].Text = usr.UserSn;
+                userItem.SubItems.Add(new System.Windows.Forms.ListViewItem.ListViewSubItem());
+                userItem.SubItems[3].Text = usr.IcCard;
+                usersList.Items.Add(userItem);
             }
             usersList.EndUpdate();
         }
