@@ -154,14 +154,14 @@ namespace controll
             int preIndex = 0, Index = 0;
             while (true)
             {
-                string tmp = str.Substring(preIndex);
-                Index = tmp.IndexOf(toRep);
+                string rest = str.Substring(preIndex);
+                Index = rest.IndexOf(toRep);
                 if (Index == -1)
                 {
-                    myStringBuilder.Append(tmp);
+                    myStringBuilder.Append(rest);
                     break;
                 }
-                myStringBuilder.Append(tmp.Substring(0, Index)).Append(strRep);
+                myStringBuilder.Append(rest.Substring(0, Index)).Append(strRep);
                 preIndex += Index + toRep.Length;
             }
             return myStringBuilder.ToString();
