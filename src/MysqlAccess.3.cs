@@ -256,7 +256,7 @@ namespace controll
                 string playerID = Session.PlayerID == null ? "null" : "'" + EscapeSqlText(Session.PlayerID) + "'";
                 string brdMode = Session.BrdMode > 0 ? Session.BrdMode.ToString() : "null";
                 string modeMemberTyper = Session.ModeMemberTpye ? "true" : "false";
-                string temp = Template == -1 ? "null" : Template.ToString();
+                string templateId = Template == -1 ? "null" : Template.ToString();
                 string sysEnable = Session.SysEnable >= 0 ? Session.SysEnable.ToString() : "null";
                 // RfDevCtrl goes into the SQL as a hex literal such as 0x0A1B..., so the bytes are
                 // stored as-is without quoting or escaping.
@@ -351,7 +351,7 @@ namespace controll
                                             + rfdevCtrl + ", "
                                             + Session.PlayMode + ", "
                                             + Session.Gain + ", "
-                                            + temp
+                                            + templateId
                                             + ");";
                     Comm.ExecuteNonQuery();
                 }
