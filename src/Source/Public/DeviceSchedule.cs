@@ -58,14 +58,14 @@ namespace controll.Source.Public
                     }
                     GLItem DevItem = new GLItem();
                     DevItem.Tag = DevCtrl;
-                    string str = "";
+                    string dayList = "";
                     for (int i = 0; i < clBoxDate.Items.Count;++i)
                     {
                         // Bit i shows as day i+1, so a WeekDay of 5 is shown as "1 3 ".
                         if ((1 << i & DevCtrl.WeekDay) != 0)
-                            str += (i + 1) + " ";
+                            dayList += (i + 1) + " ";
                     }
-                    DevItem.SubItems[0].Text = str;
+                    DevItem.SubItems[0].Text = dayList;
                     DevItem.SubItems[0].Tag = DevCtrl.WeekDay;
                     DevItem.SubItems[1].Text = DevCtrl.ActTime.ToString("HH:mm:ss");
                     DevItem.SubItems[1].Tag = DevCtrl.ActTime;
@@ -176,7 +176,7 @@ namespace controll.Source.Public
         private void btdAddTime_Click(object sender, EventArgs e)
         {
             int weekDay = 0;
-            string str = "";
+            string dayList = "";
             for (int i = 1; i < clBoxDate.Items.Count; ++i)
             {
                 if (clBoxDate.GetItemChecked(i))
@@ -184,7 +184,7 @@ namespace controll.Source.Public
                     // Uses the same mapping as the editor, so Monday and Wednesday checked give 1
                     // + 4 = 5.
                     weekDay += 1 << (i - 1);
-                    str += i + " ";
+                    dayList += i + " ";
                 }
             }
             if (weekDay == 0)
@@ -236,13 +236,13 @@ namespace controll.Source.Public
             DevCtrlInfo DevCtrl = (DevCtrlInfo)DevCtrlItem.Tag;
 
             int weekDay = 0;
-            string str = "";
+            string dayList = "";
             for (int i = 1; i < clBoxDate.Items.Count; ++i )
             {
                 if(clBoxDate.GetItemChecked(i))
                 {
                     weekDay += 1 << (i - 1);
-                    str += i + " ";
+                    dayList += i + " ";
                 }
             }
             if (weekDay == 0)
@@ -336,13 +336,13 @@ namespace controll.Source.Public
             Item = new GLItem();
             Item.Tag = DevCtrl;
             {
-                string str = "";
+                string dayList = "";
                 for (int j = 0; j < clBoxDate.Items.Count; ++j)
                 {
                     if ((1 << j & DevCtrl.WeekDay) != 0)
-                        str += (j + 1) + " ";
+                        dayList += (j + 1) + " ";
                 }
-                Item.SubItems[0].Text = str;
+                Item.SubItems[0].Text = dayList;
                 Item.SubItems[0].Tag = DevCtrl.WeekDay;
                 Item.SubItems[1].Text = DevCtrl.ActTime.ToString("HH:mm:ss");
                 Item.SubItems[1].Tag = DevCtrl.ActTime;
