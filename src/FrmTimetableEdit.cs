@@ -82,10 +82,10 @@ namespace controll
 
         private int AddRow(string text, TimeTemplate slot)
         {
-            int n = grid.Rows.Add();
-            grid.Rows[n].Cells[0].Value = text;
-            grid.Rows[n].Tag = slot;
-            return n;
+            int rowIndex = grid.Rows.Add();
+            grid.Rows[rowIndex].Cells[0].Value = text;
+            grid.Rows[rowIndex].Tag = slot;
+            return rowIndex;
         }
 
         /// <summary>
@@ -105,24 +105,24 @@ namespace controll
                 {
                     continue;
                 }
-                int n = -1;
+                int rowIndex = -1;
                 foreach (DataGridViewRow row in grid.Rows)
                 {
                     TimeTemplate slot = (TimeTemplate)row.Tag;
                     if (slot.start == t.start && slot.end == t.end)
                     {
-                        n = row.Index;
+                        rowIndex = row.Index;
                         break;
                     }
                 }
-                if (n < 0)
+                if (rowIndex < 0)
                 {
                     TimeTemplate slot = new TimeTemplate();
                     slot.start = t.start;
                     slot.end = t.end;
-                    n = AddRow(Interval(t.start, t.end), slot);
+                    rowIndex = AddRow(Interval(t.start, t.end), slot);
                 }
-                DataGridViewCell cell = grid.Rows[n].Cells[t.weekDay + 1];
+                DataGridViewCell cell = grid.Rows[rowIndex].Cells[t.weekDay + 1];
                 cell.Value = (modeNow == DisplayMode.E_Classroom) ? t.UserName : t.DevName;
                 cell.Tag = t;
             }
