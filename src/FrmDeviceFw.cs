@@ -480,7 +480,6 @@ namespace controll
             {
                 return null;
             }
-            string Name;
             foreach (PwrDsplSet TmpSet in DevSetList)
             {
                 if (SubDev.SubDevID != TmpSet.DevID)
@@ -491,8 +490,7 @@ namespace controll
                 {
                     break;
                 }
-                Name = (string)TmpSet.Name;
-                return Name;
+                return TmpSet.Name;
             }
             return SubDev.SubDevID.ToString();
         }
