@@ -755,7 +755,7 @@ namespace controll
             if (RfDevId == 0xfe)
             {
                 payload[2] = 0x80;
-                payload[3] = (byte)GetHostFwType();
+                payload[3] = GetHostFwType();
                 payload[4] = (byte)(FileLen >> 24);
                 payload[5] = (byte)(FileLen >> 16);
                 payload[6] = (byte)(FileLen >> 8);
