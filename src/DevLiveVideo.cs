@@ -947,25 +947,25 @@ namespace controll
             strAMsg.Append(DateTime.Now.ToLocalTime().ToString());
             switch (_iAlarmType)
             {
-                case (int)AlarmConstMsgType.ALARM_VDO_MOTION:
+                case AlarmConstMsgType.ALARM_VDO_MOTION:
                     strAMsg.Append("- MOTION");
                     break;
-                case (int)AlarmConstMsgType.ALARM_VDO_REC:
+                case AlarmConstMsgType.ALARM_VDO_REC:
                     strAMsg.Append("- REC");
                     break;
-                case (int)AlarmConstMsgType.ALARM_VDO_LOST:
+                case AlarmConstMsgType.ALARM_VDO_LOST:
                     strAMsg.Append("- LOST");
                     break;
-                case (int)AlarmConstMsgType.ALARM_VDO_INPORT:
+                case AlarmConstMsgType.ALARM_VDO_INPORT:
                     strAMsg.Append("- INPORT");
                     break;
-                case (int)AlarmConstMsgType.ALARM_VDO_OUTPORT:
+                case AlarmConstMsgType.ALARM_VDO_OUTPORT:
                     strAMsg.Append("- OUTPORT");
                     break;
-                case (int)AlarmConstMsgType.ALARM_VDO_COVER:
+                case AlarmConstMsgType.ALARM_VDO_COVER:
                     strAMsg.Append("- COVER");
                     break;
-                case (int)AlarmConstMsgType.ALARM_VCA_INFO:
+                case AlarmConstMsgType.ALARM_VCA_INFO:
                     strAMsg.Append("- VCA");
                     break;
                 default:
