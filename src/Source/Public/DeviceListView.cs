@@ -278,87 +278,87 @@ namespace controll.Source.Public
 		{
 			GTLColumn Column = null;
 
-			GTLColumn col1 = new GTLColumn();
-			GTLColumn col21 = new GTLColumn();
-			GTLColumn col8321 = new GTLColumn();
-			GTLColumn col2 = new GTLColumn();
-			GTLColumn col3 = new GTLColumn();
-			GTLColumn col19 = new GTLColumn();
-			GTLColumn col5 = new GTLColumn();
-			GTLColumn col6 = new GTLColumn();
-			GTLColumn col7 = new GTLColumn();
+			GTLColumn colName = new GTLColumn();
+			GTLColumn colDevMode = new GTLColumn();
+			GTLColumn colLocation = new GTLColumn();
+			GTLColumn colLink = new GTLColumn();
+			GTLColumn colStatus = new GTLColumn();
+			GTLColumn colComputer = new GTLColumn();
+			GTLColumn colProjector = new GTLColumn();
+			GTLColumn colDisable = new GTLColumn();
+			GTLColumn colBroadcast = new GTLColumn();
 
-			// col1
-			col1.ImageIndex = -1;
-			col1.Name = "Column1";
-			col1.Text = controll.Properties.Resources.Dev_Property_Name;
-			col1.Width = 240;
+			// colName
+			colName.ImageIndex = -1;
+			colName.Name = "Column1";
+			colName.Text = controll.Properties.Resources.Dev_Property_Name;
+			colName.Width = 240;
 			// 
-			// col21
+			// colDevMode
 			// 
-			col21.ImageIndex = -1;
-			col21.Name = "Column20";
-			col21.Text = controll.Properties.Resources.Dev_Property_DevMode;
-			col21.Width = 80;
+			colDevMode.ImageIndex = -1;
+			colDevMode.Name = "Column20";
+			colDevMode.Text = controll.Properties.Resources.Dev_Property_DevMode;
+			colDevMode.Width = 80;
 			// 
-			// col8321
+			// colLocation
 			// 
-			col8321.ImageIndex = -1;
-			col8321.Name = "Column8";
-			col8321.Text = controll.Properties.Resources.Dev_Property_Location;
+			colLocation.ImageIndex = -1;
+			colLocation.Name = "Column8";
+			colLocation.Text = controll.Properties.Resources.Dev_Property_Location;
 			// 
-			// col2
+			// colLink
 			// 
-			col2.ImageIndex = -1;
-			col2.Name = "Column2";
-			col2.Text = controll.Properties.Resources.Dev_Property_Link;
-			col2.TextAlignment = System.Drawing.ContentAlignment.MiddleCenter;
-			col2.Width = 60;
+			colLink.ImageIndex = -1;
+			colLink.Name = "Column2";
+			colLink.Text = controll.Properties.Resources.Dev_Property_Link;
+			colLink.TextAlignment = System.Drawing.ContentAlignment.MiddleCenter;
+			colLink.Width = 60;
 			// 
-			// col3
+			// colStatus
 			// 
-			col3.ImageIndex = -1;
-			col3.Name = "Column3";
-			col3.Text = controll.Properties.Resources.Dev_Property_Status;
-			col3.TextAlignment = System.Drawing.ContentAlignment.MiddleCenter;
-			col3.Width = 60;
+			colStatus.ImageIndex = -1;
+			colStatus.Name = "Column3";
+			colStatus.Text = controll.Properties.Resources.Dev_Property_Status;
+			colStatus.TextAlignment = System.Drawing.ContentAlignment.MiddleCenter;
+			colStatus.Width = 60;
 			// 
-			// col19
+			// colComputer
 			// 
-			col19.ImageIndex = -1;
-			col19.Name = "ColumnComputer";
-			col19.Text = controll.Properties.Resources.Dev_Property_Channel_Computer;
-			col19.Width = 60;
-
-			// 
-			// col5
-			// 
-			col5.ImageIndex = -1;
-			col5.Name = "Column4";
-			col5.Text = controll.Properties.Resources.Dev_Property_Projector;
-			col5.TextAlignment = ContentAlignment.MiddleCenter;
-			col5.Width = 60;
+			colComputer.ImageIndex = -1;
+			colComputer.Name = "ColumnComputer";
+			colComputer.Text = controll.Properties.Resources.Dev_Property_Channel_Computer;
+			colComputer.Width = 60;
 
 			// 
-			// col6
+			// colProjector
 			// 
-			col6.ImageIndex = -1;
-			col6.Name = "Column5";
-			col6.Text = controll.Properties.Resources.DevCtrl_Disable;
-			col6.Width = 60;
-			col6.State = ColumnStates.ReadOnly | ColumnStates.Visible;
+			colProjector.ImageIndex = -1;
+			colProjector.Name = "Column4";
+			colProjector.Text = controll.Properties.Resources.Dev_Property_Projector;
+			colProjector.TextAlignment = ContentAlignment.MiddleCenter;
+			colProjector.Width = 60;
+
 			// 
-			// col7
-			col7.ImageIndex = -1;
-			col7.Name = "Column6";
-			col7.Text = controll.Properties.Resources.Dev_Property_Broadcast;
-			col7.Width = 60;
+			// colDisable
+			// 
+			colDisable.ImageIndex = -1;
+			colDisable.Name = "Column5";
+			colDisable.Text = controll.Properties.Resources.DevCtrl_Disable;
+			colDisable.Width = 60;
+			colDisable.State = ColumnStates.ReadOnly | ColumnStates.Visible;
+			// 
+			// colBroadcast
+			colBroadcast.ImageIndex = -1;
+			colBroadcast.Name = "Column6";
+			colBroadcast.Text = controll.Properties.Resources.Dev_Property_Broadcast;
+			colBroadcast.Width = 60;
 
 
 			// The order of this range fixes the sub-item indices that UpdateNodeDisplay, the
 			// tooltip code and the CSV export rely on. Inserting or reordering a column shifts all
 			// of them.
-			TreeList.Columns.AddRange(new GTLColumn[]{col1, col21, col8321, col2, col3,col19, col5, col6, col7});
+			TreeList.Columns.AddRange(new GTLColumn[]{colName, colDevMode, colLocation, colLink, colStatus,colComputer, colProjector, colDisable, colBroadcast});
 
 			// These fourteen columns stay hidden until UpdateListViewColum finds a display setting
 			// for the matching controller ID.
@@ -387,15 +387,15 @@ namespace controll.Source.Public
 		/// <param name="Type">视图类型</param>
 		private void InitCompctColumns(DevListViewType Type)
 		{
-			GTLColumn col1 = new GTLColumn();
+			GTLColumn colName = new GTLColumn();
 			// 
-			// col1
+			// colName
 			// 
-			col1.ImageIndex = -1;
-			col1.Name = "Column1";
-			col1.Text = controll.Properties.Resources.Dev_Property_Name;
-			col1.Width = 240;
-			TreeList.Columns.AddRange(new GTLColumn[] { col1});
+			colName.ImageIndex = -1;
+			colName.Name = "Column1";
+			colName.Text = controll.Properties.Resources.Dev_Property_Name;
+			colName.Width = 240;
+			TreeList.Columns.AddRange(new GTLColumn[] { colName});
 			TreeList.AlternateBackground = TreeList.BackColor;
 			TreeList.GridColor = TreeList.BackColor;
 			TreeList.GridLineStyle = DashStyle.Solid;
@@ -405,45 +405,45 @@ namespace controll.Source.Public
 			{
 				case DevListViewType.CompactTriCheck:
 					// 
-					// col1
+					// colName
 					// 
-					col1.CheckBoxStyle = GTLCheckBoxTypes.Tristate;
-					col1.CheckBoxes = true;
+					colName.CheckBoxStyle = GTLCheckBoxTypes.Tristate;
+					colName.CheckBoxes = true;
 					break;
 				case DevListViewType.CompactTwoCheck:
-					col1.CheckBoxStyle = GTLCheckBoxTypes.Default;
-					col1.CheckBoxes = true;
+					colName.CheckBoxStyle = GTLCheckBoxTypes.Default;
+					colName.CheckBoxes = true;
 					break;
 				case DevListViewType.CompactNonCheck:
 					// 
-					// col1
+					// colName
 					// 
-					col1.CheckBoxes = false;
+					colName.CheckBoxes = false;
 					break;
 			}
 		}
 
 		private void InitBrowseModeColumns()
 		{
-			GTLColumn col1 = new GTLColumn();
-			GTLColumn col21 = new GTLColumn();
+			GTLColumn colName = new GTLColumn();
+			GTLColumn colDevMode = new GTLColumn();
 
 			// 
-			// col1
+			// colName
 			// 
-			col1.ImageIndex = -1;
-			col1.Name = "Column1";
-			col1.Text = controll.Properties.Resources.Dev_Property_Name;
-			col1.Width = 240;
+			colName.ImageIndex = -1;
+			colName.Name = "Column1";
+			colName.Text = controll.Properties.Resources.Dev_Property_Name;
+			colName.Width = 240;
 			// 
-			// col21
+			// colDevMode
 			// 
-			col21.ImageIndex = -1;
-			col21.Name = "Column20";
-			col21.Text = controll.Properties.Resources.Dev_Property_DevMode;
-			col21.Width = 80;
+			colDevMode.ImageIndex = -1;
+			colDevMode.Name = "Column20";
+			colDevMode.Text = controll.Properties.Resources.Dev_Property_DevMode;
+			colDevMode.Width = 80;
 
-			TreeList.Columns.AddRange(new GTLColumn[] { col1, col21 });
+			TreeList.Columns.AddRange(new GTLColumn[] { colName, colDevMode });
 		}
 
 		/// <summary>
