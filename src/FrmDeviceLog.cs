@@ -81,13 +81,13 @@ namespace controll
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
-			GlacialComponents.Controls.GLColumn glColumn1 = new GlacialComponents.Controls.GLColumn();
-			GlacialComponents.Controls.GLColumn glColumn2 = new GlacialComponents.Controls.GLColumn();
-			GlacialComponents.Controls.GLColumn glColumn3 = new GlacialComponents.Controls.GLColumn();
-			GlacialComponents.Controls.GLColumn glColumn4 = new GlacialComponents.Controls.GLColumn();
-			GlacialComponents.Controls.GLColumn glColumn5 = new GlacialComponents.Controls.GLColumn();
-			GlacialComponents.Controls.GLColumn glColumn6 = new GlacialComponents.Controls.GLColumn();
-			GlacialComponents.Controls.GLColumn glColumn7 = new GlacialComponents.Controls.GLColumn();
+			GlacialComponents.Controls.GLColumn colDevId = new GlacialComponents.Controls.GLColumn();
+			GlacialComponents.Controls.GLColumn colDevName = new GlacialComponents.Controls.GLColumn();
+			GlacialComponents.Controls.GLColumn colUserName = new GlacialComponents.Controls.GLColumn();
+			GlacialComponents.Controls.GLColumn colBegin = new GlacialComponents.Controls.GLColumn();
+			GlacialComponents.Controls.GLColumn colEnd = new GlacialComponents.Controls.GLColumn();
+			GlacialComponents.Controls.GLColumn colDuration = new GlacialComponents.Controls.GLColumn();
+			GlacialComponents.Controls.GLColumn colEvent = new GlacialComponents.Controls.GLColumn();
 			this.DevLogList = new GlacialComponents.Controls.GlacialList();
 			this.DTStopDate = new System.Windows.Forms.DateTimePicker();
 			this.DTStartDate = new System.Windows.Forms.DateTimePicker();
@@ -118,70 +118,70 @@ namespace controll
 			this.DevLogList.AutoHeight = false;
 			this.DevLogList.BackColor = System.Drawing.SystemColors.ControlLightLight;
 			this.DevLogList.BackgroundStretchToFit = true;
-			glColumn1.ActivatedEmbeddedType = GlacialComponents.Controls.GLActivatedEmbeddedTypes.None;
-			glColumn1.CheckBoxes = false;
-			glColumn1.ImageIndex = -1;
-			glColumn1.Name = "Column2";
-			glColumn1.NumericSort = false;
-			glColumn1.Text = Properties.Resources.Dev_Property_DevID;
-			glColumn1.TextAlignment = System.Drawing.ContentAlignment.MiddleCenter;
-			glColumn1.Width = 100;
-			glColumn2.ActivatedEmbeddedType = GlacialComponents.Controls.GLActivatedEmbeddedTypes.None;
-			glColumn2.CheckBoxes = false;
-			glColumn2.ImageIndex = -1;
-			glColumn2.Name = "Column3";
-			glColumn2.NumericSort = false;
-			glColumn2.Text = Properties.Resources.FrmDeviceFw_DevName;
-			glColumn2.TextAlignment = System.Drawing.ContentAlignment.MiddleCenter;
-			glColumn2.Width = 170;
-			glColumn3.ActivatedEmbeddedType = GlacialComponents.Controls.GLActivatedEmbeddedTypes.None;
-			glColumn3.CheckBoxes = false;
-			glColumn3.ImageIndex = -1;
-			glColumn3.Name = "Column4";
-			glColumn3.NumericSort = false;
-			glColumn3.Text = Properties.Resources.FrmUserCfg_UserName;
-			glColumn3.TextAlignment = System.Drawing.ContentAlignment.MiddleCenter;
-			glColumn3.Width = 130;
-			glColumn4.ActivatedEmbeddedType = GlacialComponents.Controls.GLActivatedEmbeddedTypes.None;
-			glColumn4.CheckBoxes = false;
-			glColumn4.ImageIndex = -1;
-			glColumn4.Name = "Column5";
-			glColumn4.NumericSort = false;
-			glColumn4.Text = Properties.Resources.FrmUserLog_Begin;
-			glColumn4.TextAlignment = System.Drawing.ContentAlignment.MiddleCenter;
-			glColumn4.Width = 140;
-			glColumn5.ActivatedEmbeddedType = GlacialComponents.Controls.GLActivatedEmbeddedTypes.None;
-			glColumn5.CheckBoxes = false;
-			glColumn5.ImageIndex = -1;
-			glColumn5.Name = "Column6";
-			glColumn5.NumericSort = false;
-			glColumn5.Text = Properties.Resources.FrmUserLog_End;
-			glColumn5.TextAlignment = System.Drawing.ContentAlignment.MiddleCenter;
-			glColumn5.Width = 140;
-			glColumn6.ActivatedEmbeddedType = GlacialComponents.Controls.GLActivatedEmbeddedTypes.None;
-			glColumn6.CheckBoxes = false;
-			glColumn6.ImageIndex = -1;
-			glColumn6.Name = "glColumn7";
-			glColumn6.NumericSort = false;
-			glColumn6.Text = Properties.Resources.FrmUserLog_Duration;
-			glColumn6.TextAlignment = System.Drawing.ContentAlignment.MiddleCenter;
-			glColumn6.Width = 100;
-			glColumn7.ActivatedEmbeddedType = GlacialComponents.Controls.GLActivatedEmbeddedTypes.None;
-			glColumn7.CheckBoxes = false;
-			glColumn7.ImageIndex = -1;
-			glColumn7.Name = "Column5xx";
-			glColumn7.NumericSort = false;
-			glColumn7.Text = Properties.Resources.Common_Event;
-			glColumn7.TextAlignment = System.Drawing.ContentAlignment.MiddleCenter;
-			glColumn7.Width = 130;
+			colDevId.ActivatedEmbeddedType = GlacialComponents.Controls.GLActivatedEmbeddedTypes.None;
+			colDevId.CheckBoxes = false;
+			colDevId.ImageIndex = -1;
+			colDevId.Name = "Column2";
+			colDevId.NumericSort = false;
+			colDevId.Text = Properties.Resources.Dev_Property_DevID;
+			colDevId.TextAlignment = System.Drawing.ContentAlignment.MiddleCenter;
+			colDevId.Width = 100;
+			colDevName.ActivatedEmbeddedType = GlacialComponents.Controls.GLActivatedEmbeddedTypes.None;
+			colDevName.CheckBoxes = false;
+			colDevName.ImageIndex = -1;
+			colDevName.Name = "Column3";
+			colDevName.NumericSort = false;
+			colDevName.Text = Properties.Resources.FrmDeviceFw_DevName;
+			colDevName.TextAlignment = System.Drawing.ContentAlignment.MiddleCenter;
+			colDevName.Width = 170;
+			colUserName.ActivatedEmbeddedType = GlacialComponents.Controls.GLActivatedEmbeddedTypes.None;
+			colUserName.CheckBoxes = false;
+			colUserName.ImageIndex = -1;
+			colUserName.Name = "Column4";
+			colUserName.NumericSort = false;
+			colUserName.Text = Properties.Resources.FrmUserCfg_UserName;
+			colUserName.TextAlignment = System.Drawing.ContentAlignment.MiddleCenter;
+			colUserName.Width = 130;
+			colBegin.ActivatedEmbeddedType = GlacialComponents.Controls.GLActivatedEmbeddedTypes.None;
+			colBegin.CheckBoxes = false;
+			colBegin.ImageIndex = -1;
+			colBegin.Name = "Column5";
+			colBegin.NumericSort = false;
+			colBegin.Text = Properties.Resources.FrmUserLog_Begin;
+			colBegin.TextAlignment = System.Drawing.ContentAlignment.MiddleCenter;
+			colBegin.Width = 140;
+			colEnd.ActivatedEmbeddedType = GlacialComponents.Controls.GLActivatedEmbeddedTypes.None;
+			colEnd.CheckBoxes = false;
+			colEnd.ImageIndex = -1;
+			colEnd.Name = "Column6";
+			colEnd.NumericSort = false;
+			colEnd.Text = Properties.Resources.FrmUserLog_End;
+			colEnd.TextAlignment = System.Drawing.ContentAlignment.MiddleCenter;
+			colEnd.Width = 140;
+			colDuration.ActivatedEmbeddedType = GlacialComponents.Controls.GLActivatedEmbeddedTypes.None;
+			colDuration.CheckBoxes = false;
+			colDuration.ImageIndex = -1;
+			colDuration.Name = "glColumn7";
+			colDuration.NumericSort = false;
+			colDuration.Text = Properties.Resources.FrmUserLog_Duration;
+			colDuration.TextAlignment = System.Drawing.ContentAlignment.MiddleCenter;
+			colDuration.Width = 100;
+			colEvent.ActivatedEmbeddedType = GlacialComponents.Controls.GLActivatedEmbeddedTypes.None;
+			colEvent.CheckBoxes = false;
+			colEvent.ImageIndex = -1;
+			colEvent.Name = "Column5xx";
+			colEvent.NumericSort = false;
+			colEvent.Text = Properties.Resources.Common_Event;
+			colEvent.TextAlignment = System.Drawing.ContentAlignment.MiddleCenter;
+			colEvent.Width = 130;
 			this.DevLogList.Columns.AddRange(new GlacialComponents.Controls.GLColumn[] {
-				glColumn1,
-				glColumn2,
-				glColumn3,
-				glColumn4,
-				glColumn5,
-				glColumn6,
-				glColumn7});
+				colDevId,
+				colDevName,
+				colUserName,
+				colBegin,
+				colEnd,
+				colDuration,
+				colEvent});
 			this.DevLogList.ControlStyle = GlacialComponents.Controls.GLControlStyles.Normal;
 			this.DevLogList.ForeColor = System.Drawing.SystemColors.ControlText;
 			this.DevLogList.FullRowSelect = true;
