@@ -890,8 +890,7 @@ namespace controll
             if (!NET_DVR_CaptureJPEGPicture(CameraCfg.CamUser, clientinfo.lChannel, ref oJpeg, sFileName))
             {
                 var err = NET_DVR_GetLastError();
-                var str = "NET_DVR_CaptureJPEGPicture failed, error code= " + err;
-                MessageBox.Show(str);
+                MessageBox.Show("NET_DVR_CaptureJPEGPicture failed, error code= " + err);
             }
         }
         /// <summary>
@@ -948,25 +947,25 @@ namespace controll
             strAMsg.Append(DateTime.Now.ToLocalTime().ToString());
             switch (_iAlarmType)
             {
-                case (int)AlarmConstMsgType.ALARM_VDO_MOTION:
+                case AlarmConstMsgType.ALARM_VDO_MOTION:
                     strAMsg.Append("- MOTION");
                     break;
-                case (int)AlarmConstMsgType.ALARM_VDO_REC:
+                case AlarmConstMsgType.ALARM_VDO_REC:
                     strAMsg.Append("- REC");
                     break;
-                case (int)AlarmConstMsgType.ALARM_VDO_LOST:
+                case AlarmConstMsgType.ALARM_VDO_LOST:
                     strAMsg.Append("- LOST");
                     break;
-                case (int)AlarmConstMsgType.ALARM_VDO_INPORT:
+                case AlarmConstMsgType.ALARM_VDO_INPORT:
                     strAMsg.Append("- INPORT");
                     break;
-                case (int)AlarmConstMsgType.ALARM_VDO_OUTPORT:
+                case AlarmConstMsgType.ALARM_VDO_OUTPORT:
                     strAMsg.Append("- OUTPORT");
                     break;
-                case (int)AlarmConstMsgType.ALARM_VDO_COVER:
+                case AlarmConstMsgType.ALARM_VDO_COVER:
                     strAMsg.Append("- COVER");
                     break;
-                case (int)AlarmConstMsgType.ALARM_VCA_INFO:
+                case AlarmConstMsgType.ALARM_VCA_INFO:
                     strAMsg.Append("- VCA");
                     break;
                 default:
@@ -1066,18 +1065,15 @@ namespace controll
                     return;
                 }
 
-                string sOne = "";
-
                 while (strLine != null)                 //如果strLine不为空则进行操作 
                 {
                     try
                     {
-                        sOne = strLine;
-                        if (sOne.Contains("CAMERA ="))
+                        if (strLine.Contains("CAMERA ="))
                         {
                             // The path starts two characters after '=', skipping "= "; "CAMERA =
                             // C:\Shots\" gives "C:\Shots\".
-                            dirPath = sOne.Substring(sOne.IndexOf('=') + 2);      //得到路径名
+                            dirPath = strLine.Substring(strLine.IndexOf('=') + 2);      //得到路径名
                             if (dirPath.LastIndexOf("\\") == dirPath.Length - 2)
                             {
                                 dirPath += "\\";
