@@ -746,9 +746,8 @@ namespace controll
                 return;
             }
             tBoxFileName.Text = strRetArr[0];
-            // True means the file was accepted.
-            bool WrongFile = CheckUpgradeFile(strRetArr[0]);
-            if (WrongFile == false)
+            bool FileAccepted = CheckUpgradeFile(strRetArr[0]);
+            if (FileAccepted == false)
             {
                 FileDescList = null;
                 tBoxFileName.Text = "";

@@ -148,9 +148,8 @@ namespace controll
         //update device session binding
         public bool DB_UpdateSessionDevice(DeviceStatus Dev, int KeyIndex)
         {
-            // bError is set to true only after the statement runs, so true means success despite
-            // its name.
-            bool bError = false;
+            // bSuccess is set to true only after the statement runs.
+            bool bSuccess = false;
             if (!LockMutex())
             {
                 return false;
@@ -183,20 +182,20 @@ namespace controll
                         "'," + Dev.ActualSessionID + "," + KeyIndex + ") on duplicate key update SessionID = values(SessionID); \n";
                 }
                 sqlcmd.ExecuteNonQuery();
-                bError = true;
+                bSuccess = true;
             }
             catch (Exception ex)
             {
                 MySql.OpenConnection(ex);
             }
             UnlockMutex();
-            return bError;
+            return bSuccess;
         }
 
         //update device caller key binding
         public bool DB_UpdateCallerGroup(string PlayerID, int KeyIndex, int GroupID)
         {
-            bool bError = false;
+            bool bSuccess = false;
             if (!LockMutex())
             {
                 return false;
@@ -226,19 +225,19 @@ namespace controll
                         "' and `Index` = " + KeyIndex + "; \n";
                 }
                 sqlcmd.ExecuteNonQuery();
-                bError = true;
+                bSuccess = true;
             }
             catch (Exception ex)
             {
                 MySql.OpenConnection(ex);
             }
             UnlockMutex();
-            return bError;
+            return bSuccess;
         }
 
         public bool DB_UpdateBrdModeDevice(DeviceStatus Dev)
         {
-            bool bError = false;
+            bool bSuccess = false;
             if (!LockMutex())
             {
                 return false;
@@ -268,20 +267,20 @@ namespace controll
                         "'," + Dev.ActualSessionID + ") on duplicate key update BrdModeID = values(BrdModeID); \n";
                 }
                 sqlcmd.ExecuteNonQuery();
-                bError = true;
+                bSuccess = true;
             }
             catch (Exception ex)
             {
                 MySql.OpenConnection(ex);
             }
             UnlockMutex();
-            return bError;
+            return bSuccess;
         }
 
         //modify manager's privileges
         public bool DB_UpdateUserDevice(DeviceStatus Dev, bool mgrPri = false)
         {
-            bool bError = false;
+            bool bSuccess = false;
             if (!LockMutex())
             {
                 return false;
@@ -330,14 +329,14 @@ namespace controll
                         "'," + Dev.ActualSessionID + ",1) on duplicate key update Pri=Pri|1; \n";
                 }
                 sqlcmd.ExecuteNonQuery();
-                bError = true;
+                bSuccess = true;
             }
             catch (Exception ex)
             {
                 MySql.OpenConnection(ex);
             }
             UnlockMutex();
-            return bError;
+            return bSuccess;
         }
 
         public void DB_DevEnableGroupScheduleSet(DeviceStatus Device, bool enable)
@@ -677,10 +676,10 @@ namespace controll
         /// </summary>
         public bool DB_UpdateSessionSchedule(ArrayList ScheList)
         {
-            bool bError = false;
+            bool bSuccess = false;
             if (!LockMutex())
             {
-                return bError;
+                return bSuccess;
             }
             try
             {
@@ -717,7 +716,7 @@ namespace controll
                     sqlcmd.CommandText += "call sp_session_clean_up()\n;";
                     sqlcmd.ExecuteNonQuery();
                     sqlcmd.Transaction.Commit();
-                    bError = true;
+                    bSuccess = true;
                 }
                 catch (Exception)
                 {
@@ -731,7 +730,7 @@ namespace controll
                 MySql.OpenConnection(ex);
             }
             UnlockMutex();
-            return bError;
+            return bSuccess;
         }
 
         public void DB_DeleteSessionSchedule(int ScheID)
