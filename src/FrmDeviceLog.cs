@@ -361,7 +361,7 @@ namespace controll
 			this.tbSearch.TabIndex = 26;
 			this.tbSearch.Tag = "";
 			this.tbSearch.Text = "设备编号/名称/用户";
-			this.tbSearch.KeyDown += new System.Windows.Forms.KeyEventHandler(this.tbSearch_TextChanged);
+			this.tbSearch.KeyDown += new System.Windows.Forms.KeyEventHandler(this.tbSearch_KeyDown);
 			this.tbSearch.MouseDown += new System.Windows.Forms.MouseEventHandler(this.tbSearch_MouseDown);
 			// 
 			// btnQuery
@@ -539,9 +539,9 @@ namespace controll
             sw.Close();
         }
 
-		private void tbSearch_TextChanged(object sender, KeyEventArgs e)
+		private void tbSearch_KeyDown(object sender, KeyEventArgs e)
 		{
-            // This runs on KeyDown, and only Enter applies the search.
+            // Only Enter applies the search.
             if (e.KeyCode != Keys.Enter) return;
 			if(tbSearch.TextLength==0)
 			{
