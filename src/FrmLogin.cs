@@ -226,8 +226,9 @@ namespace controll
 		private void pBox_confirm_MouseClick(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			SERVER = this.tBox_server.Text.Trim();
-			USERNAME = "admin";
-			PASSWORD = "<database-password>";
+			// The database account comes from the program's settings (app.config), not the binary.
+			USERNAME = System.Configuration.ConfigurationManager.AppSettings["DbUser"];
+			PASSWORD = System.Configuration.ConfigurationManager.AppSettings["DbPassword"];
 			DATABASE = "nccs";
 			try
 			{

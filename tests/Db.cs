@@ -14,7 +14,7 @@ namespace controll.Tests
     public static class Db
     {
         public const string Server = "127.0.0.1";
-        // The MariaDB account that FrmLogin.pBox_confirm_MouseClick uses.
+        // The MariaDB account that FrmLogin reads from the DbPassword setting of src/app.config.
         public const string Password = "<database-password>";
 
         static bool started;
