@@ -774,6 +774,8 @@ namespace controll
                 payload[8] = 0;
             }
             SendDevPayLoad(RfDevId, payload);
+            // A timeout resends the start request itself until the device acknowledges it.
+            DownloadData = payload;
             // 0xffff marks "start not yet acknowledged". OnDownloadRsp resets it to 0 when block 0
             // is sent.
             DownloadIndex = 0xffff;

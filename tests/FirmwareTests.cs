@@ -11,8 +11,9 @@ namespace controll.Tests
 {
     // Firmware and maintenance jobs of FrmDeviceFw, opened by the Firmware item of the device
     // list in the device view, against the device stand-in (stubs/DeviceStandIn) that each test
-    // starts on 127.0.0.1:8207, the IP of its device, with a folder of its own. What the dialog
-    // did is read back from what the stand-in printed and stored.
+    // starts on 127.0.0.1:8207, the IP of its device, with a folder of its own; the answer to the
+    // first firmware download start is lost on the way. What the dialog did is read back from
+    // what the stand-in printed and stored.
     public class FirmwareTests : IDisposable
     {
         const string Dev = "2995120001";
@@ -46,7 +47,7 @@ namespace controll.Tests
             new Random(12).NextBytes(cfg);
             File.WriteAllBytes(Path.Combine(folder, "cfg-" + RfId + ".bin"), cfg);
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DeviceStandIn.exe");
-            standIn = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" \"" + folder + "\" --ip 127.0.0.1 --id " + Dev)
+            standIn = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" \"" + folder + "\" --ip 127.0.0.1 --id " + Dev + " --lose-start")
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true
@@ -229,6 +230,7 @@ namespace controll.Tests
             Assert.Equal("1.3.0", available);
             Assert.True(closed);
             Assert.Equal(image, File.ReadAllBytes(Path.Combine(folder, "fw-host-16.bin")));
+            Assert.True(Saw("answer lost"));
             Assert.True(Saw("download stop -> 2500 of 2500 bytes"));
         }
 

@@ -6,7 +6,7 @@
 // answer from the request and that state. Written from the callers in src/DevConnect.cs.
 //
 // Usage: mono DeviceStandIn.exe FOLDER [--ip ADDRESS] [--subs ID[:N],...] [--host-flag B]
-//            [--version MAJOR.MINOR.BUILD] [--id DEVICEID]
+//            [--version MAJOR.MINOR.BUILD] [--id DEVICEID] [--lose-start]
 //   FOLDER       cfg-<sub>.bin: the configuration bytes of a unit (5120 bytes; read at start when
 //                present, else 0xff; rewritten on every write request). fw-host-<kind>.bin and
 //                fw-sub<sub>.bin: the firmware image received, written on the stop request.
@@ -17,6 +17,7 @@
 //   --host-flag  byte 15 of the online reply; 1 means platform 0x51, else 0x50 (default 1)
 //   --version    version every unit reports (default 1.2.3)
 //   --id         answer only frames for this 10-character device ID (default: any)
+//   --lose-start the answer to the first download start request is lost on the way
 // One line is printed per request received.
 using System;
 using System.Collections.Generic;
@@ -64,6 +65,7 @@ namespace DeviceStandIn
         static string Folder;
         static string OnlyId;
         static byte HostFlag = 1;
+        static bool LoseStart;
         static Dictionary<byte, Unit> Units = new Dictionary<byte, Unit>();
         static UdpClient Sock;
 
@@ -94,6 +96,9 @@ namespace DeviceStandIn
                         case "--id":
                             OnlyId = args[++i];
                             break;
+                        case "--lose-start":
+                            LoseStart = true;
+                            break;
                         default:
                             if (args[i].StartsWith("--") || Folder != null)
                                 throw new ArgumentException(args[i]);
@@ -118,7 +123,7 @@ namespace DeviceStandIn
             catch (Exception ex)
             {
                 Console.Error.WriteLine("DeviceStandIn: " + ex.Message);
-                Console.Error.WriteLine("usage: mono DeviceStandIn.exe FOLDER [--ip ADDRESS] [--subs ID[:N],...] [--host-flag B] [--version A.B.C] [--id DEVICEID]");
+                Console.Error.WriteLine("usage: mono DeviceStandIn.exe FOLDER [--ip ADDRESS] [--subs ID[:N],...] [--host-flag B] [--version A.B.C] [--id DEVICEID] [--lose-start]");
                 return 2;
             }
             Console.WriteLine("listening on " + ip + ":" + DevicePort + ", sub-devices " + subs + ", folder " + Path.GetFullPath(Folder));
@@ -334,6 +339,12 @@ namespace DeviceStandIn
                     break;
                 case 0x22:
                     answer = Download(u, p, out what);
+                    if (LoseStart && (p[2] == 0x80 || p[2] == 0x00))
+                    {
+                        LoseStart = false;
+                        what += ", answer lost";
+                        answer = null;
+                    }
                     break;
                 case 0x28:
                     {
