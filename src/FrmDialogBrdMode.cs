@@ -13,6 +13,8 @@ namespace controll
 
         #region//当前显示模式
         BrdMode CurrentMode;
+        // The start time of day the mode had when the dialog opened.
+        TimeSpan OldStart;
         #endregion
 
         #region//窗口字段和变量
@@ -68,7 +70,9 @@ namespace controll
             }
             else
             {
-                CurrentMode = Mode;
+                // A failed OK changes only this copy, not the caller's mode or OldStart.
+                CurrentMode = Mode.Clone();
+                OldStart = Mode.StartDateTime.TimeOfDay;
             }
         }
 
@@ -132,10 +136,11 @@ namespace controll
 
         private void BtnOK_Click(object sender, EventArgs e)
         {
-            // The ID and start time are read before UpdateBaseInfo overwrites CurrentMode, because
-            // they are needed afterwards to tell whether the start time changed.
+            // The ID is read before UpdateBaseInfo overwrites CurrentMode, and the start time is
+            // the one the mode had when the dialog opened; both are needed afterwards to tell
+            // whether the start time changed.
             int oldModeId = CurrentMode.ModeID;
-            var oldStart = CurrentMode.StartDateTime.TimeOfDay;
+            var oldStart = OldStart;
             // If validation or the save fails, the dialog stays open and neither the members nor
             // the tasks are touched.
             if (this.UpdateBaseInfo() == false)

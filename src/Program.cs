@@ -579,6 +579,14 @@ namespace controll
         public bool Active;
         public int UserID;
         public int TemplateID;
+
+        /// <summary>
+        /// A copy for a dialog to edit, so the caller's mode changes only when the edit is saved.
+        /// </summary>
+        public BrdMode Clone()
+        {
+            return (BrdMode)MemberwiseClone();
+        }
     }
 
     //自动广播模式变更日表定义,系统时间+3h比较
