@@ -52,6 +52,7 @@ namespace controll
             {
                 this.DialogResult = DialogResult.Abort;
                 this.Close();
+                return;
             }
             startCamera(camera);
         }
