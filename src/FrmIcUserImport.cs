@@ -42,17 +42,12 @@ namespace controll
             heads[4] = controll.Properties.Resources.FrmDevAuth_DpmSn;
             heads[5] = controll.Properties.Resources.FrmSysAuth_DpmName;
             heads[6] = controll.Properties.Resources.FrmDevAuth_UserType;
-
-            // Import and save run on worker threads that touch controls directly; this keeps the
-            // cross-thread check from throwing on those calls.
-            Control.CheckForIllegalCrossThreadCalls = false;
         }
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            // Saving runs off the UI thread so the row colours and progress bar can repaint while
-            // rows are written.
-            Thread t = new Thread(new ThreadStart(saveUsers));
+            // The worker hands the save to the UI thread, which owns the list, buttons and bar.
+            Thread t = new Thread(() => this.Invoke(new ThreadStart(saveUsers)));
             t.Start();
         }
        private void saveUsers() 
@@ -141,7 +136,8 @@ namespace controll
                 return;
             }
             string fn = openFileDialog.FileName;
-            Thread t = new Thread(new ParameterizedThreadStart(importFile));
+            // The worker hands the import to the UI thread, as the save does.
+            Thread t = new Thread(file => this.Invoke(new ParameterizedThreadStart(importFile), file));
             t.Start(fn);
         }
         private void importFile(object file)

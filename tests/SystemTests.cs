@@ -303,9 +303,12 @@ namespace controll.Tests
             }, System.Text.Encoding.Default);
             var f = Show(new FrmDevAuth());
             var colours = new List<string>();
+            // The threads that switch the dialog's buttons: only the UI thread may.
+            var threads = new HashSet<int>();
             Assert.Single(Press(f, "btn_Import", d =>
             {
                 var rows = Get<ListView>(d, "TableList");
+                Get<Button>(d, "btnSave").EnabledChanged += (s, e) => threads.Add(Thread.CurrentThread.ManagedThreadId);
                 Press(d, "btnFile", Modal.FileName(file));
                 Until(() => rows.Items.Count == 2 && Get<Button>(d, "btnSave").Enabled);
                 Press(d, "btnSave");
@@ -314,6 +317,7 @@ namespace controll.Tests
                     colours.Add(i.BackColor.Name);
             }));
             Assert.Equal(new[] { "Green", "Red" }, colours);
+            Assert.Equal(new[] { Thread.CurrentThread.ManagedThreadId }, threads);
             Assert.Equal("1/systest-ic-5", Db.Scalar("select concat(User_Type, '/', IcCard) from Users where User_Desc = 'systest pupil'"));
             Assert.Null(Db.Scalar("select User_ID from Users where User_Desc = 'systest short'"));
         }
