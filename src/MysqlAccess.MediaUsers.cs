@@ -208,7 +208,8 @@ namespace controll
                 }
                 catch (Exception)
                 {
-                    cmd.Transaction.Rollback();
+                    // The check has no transaction of its own: a caller's is left to the caller.
+                    throw;
                 }
             }
             catch (Exception err)
