@@ -513,7 +513,8 @@ namespace controll
                          + ", " + UsrICard + ", " + UsrMobile + "," + User.UserType + ","
                          + DpmSn + "," + DpmName + "," + UsrSn + "," + User.DevPrivileges + "," + User.MgrPrivileges + "," + User.CreateType
                          + "," + User.IcStatus + "," + UsrExpiry + ",0) ";
-                    cmd.CommandText += " on duplicate key update User_Desc=values(`User_Desc`), ";
+                    // An existing row's ID becomes LAST_INSERT_ID(), so the update path returns it.
+                    cmd.CommandText += " on duplicate key update User_ID=LAST_INSERT_ID(User_ID), User_Desc=values(`User_Desc`), ";
                     cmd.CommandText += " IcCard=values(`IcCard`),User_Sn=values(`User_Sn`), ";
                     cmd.CommandText += " Phone=values(`Phone`),Dpm_Sn=values(`Dpm_Sn`),";
                     cmd.CommandText += " Dpm_Name=values(`Dpm_Name`);";
