@@ -3,7 +3,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.IO;
-using System.Threading;
 
 namespace controll
 {
@@ -46,9 +45,9 @@ namespace controll
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            // The worker hands the save to the UI thread, which owns the list, buttons and bar.
-            Thread t = new Thread(() => this.Invoke(new ThreadStart(saveUsers)));
-            t.Start();
+            // The save runs on the UI thread, which owns the list, buttons and bar, once the click
+            // has been handled.
+            this.BeginInvoke(new MethodInvoker(saveUsers));
         }
        private void saveUsers() 
         {
@@ -136,9 +135,8 @@ namespace controll
                 return;
             }
             string fn = openFileDialog.FileName;
-            // The worker hands the import to the UI thread, as the save does.
-            Thread t = new Thread(file => this.Invoke(new ParameterizedThreadStart(importFile), file));
-            t.Start(fn);
+            // The import runs on the UI thread, as the save does.
+            this.BeginInvoke(new Action<object>(importFile), fn);
         }
         private void importFile(object file)
         {
