@@ -868,7 +868,6 @@ namespace controll
                 return;
             Retry = 0;
             DownloadIndex = 0;
-            DownloadData = null;
             StartDownLoad();
             Current_State = controll.DevConnState.State_DownLoading;
             OnMessageSend(this, new controll.MessageEventArgs(Current_State, FileReaded/CurrentFile.FileLen));
